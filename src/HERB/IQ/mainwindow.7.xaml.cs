@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.DataVisualization.Charting;
+using System.Xml.Linq;
+using Ionic.Zip;
+
+namespace HERB.IQ
+{
+    public partial class MainWindow : Window
+    {
+
+        #region MainTab 1 - CONTAINERS
+
+        private void ContainerListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // SelectedIndex is -1 when the selection is cleared, so the editing tab, buttons and
+            // form stay as they were.
+            if (ContainerListBox.SelectedIndex >= 0)
+            {
+                var selectedItem = (ListBoxItem)ContainerListBox.SelectedItem;
+                ContainerTabControl.IsEnabled = true;
+                ContainerDeleteButton.IsEnabled = true;
+                ContainerSaveButton.IsEnabled = true;
+                var iterrator = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                                where p.Element("ContainerInternalID").Value == selectedItem.Tag.ToString()
+                                select p;
+                // Any element with a matching ContainerInternalID fills the form, and the last
+                // match wins; with no match the previous container's values stay.
+                foreach (XElement currentN in iterrator)
+                {
+                    ContainerInternalIDTextBox.Text = currentN.Element("ContainerInternalID").Value;
+                    ContainerDisplayNameTextBox.Text = currentN.Element("ContainerDisplayName").Value;
+                    ContainerContainsPlantCombo.Text = currentN.Element("ContainerContainerSize").Value;
+                    ContainerMediumTypeCombo.Text = currentN.Element("ContainerMediumType").Value;
+                    ContainerVisibleIDTextBox.Text = currentN.Element("ContainerVisibleID").Value;
+                    ContainerQuantityTextBox.Text = currentN.Element("ContainerQuantity").Value;
+                    // An empty or unparseable date is swallowed here, so the picker keeps its
+                    // previous date.
+                    try
+                    {
+                        ContainerLastFlushTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFlush").Value.ToString()));
+                    }
+                    catch { }
+                    try
+                    {
+                        ContainerLastFeedingTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFeeding").Value.ToString()));
+                    }
+                    catch { }
+                    // This parse is not guarded, so any text other than "true" or "false" (in any
+                    // case) throws a FormatException.
+                    ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(currentN.Element("ContainerInUse").Value.ToString()));
+
+
+                    ContainerContainsPlantCombo.SelectedIndex = IndexToSelect6(currentN.Element("ContainerContainsPlant").Value.ToString());
+
+                }
+
+            }
+        }
+
+        #endregion
+    }
+}

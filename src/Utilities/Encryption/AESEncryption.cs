@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+
+namespace Utilities.Encryption
+{
+    /// <summary>
+    /// Summary description for AES256Encryption.cs
+    /// </summary>
+    public static class AESEncryption
+    {
+
+        /// <summary>
+        /// Encrypt a plain-text message
+        /// </summary>
+        /// <param name="PlainText">String to be encrypted</param>
+        /// <param name="Password">Password to use to create the key</param>
+        /// <param name="Salt">Extra entropy</param>
+        /// <param name="HashAlgorithm">SHA1 (default) or MD5</param>
+        /// <param name="PasswordIterations">Number of hash iterations (default = 2)</param>
+        /// <param name="InitialVector">Initial (first) vector value</param>
+        /// <param name="KeySize">(128 / 256) - Defaults to 256</param>
+        /// <returns>Encrypted string</returns>
+        public static string Encrypt(string PlainText,
+                             string Password,
+                             string Salt = "SALT_PLACEHOLDER",
+                             string HashAlgorithm = "SHA1",
+                             int PasswordIterations = 2,
+                             string InitialVector = "IV_PLACEHOLDER16",
+                             int KeySize = 256)
+        {
+
+            if (String.IsNullOrEmpty(PlainText))
+                return "";
+
+            byte[] InitialVectorBytes = System.Text.Encoding.ASCII.GetBytes(InitialVector);
+
+            byte[] SaltValueBytes = System.Text.Encoding.ASCII.GetBytes(Salt);
+
+            byte[] PlainTextBytes = System.Text.Encoding.UTF8.GetBytes(PlainText);
+
+            PasswordDeriveBytes Pd = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
+
+            byte[] KeyBytes = Pd.GetBytes(KeySize / 8);
+
+            RijndaelManaged Rm = new RijndaelManaged();
+            Rm.Mode = CipherMode.CBC;
+
+            byte[] CipherTextBytes = null;
+
+            using (ICryptoTransform Et = Rm.CreateEncryptor(KeyBytes, InitialVectorBytes))
+            {
+                using (MemoryStream Ms = new MemoryStream())
+                {
+                    using (CryptoStream Cs = new CryptoStream(Ms, Et, CryptoStreamMode.Write))
+                    {
+                        Cs.Write(PlainTextBytes, 0, PlainTextBytes.Length);
+                        Cs.FlushFinalBlock();
+                        CipherTextBytes = Ms.ToArray();
+                        Ms.Close();
+                        Cs.Close();
+                    }
+                }
+            }
+
+            Rm.Clear();
+
+            return Convert.ToBase64String(CipherTextBytes);
+        }
+
+        /// <summary>
+        /// Decrypt an encrypted message
+        /// </summary>
+        /// <param name="CipherText">String to be decrypted</param>
+        /// <param name="Password">Password to use to create the key</param>
+        /// <param name="Salt">Extra entropy</param>
+        /// <param name="HashAlgorithm">SHA1 (default) or MD5</param>
+        /// <param name="PasswordIterations">Number of hash iterations (default = 2)</param>
+        /// <param name="InitialVector">Initial (first) vector value</param>
+        /// <param name="KeySize">(128 / 256) - Defaults to 256</param>
+        /// <returns>Decrypted string</returns>
+        public static string Decrypt(string CipherText,
+                     string Password,
+                     string Salt = "SALT_PLACEHOLDER",
+                     string HashAlgorithm = "SHA1",
+                     int PasswordIterations = 2,
+                     string InitialVector = "IV_PLACEHOLDER16",
+                     int KeySize = 256)
+        {
+
+            if (String.IsNullOrEmpty(CipherText))
+                return "";
+
+            byte[] InitialVectorBytes = System.Text.Encoding.ASCII.GetBytes(InitialVector);
+
+            byte[] SaltValueBytes = System.Text.Encoding.ASCII.GetBytes(Salt);
+
+            byte[] CipherTextBytes = Convert.FromBase64String(CipherText);
+
+            PasswordDeriveBytes Pd = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
+
+            byte[] KeyBytes = Pd.GetBytes(KeySize / 8);
+
+            RijndaelManaged Rm = new RijndaelManaged();
+            Rm.Mode = CipherMode.CBC;
+
+            byte[] PlainTextBytes = new byte[CipherTextBytes.Length];
+
+            int ByteCount = 0;
+
+            using (ICryptoTransform Dt = Rm.CreateDecryptor(KeyBytes, InitialVectorBytes))
+            {
+                using (MemoryStream Ms = new MemoryStream(CipherTextBytes))
+                {
+                    using (CryptoStream Cs = new CryptoStream(Ms, Dt, CryptoStreamMode.Read))
+                    {
+                        ByteCount = Cs.Read(PlainTextBytes, 0, PlainTextBytes.Length);
+                        Ms.Close();
+                        Cs.Close();
+                    }
+                }
+            }
+
+            Rm.Clear();
+
+            return Encoding.UTF8.GetString(PlainTextBytes, 0, ByteCount);
+        }
+
+    }
+}
