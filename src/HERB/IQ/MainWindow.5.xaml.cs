@@ -14,7 +14,6 @@ using Ionic.Zip;
 using Ionic.Zlib;
 
 using Calendar = System.Windows.Controls.Calendar;
-using System.Windows.Controls.DataVisualization.Charting.Primitives;
 using System.Security.Cryptography.X509Certificates;
 
 namespace HERB.IQ

@@ -8,11 +8,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.IO.Packaging;
 using Microsoft.Win32;
-using HerbIQ;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps;
 using System.Windows.Xps.Serialization;
-using StaxGraph;
 
 namespace PLANT.IQ
 {

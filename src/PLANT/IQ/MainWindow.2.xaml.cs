@@ -10,10 +10,10 @@ using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Interop;
 using System.Xml.Linq;
 using Microsoft.Win32;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Timer = System.Windows.Threading.DispatcherTimer;
 
 namespace PLANT.IQ

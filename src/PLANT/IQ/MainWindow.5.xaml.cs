@@ -3,19 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using PlantIQ;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Microsoft.Win32;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.DataVisualization.Charting;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Fields;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Fields;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
 		
 namespace PLANT.IQ
 {

@@ -11,9 +11,9 @@ using Microsoft.Win32;
 using PLANT.IQ;
 using System.Security.Cryptography;
 using System.Windows.Media;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using RtfColor = MigraDoc.DocumentObjectModel.Color;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using RtfColor = MigraDocCore.DocumentObjectModel.Color;
 
 namespace PLANT.IQ
 {

@@ -10,8 +10,8 @@ using PLANT.IQ.SerialPortFixer;
 using Microsoft.Win32;
 using System.Windows.Controls.DataVisualization.Charting;
 using MigraDoc.RtfRendering;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Xml;
 using System.Xml.XPath;
 

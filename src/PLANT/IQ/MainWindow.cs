@@ -9,11 +9,9 @@ using System.Windows.Threading;
 using System.ComponentModel;
 using System.IO.Packaging;
 using Microsoft.Win32;
-using HerbIQ;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps;
 using System.Windows.Xps.Serialization;
-using StaxGraph;
 
 namespace PLANT.IQ
 {

@@ -116,7 +116,10 @@ namespace Utilities.Encryption
                 {
                     using (CryptoStream Cs = new CryptoStream(Ms, Dt, CryptoStreamMode.Read))
                     {
-                        ByteCount = Cs.Read(PlainTextBytes, 0, PlainTextBytes.Length);
+                        // A CryptoStream may give fewer bytes a read than asked for: read until it ends.
+                        int Read;
+                        while ((Read = Cs.Read(PlainTextBytes, ByteCount, PlainTextBytes.Length - ByteCount)) > 0)
+                            ByteCount += Read;
                         Ms.Close();
                         Cs.Close();
                     }
