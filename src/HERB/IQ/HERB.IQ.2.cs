@@ -29,10 +29,10 @@ namespace HERB.IQ
                 ReservoirTabControl.IsEnabled = true;
                 ReservoirDeleteButton.IsEnabled = true;
                 ReservoirSaveButton.IsEnabled = true;
-                // Reservoirs are matched on DisplayName against the item text. If names repeat,
+                // Reservoirs are matched on InternalID against the item's Tag. If IDs repeat,
                 // each match overwrites the fields and the last one in the file is shown.
                 var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
-                        where p.Element("DisplayName").Value.ToString() == lbi.Content.ToString()
+                        where p.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                         select p;
                 foreach (XElement x in q)
                 {

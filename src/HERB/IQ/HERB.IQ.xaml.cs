@@ -359,7 +359,7 @@ namespace HERB.IQ {
 
         private void ReservoirSaveButton_Click(object sender, RoutedEventArgs e) {
             //Update this Reservoir
-            if (NameOfRoomTextBox.Text.Length > 0) {
+            if (ReservoirNameTextBox.Text.Length > 0) {
                 // Defaults to the first room so that howItDoin below has an item to read Content
                 // and Tag from.
                 if (InRoomResvoirCombo.SelectedIndex == -1) InRoomResvoirCombo.SelectedIndex = 0;
@@ -432,8 +432,8 @@ namespace HERB.IQ {
                 }
                 //Reload the reservoirs in this room to update the list changes
                 ListBoxItem SelectedRoom = (ListBoxItem)RoomListBox.SelectedItem;
-                // RoomListBox must have a selection, or the cast result is null and this throws.
-                PopulateResevoirsInRoom(SelectedRoom.Tag.ToString());
+                // With no room selected in RoomListBox there is no room list to refresh.
+                if (SelectedRoom != null) PopulateResevoirsInRoom(SelectedRoom.Tag.ToString());
                 LoadReservoirXML();
             }
             else {

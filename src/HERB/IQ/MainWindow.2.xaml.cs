@@ -52,7 +52,7 @@ namespace HERB.IQ
                     {
                         newPlantInRoom.Content = item.Element("DisplayName").Value.ToString();
                     }
-                    newPlantInRoom.Tag = item.Element("InRoomInternalId").Value.ToString();
+                    newPlantInRoom.Tag = item.Element("InternalID").Value.ToString();
                     Plantcount = Plantcount + 1;
                     RoomPlatListBox.Items.Add(newPlantInRoom);
                 }
@@ -440,7 +440,7 @@ namespace HERB.IQ
             PlantAutoAgeCheckBox.IsChecked = false;
             MaleCheckBox.IsChecked = false;
             SeedStoredSinceDatePicker.SelectedDate = null;
-            PlantInRoomComboBox.SelectedItem = -1;
+            PlantInRoomComboBox.SelectedItem = null;
             cmbPromotePhases.SelectedIndex = -1;
         }
         private void ClearEventData()

@@ -532,7 +532,7 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)FanInRoom.SelectedItem;
                 // An empty selection throws inside the try, and the current choice is kept.
-                FanInRoom.SelectedIndex = IndexToSelect(lbi.Tag.ToString());
+                FanInRoom.SelectedIndex = IndexToSelect5(lbi.Tag.ToString());
             }
             catch { }
         }

@@ -391,14 +391,14 @@ namespace HERB.IQ
                 {
                     filenameSaveAs = saveFileDialog1.FileName;
                     // A timestamped copy is written because AddFile needs a file on disk. That
-                    // timestamped name becomes the entry name inside the zip.
+                    // name is not kept: the entry is HERB.IQ.420, the name the start and the import read.
                     HERBIQXDoc.Save(dt + ".HERB.IQ.420");
 
                     using (ZipFile zip = new ZipFile())
                     {
                         zip.Password = OptionsPasswordTextBox.Password;
                         zip.Encryption = EncryptionAlgorithm.WinZipAes256;
-                        zip.AddFile(dt + ".HERB.IQ.420");
+                        zip.AddFile(dt + ".HERB.IQ.420").FileName = "HERB.IQ.420";
                         zip.Save(filenameSaveAs);
                     }
 

@@ -57,7 +57,7 @@ namespace HERB.IQ
                     fanElements5 =
                       from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                       where
-                          p.Attribute("InternalID").Value.ToString() == lbi.Tag.ToString()
+                          p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                       select p;
 
                     foreach (XElement pp in fanElements5)
@@ -154,7 +154,7 @@ namespace HERB.IQ
                 IEnumerable<XElement> fanElements5 =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
-                    p.Attribute("InternalID").Value.ToString() == lbi.Tag.ToString()
+                    p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                 select p;
 
                 // ToList takes a snapshot before anything is removed, because removing nodes while
@@ -200,7 +200,7 @@ namespace HERB.IQ
                 IEnumerable<XElement> fanElements5 =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
-                    p.Attribute("InternalID").Value.ToString() == lbi.Tag.ToString()
+                    p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                 select p;
 
                 foreach (XElement p in fanElements5)
@@ -567,6 +567,7 @@ namespace HERB.IQ
                     HOMEnutrientReservoirTextBox.Text = null;
                     HOMEPlantsTextBlock.Text = null;
 
+                    HERBIQXDoc = XDocument.Load("HERB.IQ.420");
                     initXML();
                     SortHomeBoxes();
 
@@ -602,14 +603,14 @@ namespace HERB.IQ
             }
         }
         /// <summary>
-        /// Each Data element in the loaded copy gets a fresh GUID, and LastGuidLock ends up holding
+        /// Each Data element of HERBIQXDoc (the caller saves it next) gets a fresh GUID, and LastGuidLock ends up holding
         /// the last one generated.
         /// </summary>
         private void SetDataFileLock()
         {
             if (File.Exists("HERB.IQ.420"))
             {
-                XDocument LockXDoc = XDocument.Load("HERB.IQ.420");
+                XDocument LockXDoc = HERBIQXDoc;
 
                 IEnumerable<XElement> lockElements =
                    from p in LockXDoc.Descendants("Data")
@@ -627,6 +628,7 @@ namespace HERB.IQ
 
         private void DoDataFileWork()
         {
+            SetDataFileLock();
         }
         private void UseTargetDateCheckBox_Checked(object sender, RoutedEventArgs e)
         {

@@ -36,7 +36,7 @@ namespace HERB.IQ {
                         eventType = PlantsEventsTypeComboBox.Text;
                         ListBoxItem selectedRoom = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                         IEnumerable<XElement> plantsInRoom = HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                            .Where(p => p.Element("Room").Value.ToString() == selectedRoom.Tag.ToString());
+                            .Where(p => p.Element("InRoomInternalId").Value.ToString() == selectedRoom.Tag.ToString());
                         foreach (XElement plant in plantsInRoom) {
                             PlantsAddEventsByPlantID(plant.Element("InternalID").Value, eventName, eventNotes, eventDate, plantInternalID, eventType);
                         }

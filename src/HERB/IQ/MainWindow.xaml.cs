@@ -25,5 +25,17 @@ namespace HERB.IQ
         // In order to facilitate on-the-fly password loading and unloading I realized I needed a global to store the current encryption password
         public string EncryptionPassword;
 
+        public bool Authenticated;
+        public bool Importing;
+        public bool Upgrading;
+        public bool cmbPhaseInited;
+        public bool TestSensor;
+
+        // The program's folder: the data file, Pictures and Videos live there
+        public string CurrentApplicationPath;
+
+        // The data file's LastLock as this window last read or wrote it
+        public System.Guid LastGuidLock;
+
     }
 }

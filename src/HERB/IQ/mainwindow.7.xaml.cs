@@ -32,7 +32,7 @@ namespace HERB.IQ
                 {
                     ContainerInternalIDTextBox.Text = currentN.Element("ContainerInternalID").Value;
                     ContainerDisplayNameTextBox.Text = currentN.Element("ContainerDisplayName").Value;
-                    ContainerContainsPlantCombo.Text = currentN.Element("ContainerContainerSize").Value;
+                    ContainerSizeTextBox.Text = currentN.Element("ContainerContainerSize").Value;
                     ContainerMediumTypeCombo.Text = currentN.Element("ContainerMediumType").Value;
                     ContainerVisibleIDTextBox.Text = currentN.Element("ContainerVisibleID").Value;
                     ContainerQuantityTextBox.Text = currentN.Element("ContainerQuantity").Value;

@@ -49,5 +49,11 @@ namespace PLANT.IQ
         /// </summary>
         public string EncryptionPassword;
 
+        // The program's folder: the data file, Pictures and Videos live there
+        public string CurrentApplicationPath;
+
+        // The data file's LastLock as this window last read or wrote it
+        public System.Guid LastGuidLock;
+
     }
 }

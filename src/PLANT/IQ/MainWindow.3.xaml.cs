@@ -409,7 +409,7 @@ namespace PLANT.IQ {
                 // The same reselect-by-Tag pattern as for ballasts; an empty selection is
                 // swallowed.
                 ListBoxItem lbi1 = (ListBoxItem)FanInRoom.SelectedItem;
-                FanInRoom.SelectedIndex = IndexToSelect(lbi1.Tag.ToString());
+                FanInRoom.SelectedIndex = IndexToSelect5(lbi1.Tag.ToString());
             }
             catch
             {

@@ -326,6 +326,13 @@ namespace PLANT.IQ
 
         private void DataFileBackupButton_Click(object sender, RoutedEventArgs e)
         {
+            string year = DateTime.Now.Year.ToString();
+            string day = DateTime.Now.Day.ToString();
+            string month = DateTime.Now.Month.ToString();
+            string time = DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString();
+            string dt = year + "." + month + "." + day + "." + time;
+            PLANTIQXDoc.Save(dt + ".PLANT.IQ.XML");
+            MessageBox.Show("Backup saved (Unencrypted!)");
         }
 
 

@@ -402,7 +402,22 @@ namespace PLANT.IQ
 
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
-
+            // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
+            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
+            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;
+            if (CheckDataFileCheckBox.IsChecked == true)
+            {
+                if (DataLockIsCurrent())
+                {
+                    DoDataFileWork();
+                    PLANTIQXDoc.Save("PLANT.IQ.XML");
+                }
+            }
+            else
+            {
+                PLANTIQXDoc.Save("PLANT.IQ.XML");
+            }
         }
         
         private void cmdNewEvent_Click(object sender, RoutedEventArgs e)

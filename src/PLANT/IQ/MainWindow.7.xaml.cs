@@ -535,6 +535,7 @@ namespace PLANT.IQ
                     HOMEharvestTextBox.Text = null;
                     HOMEnutrientReservoirTextBox.Text = null;
                     HOMEPlantsTextBlock.Text = null;
+                    PLANTIQXDoc = XDocument.Load("PLANT.IQ.XML");
                     initXML();
                     SortHomeBoxes();
                     PlantSelectionChanged();
@@ -579,12 +580,12 @@ namespace PLANT.IQ
             {
                 if (File.Exists("PLANT.IQ.XML"))
                 {
-                    XDocument chkXML = XDocument.Load("PLANT.IQ.XML");
+                    XDocument chkXML = PLANTIQXDoc;
                     string guid;
                     foreach (var FileData in from p in chkXML.Descendants("Data") select p)
                     {
-                        // A new GUID is assigned to LastGuidLock and written into chkXML, the copy
-                        // loaded here.
+                        // A new GUID is assigned to LastGuidLock and written into PLANTIQXDoc, which
+                        // the caller saves next.
                         guid = Guid.NewGuid().ToString();
                         LastGuidLock = new Guid(guid);
                         FileData.Element("LastLock").Value = guid;
@@ -599,10 +600,6 @@ namespace PLANT.IQ
         void DoDataFileWork()
         {
             SetDataFileLock();
-            // Order matters here. GetDataFileLock runs last, so with the shared-file option on (as
-            // at every call here) LastGuidLock ends up holding whatever LastLock the file on disk
-            // holds at this moment.
-            GetDataFileLock();
         }
 
         private void UseTargetDateCheckBox_Checked(object sender, RoutedEventArgs e)

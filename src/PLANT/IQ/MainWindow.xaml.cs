@@ -48,7 +48,7 @@ namespace PLANT.IQ
                         item.Content = plant.Element("DisplayName").Value.ToString();
                     }
 
-                    item.Tag = plant.Element("InRoomInternalId").Value.ToString();
+                    item.Tag = plant.Element("InternalID").Value.ToString();
                     PlantCount = PlantCount + 1; ;
                     RoomPlatListBox.Items.Add(item);
 

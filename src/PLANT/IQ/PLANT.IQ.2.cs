@@ -319,7 +319,7 @@ namespace PLANT.IQ {
 
         private void ReservoirSaveButton_Click(object sender, RoutedEventArgs e)
         {
-            if (NameOfRoomTextBox.Text.Length > 0)
+            if (ReservoirNameTextBox.Text.Length > 0)
             {
                 // Defaults to the first room so the room fields written below have a selected
                 // item.
@@ -412,10 +412,10 @@ namespace PLANT.IQ {
                     }
                 }
 
-                // Refreshes from the selected room, which must have a selection here. The refresh
+                // Refreshes the selected room's list when a room is selected. The refresh
                 // runs even when the lock blocked the save.
                 ListBoxItem TempListItem2 = (ListBoxItem)RoomListBox.SelectedItem;
-                PopulateResevoirsInRoom(TempListItem2.Tag.ToString());
+                if (TempListItem2 != null) PopulateResevoirsInRoom(TempListItem2.Tag.ToString());
                 LoadReservoirXML();
             }
             else
