@@ -488,6 +488,22 @@ namespace HERB.IQ
 
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
+            // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            HERBIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
+            HERBIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
+            HERBIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;
+            if (CheckDataFileCheckBox.IsChecked == true)
+            {
+                if (DataLockIsCurrent())
+                {
+                    DoDataFileWork();
+                    HERBIQXDoc.Save("HERB.IQ.420");
+                }
+            }
+            else
+            {
+                HERBIQXDoc.Save("HERB.IQ.420");
+            }
         }
 
         private void cmdNewEvent_Click(object sender, RoutedEventArgs e)

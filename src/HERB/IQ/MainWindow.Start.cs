@@ -12,6 +12,8 @@ namespace HERB.IQ
         public MainWindow()
         {
             InitializeComponent();
+            // HERB's view hooks no handler on the default-events options: the check box stores them
+            OptionsDefaultEventsCheckBox.Click += OptionsDefaultEventsCheckBox_Click;
         }
 
         #region Start
