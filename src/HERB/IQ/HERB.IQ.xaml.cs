@@ -382,7 +382,7 @@ namespace HERB.IQ {
                     el.Element("DateLastCleaned").Value = ReservoirDateLastCleanedDatePicker.SelectedDate.ToString();
                     el.Element("DateLastChanged").Value = ReservoirDateLastChangedDatePicker.SelectedDate.ToString();
                     el.Element("ResVisibleID").Value = ResevoirVisibleID.Text;
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem;
+                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                     el.Element("ResevoirInRoomVisibleID").Value = howItDoin.Content.ToString();
                     el.Element("ResevoirInRoomInternalID").Value = howItDoin.Tag.ToString();
                     // This writes back the same ID the node was matched on, so the ID never
@@ -405,7 +405,7 @@ namespace HERB.IQ {
                 else {
                     //This is a new reservoir being added
                     String myGUID = Guid.NewGuid().ToString(); //generate a permanent internal ID for this reservoir (which never changes when updating data)
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem;
+                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                     HERBIQXDoc.Element("Data").Element("Reservoirs").Add(new XElement("reservoir",
                           new XElement("DisplayName", ReservoirNameTextBox.Text),
                           new XElement("Brand", ReservoirBrandTextBox.Text),
@@ -418,6 +418,7 @@ namespace HERB.IQ {
                           new XElement("DateLastCleaned", ReservoirDateLastCleanedDatePicker.SelectedDate.ToString()),
                           new XElement("DateLastChanged", ReservoirDateLastChangedDatePicker.SelectedDate.ToString()),
                           new XElement("InternalID", myGUID)));
+                    ReservoirInternalIDTextBox.Text = myGUID;
                     //Save the data file and populate the gui
                     if (CheckDataFileCheckBox.IsChecked == true) {
                         if (DataLockIsCurrent()) {
@@ -435,6 +436,7 @@ namespace HERB.IQ {
                 // With no room selected in RoomListBox there is no room list to refresh.
                 if (SelectedRoom != null) PopulateResevoirsInRoom(SelectedRoom.Tag.ToString());
                 LoadReservoirXML();
+                ReservoirListBox.SelectedIndex = IndexOfTag(ReservoirListBox, ReservoirInternalIDTextBox.Text);
             }
             else {
                 MessageBox.Show("You must enter a display name");

@@ -409,6 +409,8 @@ namespace HERB.IQ
                     MessageBox.Show("File saved successfully (encrypted)");
                 }
             }
+            // The file dialog may leave the current directory in the chosen folder
+            Environment.CurrentDirectory = CurrentApplicationPath;
         }
 
         private void ImportDataFileButton_Click_1(object sender, RoutedEventArgs e)

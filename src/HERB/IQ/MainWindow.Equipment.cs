@@ -606,6 +606,7 @@ namespace HERB.IQ
 
             if (matches < 1)  //add new
             {
+                EnvironmentInternalID.Text = Guid.NewGuid().ToString();
                 HERBIQXDoc.Element("Data").Element("ENVIRONMENTS").Add(new XElement("ENVIRONMENT",
                                         new XElement("EnvironmentTemp", TempTextBox.Text),
                                         new XElement("EnvironmentHumidity", HumidityTextBox.Text),
@@ -613,7 +614,7 @@ namespace HERB.IQ
                                         new XElement("EnvironmentC02", C02textbox.Text),
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
-                                        new XElement("EnvironmentInternalID", Guid.NewGuid()),
+                                        new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
                                         new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
@@ -634,7 +635,7 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
                 PopulateEnvironmentInRoom(lbi.Tag.ToString());
-                EnvironmentListBox.SelectedItem = lbi;
+                EnvironmentListBox.SelectedIndex = IndexOfTag(EnvironmentListBox, EnvironmentInternalID.Text);
             }
             catch
             {
@@ -839,6 +840,7 @@ namespace HERB.IQ
                     }
 
                     LoadContainerXML();
+                    if (NumberUpdated > 0) ContainerListBox.SelectedIndex = IndexOfTag(ContainerListBox, lbi.Tag.ToString());
                 }
                 catch
                 {
@@ -880,6 +882,8 @@ namespace HERB.IQ
                     }
 
                     LoadContainerXML();
+                    // Containers are listed in file order, so the one just added is the last.
+                    ContainerListBox.SelectedIndex = ContainerListBox.Items.Count - 1;
                 }
             }
             else

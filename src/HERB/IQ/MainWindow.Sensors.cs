@@ -175,6 +175,8 @@ namespace HERB.IQ
                     }
                     catch { }
                 }
+                // The plant form shows the new TotalHours, so a later plant save keeps them.
+                PlantSelectionChanged();
             }
             else
             {
@@ -429,6 +431,8 @@ namespace HERB.IQ
             {
                 LastReadingTextBox.Text = dialog.FileName.ToString();
             }
+            // The file dialog can change the current directory; the data file is saved by a relative name.
+            System.Environment.CurrentDirectory = CurrentApplicationPath;
         }
 
         #endregion

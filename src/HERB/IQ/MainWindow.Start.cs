@@ -14,6 +14,9 @@ namespace HERB.IQ
             InitializeComponent();
             // HERB's view hooks no handler on the default-events options: the check box stores them
             OptionsDefaultEventsCheckBox.Click += OptionsDefaultEventsCheckBox_Click;
+            // Nor on the target date option, which Window_Loaded restores from SortHomeMode
+            UseTargetDateCheckBox.Checked += UseTargetDateCheckBox_Checked;
+            UseTargetDateCheckBox.Unchecked += UseTargetDateCheckBox_Unchecked;
         }
 
         #region Start

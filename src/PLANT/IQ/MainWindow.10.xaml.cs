@@ -524,6 +524,8 @@ namespace PLANT.IQ
                         }
 
                     }
+                    // The save dialog can change the current directory; the data file is saved by a relative name.
+                    System.Environment.CurrentDirectory = CurrentApplicationPath;
                 }
             }
         }

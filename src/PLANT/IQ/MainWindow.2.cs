@@ -188,6 +188,8 @@ namespace PLANT.IQ
                     }
                     catch { }
                 }
+                // The plant form shows the new TotalHours, so a later plant save keeps them.
+                PlantSelectionChanged();
             }
             else
             {

@@ -352,6 +352,8 @@ namespace PLANT.IQ
                 PLANTIQXDoc.Save(filename);
                 MessageBox.Show("File saved successfully (Unencrypted!)");
             }
+            // The file dialog may leave the current directory in the chosen folder
+            Environment.CurrentDirectory = CurrentApplicationPath;
         }
 
         private void ImportDataFileButton_Click_1(object sender, RoutedEventArgs e)

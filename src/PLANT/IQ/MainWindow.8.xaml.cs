@@ -292,6 +292,8 @@ namespace PLANT.IQ
             {
                 LastReadingTextBox.Text = dialog.FileName.ToString();
             }
+            // The file dialog can change the current directory; the data file is saved by a relative name.
+            System.Environment.CurrentDirectory = CurrentApplicationPath;
         }
 
         #endregion
@@ -436,6 +438,7 @@ namespace PLANT.IQ
 
             if (matches < 1)  //add new
             {
+                EnvironmentInternalID.Text = Guid.NewGuid().ToString();
                 PLANTIQXDoc.Element("Data").Element("ENVIRONMENTS").Add(new XElement("ENVIRONMENT",
                                         new XElement("EnvironmentTemp", TempTextBox.Text),
                                         new XElement("EnvironmentHumidity", HumidityTextBox.Text),
@@ -443,7 +446,7 @@ namespace PLANT.IQ
                                         new XElement("EnvironmentC02", C02textbox.Text),
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
-                                        new XElement("EnvironmentInternalID", Guid.NewGuid()),
+                                        new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
                                         new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
@@ -461,13 +464,13 @@ namespace PLANT.IQ
 
             }
 
-            // PopulateEnvironmentInRoom clears the list and its selection, so after a save the
-            // edit controls end up cleared and disabled.
+            // PopulateEnvironmentInRoom clears the list and its selection; the saved reading is
+            // then selected again by its ID.
             try
             {
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
                 PopulateEnvironmentInRoom(lbi.Tag.ToString());
-                EnvironmentListBox.SelectedItem = lbi;
+                EnvironmentListBox.SelectedIndex = IndexOfTag(EnvironmentListBox, EnvironmentInternalID.Text);
             }
             catch
             {

@@ -91,6 +91,7 @@ namespace PLANT.IQ
                         }
 
                         LoadContainerXML();
+                        if (NumberUpdated > 0) ContainerListBox.SelectedIndex = IndexOfTag(ContainerListBox, lbi.Tag.ToString());
                     }
                 }
                 catch
@@ -166,6 +167,8 @@ namespace PLANT.IQ
 
 
                         LoadContainerXML();
+                        // Containers are listed in file order, so the one just added is the last.
+                        ContainerListBox.SelectedIndex = ContainerListBox.Items.Count - 1;
                     }
                 }
 

@@ -346,7 +346,7 @@ namespace PLANT.IQ {
                     p.Element("DateLastCleaned").Value = (ReservoirDateLastCleanedDatePicker.SelectedDate).ToString();
                     p.Element("DateLastChanged").Value = (ReservoirDateLastChangedDatePicker.SelectedDate).ToString();
                     p.Element("ResVisibleID").Value = ResevoirVisibleID.Text;
-                    ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem;
+                    ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                     p.Element("ResevoirInRoomVisibleID").Value = (TempListItem.Content.ToString());
                     p.Element("ResevoirInRoomInternalID").Value = (TempListItem.Tag.ToString());
                     // Writes back the same InternalID that matched the query, so the key is
@@ -380,7 +380,7 @@ namespace PLANT.IQ {
                     Guid myuuid = Guid.NewGuid();
                     string myuuidAsString = myuuid.ToString();
 
-                    ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem;
+                    ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
 
                     PLANTIQXDoc.Element("Data").Element("Reservoirs").Add(new XElement("reservoir",
                         new XElement("DisplayName", ReservoirNameTextBox.Text),
@@ -395,6 +395,7 @@ namespace PLANT.IQ {
                         new XElement("DateLastChanged", ReservoirDateLastChangedDatePicker.SelectedDate.ToString()),
                         new XElement("InternalID", myuuidAsString)
                         ));
+                    ReservoirInternalIDTextBox.Text = myuuidAsString;
 
                     if (this.CheckDataFileCheckBox.IsChecked == true)
                     {
@@ -417,6 +418,7 @@ namespace PLANT.IQ {
                 ListBoxItem TempListItem2 = (ListBoxItem)RoomListBox.SelectedItem;
                 if (TempListItem2 != null) PopulateResevoirsInRoom(TempListItem2.Tag.ToString());
                 LoadReservoirXML();
+                ReservoirListBox.SelectedIndex = IndexOfTag(ReservoirListBox, ReservoirInternalIDTextBox.Text);
             }
             else
             {
