@@ -1,15 +1,7 @@
 using Microsoft.Win32;
 using MigraDocCore.DocumentObjectModel;
-using MigraDocCore.DocumentObjectModel.Shapes;
-using MigraDocCore.DocumentObjectModel.Shapes.Charts;
-using MigraDocCore.DocumentObjectModel.Tables;
-using MigraDocCore.DocumentObjectModel.Visitors;
 using MigraDocCore.Rendering;
 using MigraDoc.RtfRendering;
-using PdfSharpCore;
-using PdfSharpCore.Pdf;
-using PdfSharpCore.Drawing;
-using PdfSharpCore.Drawing.Layout;
 using System;
 using System.Collections;
 using System.Collections.Generic;

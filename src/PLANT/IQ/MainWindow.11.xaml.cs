@@ -5,8 +5,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Linq;
 using MigraDocCore.DocumentObjectModel;
-using MigraDocCore.DocumentObjectModel.Tables;
-using MigraDocCore.DocumentObjectModel.Shapes;
 using MigraDocCore.Rendering;
 using MigraDoc.RtfRendering;
 using System.Windows.Controls.DataVisualization.Charting;

@@ -11,8 +11,6 @@ using System.Windows.Interop;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using MigraDocCore.DocumentObjectModel;
-using MigraDocCore.DocumentObjectModel.Shapes;
-using MigraDocCore.DocumentObjectModel.Tables;
 using MigraDocCore.Rendering;
 using Timer = System.Windows.Threading.DispatcherTimer;
 

@@ -10,11 +10,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.DataVisualization.Charting;
 using MigraDocCore.DocumentObjectModel;
-using MigraDocCore.DocumentObjectModel.Shapes;
-using MigraDocCore.DocumentObjectModel.Tables;
-using MigraDocCore.DocumentObjectModel.Fields;
 using MigraDocCore.Rendering;
-using MigraDocCore.DocumentObjectModel.Shapes.Charts;
 		
 namespace PLANT.IQ
 {

@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using System.Windows.Controls.DataVisualization.Charting;
 using MigraDoc.RtfRendering;
 using MigraDocCore.DocumentObjectModel;
-using MigraDocCore.DocumentObjectModel.Tables;
 using System.Xml;
 using System.Xml.XPath;
 
