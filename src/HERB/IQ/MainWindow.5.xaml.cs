@@ -489,6 +489,8 @@ namespace HERB.IQ
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
             // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            // Nothing is written while the start restores them.
+            if (!Authenticated) return;
             HERBIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
             HERBIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
             HERBIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;

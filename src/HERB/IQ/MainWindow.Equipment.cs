@@ -40,6 +40,7 @@ namespace HERB.IQ
                 PopulatePlantsInRoom(lbi.Tag.ToString());
                 PopulateBallastsInRoom(lbi.Tag.ToString());
                 PopulateResevoirsInRoom(lbi.Tag.ToString());
+                PopulateFansInRoom(lbi.Tag.ToString());
             }
             else
             {
@@ -103,6 +104,7 @@ namespace HERB.IQ
             RoomPlatListBox.Items.Clear();
             RoomBallastListBox.Items.Clear();
             RoomResListBox.Items.Clear();
+            RoomFanListBox.Items.Clear();
             RoomTotalPlantsTextBox.Text = "";
             RoomTotalWattage.Text = "";
         }
@@ -174,6 +176,27 @@ namespace HERB.IQ
                     reservoirItem.Content = x.Element("DisplayName").Value.ToString();
                 reservoirItem.Tag = x.Element("InternalID").Value.ToString();
                 RoomResListBox.Items.Add(reservoirItem);
+            }
+        }
+
+        private void PopulateFansInRoom(string InternalRoomID)
+        {
+            RoomFanListBox.Items.Clear();
+
+            var queryFans = from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+                            where p.Element("FanInRoomInternalID").Value.ToString() == InternalRoomID
+                            orderby p.Element("FanDisplayName").ToString()
+                            select p;
+
+            foreach (var x in queryFans)
+            {
+                ListBoxItem FanItem = new ListBoxItem();
+                if (x.Element("FanVisibleID").Value.ToString().Length > 0)
+                    FanItem.Content = x.Element("FanDisplayName").Value.ToString() + " - " + x.Element("FanVisibleID").Value.ToString();
+                else
+                    FanItem.Content = x.Element("FanDisplayName").Value.ToString();
+                FanItem.Tag = x.Element("FanInternalID").Value.ToString();
+                RoomFanListBox.Items.Add(FanItem);
             }
         }
 
@@ -308,7 +331,8 @@ namespace HERB.IQ
                     BulbDisplayNameTextBox.Text = p.Element("BulbDisplayName").Value.ToString();
                     BulbVisibleIDTextBox.Text = p.Element("BulbVisibleID").Value.ToString();
                     BulbInternalID.Text = p.Element("BulbInternalID").Value.ToString();
-                    BulbInBallastComboBox.SelectedIndex = IndexOfTag(BulbInBallastComboBox, p.Element("BulbInBallastInternalID").Value.ToString());
+                    // A bulb saved without a ballast (or whose ballast is gone) shows none
+                    BulbInBallastComboBox.SelectedItem = BulbInBallastComboBox.Items.Cast<ListBoxItem>().LastOrDefault(b => b.Tag.ToString() == p.Element("BulbInBallastInternalID").Value.ToString());
                     BulbWattage.Text = p.Element("BulbWattage").Value.ToString();
                     BulbAutoAge.IsChecked = Convert.ToBoolean(p.Element("BulbAutoAge").Value.ToString());
                 }
@@ -432,7 +456,10 @@ namespace HERB.IQ
                     RoomDeleteButton.IsEnabled = false;
                 }
 
+                // As the room save does, so that the sensor and environment room lists drop a deleted room too.
+                LoadGROWROOMXML();
                 PopulateRoomsComboBox();
+                LoadSensorXML();
                 ClearRoomData();
                 RoomListBox.SelectedIndex = -1;
             }

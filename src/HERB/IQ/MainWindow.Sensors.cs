@@ -175,8 +175,10 @@ namespace HERB.IQ
                     }
                     catch { }
                 }
-                // The plant form shows the new TotalHours, so a later plant save keeps them.
+                // The plant, ballast and bulb forms show the new hours, so a later save keeps them.
                 PlantSelectionChanged();
+                BallastListBox_SelectionChanged(null, null);
+                BulbListBox_SelectionChanged(null, null);
             }
             else
             {
@@ -269,8 +271,9 @@ namespace HERB.IQ
 
         #region Sensor Tab
 
-        private void SensorTestStartButton_Click(object sender, RoutedEventArgs e)
+        private async void SensorTestStartButton_Click(object sender, RoutedEventArgs e)
         {
+            System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort();
             try
             {
                 TestSensor = true;
@@ -278,7 +281,6 @@ namespace HERB.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort();
                 port.PortName = SensorTestComPortDropDown.Text.ToString();
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
@@ -292,13 +294,13 @@ namespace HERB.IQ
 
                 port.Open();
 
-                // Each pass blocks on ReadLine for up to ReadTimeout (5000 ms), then sleeps 1000
-                // ms. The loop ends only when TestSensor is false or an exception is thrown.
+                // Each pass waits off the window's thread on ReadLine for up to ReadTimeout (5000 ms),
+                // then 1000 ms. The loop ends when Stop sets TestSensor false or an exception is thrown.
                 while (TestSensor == true)
                 {  
 
-                    SensorTestLiveViewListBox.Items.Add(port.ReadLine());
-                    System.Threading.Thread.Sleep(1000);
+                    SensorTestLiveViewListBox.Items.Add(await System.Threading.Tasks.Task.Run(() => port.ReadLine()));
+                    await System.Threading.Tasks.Task.Delay(1000);
 
                 }
 
@@ -311,6 +313,10 @@ namespace HERB.IQ
                 // when opening fails.
                 SensorTestLiveViewListBox.Items.Add("Error connecting to port");
             }
+            finally
+            {
+                port.Close();
+            }
 
         }
 
@@ -321,8 +327,8 @@ namespace HERB.IQ
 
         private void ConfigureSensorSaveButton_Click(object sender, RoutedEventArgs e)
         {
-            // Forcing index 0 keeps selectedlbi non-null when the list has items. With an empty
-            // list it stays null, and the Content access throws.
+            // Forcing index 0 picks the first room when the list has items. With no room at all
+            // the sensor is stored with an empty room.
             if (SensorInRoom1.SelectedIndex == -1)
             {
                 SensorInRoom1.SelectedIndex = 0;
@@ -334,7 +340,7 @@ namespace HERB.IQ
 
             foreach (var a in SensorQuery)
             {
-                ListBoxItem selectedlbi = (ListBoxItem)SensorInRoom1.SelectedItem;
+                ListBoxItem selectedlbi = (ListBoxItem)SensorInRoom1.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                 a.Element("DataPath").Value = SensorDataPathTextBox1.Text;
                 a.Element("Type").Value = SensorTypeCombo1.Text;
                 a.Element("InRoomVisibleID").Value = selectedlbi.Content.ToString();

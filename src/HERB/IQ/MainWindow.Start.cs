@@ -12,8 +12,10 @@ namespace HERB.IQ
         public MainWindow()
         {
             InitializeComponent();
-            // HERB's view hooks no handler on the default-events options: the check box stores them
+            // HERB's view hooks no handler on the default-events options: each of the three stores them
             OptionsDefaultEventsCheckBox.Click += OptionsDefaultEventsCheckBox_Click;
+            OptionsPlantsAutoEventsCheckBox.Click += OptionsDefaultEventsCheckBox_Click;
+            OptionsDefaultEventsTextBox.TextChanged += OptionsDefaultEventsCheckBox_Click;
             // Nor on the target date option, which Window_Loaded restores from SortHomeMode
             UseTargetDateCheckBox.Checked += UseTargetDateCheckBox_Checked;
             UseTargetDateCheckBox.Unchecked += UseTargetDateCheckBox_Unchecked;

@@ -188,8 +188,10 @@ namespace PLANT.IQ
                     }
                     catch { }
                 }
-                // The plant form shows the new TotalHours, so a later plant save keeps them.
+                // The plant, ballast and bulb forms show the new hours, so a later save keeps them.
                 PlantSelectionChanged();
+                BallastListBox_SelectionChanged(null, null);
+                BulbListBox_SelectionChanged(null, null);
             }
             else
             {
@@ -355,7 +357,10 @@ namespace PLANT.IQ
 
                 // These run after every attempt in this branch, including a refused or unselected
                 // one, and leave no room selected.
+                // As the room save does, so that the sensor and environment room lists drop a deleted room too.
+                LoadGROWROOMXML();
                 PopulateRoomsComboBox();
+                LoadSensorXML();
                 ClearRoomData();
                 RoomListBox.SelectedIndex = -1;
             }

@@ -399,6 +399,8 @@ namespace PLANT.IQ
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
             // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            // Nothing is written while the start restores them.
+            if (!Authenticated) return;
             PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
             PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
             PLANTIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;

@@ -129,8 +129,9 @@ namespace PLANT.IQ
 
         #region Sensor Tab
 
-        private void SensorTestStartButton_Click(object sender, RoutedEventArgs e)
+        private async void SensorTestStartButton_Click(object sender, RoutedEventArgs e)
         {
+            System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort();
             try
             {
                 TestSensor = true;
@@ -138,7 +139,6 @@ namespace PLANT.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort();
                 port.PortName = SensorTestComPortDropDown.Text.ToString();
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
@@ -152,13 +152,13 @@ namespace PLANT.IQ
 
                 port.Open();
 
-                // Each pass blocks on ReadLine for up to ReadTimeout (5000 ms), then sleeps 1000
-                // ms. The loop ends only when TestSensor is false or an exception is thrown.
+                // Each pass waits off the window's thread on ReadLine for up to ReadTimeout (5000 ms),
+                // then 1000 ms. The loop ends when Stop sets TestSensor false or an exception is thrown.
                 while (TestSensor == true)
                 {  
 
-                    SensorTestLiveViewListBox.Items.Add(port.ReadLine());
-                    System.Threading.Thread.Sleep(1000);
+                    SensorTestLiveViewListBox.Items.Add(await System.Threading.Tasks.Task.Run(() => port.ReadLine()));
+                    await System.Threading.Tasks.Task.Delay(1000);
 
                 }
 
@@ -171,6 +171,10 @@ namespace PLANT.IQ
                 // when opening fails.
                 SensorTestLiveViewListBox.Items.Add("Error connecting to port");
             }
+            finally
+            {
+                port.Close();
+            }
 
         }
 
@@ -181,8 +185,8 @@ namespace PLANT.IQ
 
         private void ConfigureSensorSaveButton_Click(object sender, RoutedEventArgs e)
         {
-            // Forcing index 0 keeps selectedlbi non-null when the list has items. With an empty
-            // list it stays null, and the Content access throws.
+            // Forcing index 0 picks the first room when the list has items. With no room at all
+            // the sensor is stored with an empty room.
             if (SensorInRoom1.SelectedIndex == -1)
             {
                 SensorInRoom1.SelectedIndex = 0;
@@ -194,7 +198,7 @@ namespace PLANT.IQ
 
             foreach (var a in SensorQuery)
             {
-                ListBoxItem selectedlbi = (ListBoxItem)SensorInRoom1.SelectedItem;
+                ListBoxItem selectedlbi = (ListBoxItem)SensorInRoom1.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                 a.Element("DataPath").Value = SensorDataPathTextBox1.Text;
                 a.Element("Type").Value = SensorTypeCombo1.Text;
                 a.Element("InRoomVisibleID").Value = selectedlbi.Content.ToString();

@@ -39,6 +39,7 @@ namespace PLANT.IQ
                 PopulatePlantsInRoom(lbi.Tag.ToString());
                 PopulateBallastsInRoom(lbi.Tag.ToString());
                 PopulateResevoirsInRoom(lbi.Tag.ToString());
+                PopulateFansInRoom(lbi.Tag.ToString());
             }
             else
             {
@@ -102,6 +103,7 @@ namespace PLANT.IQ
             RoomPlatListBox.Items.Clear();
             RoomBallastListBox.Items.Clear();
             RoomResListBox.Items.Clear();
+            RoomFanListBox.Items.Clear();
             RoomTotalPlantsTextBox.Text = "";
             RoomTotalWattage.Text = "";
         }
@@ -173,6 +175,27 @@ namespace PLANT.IQ
                     reservoirItem.Content = x.Element("DisplayName").Value.ToString();
                 reservoirItem.Tag = x.Element("InternalID").Value.ToString();
                 RoomResListBox.Items.Add(reservoirItem);
+            }
+        }
+
+        private void PopulateFansInRoom(string InternalRoomID)
+        {
+            RoomFanListBox.Items.Clear();
+
+            var queryFans = from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+                            where p.Element("FanInRoomInternalID").Value.ToString() == InternalRoomID
+                            orderby p.Element("FanDisplayName").ToString()
+                            select p;
+
+            foreach (var x in queryFans)
+            {
+                ListBoxItem FanItem = new ListBoxItem();
+                if (x.Element("FanVisibleID").Value.ToString().Length > 0)
+                    FanItem.Content = x.Element("FanDisplayName").Value.ToString() + " - " + x.Element("FanVisibleID").Value.ToString();
+                else
+                    FanItem.Content = x.Element("FanDisplayName").Value.ToString();
+                FanItem.Tag = x.Element("FanInternalID").Value.ToString();
+                RoomFanListBox.Items.Add(FanItem);
             }
         }
 
@@ -307,7 +330,8 @@ namespace PLANT.IQ
                     BulbDisplayNameTextBox.Text = p.Element("BulbDisplayName").Value.ToString();
                     BulbVisibleIDTextBox.Text = p.Element("BulbVisibleID").Value.ToString();
                     BulbInternalID.Text = p.Element("BulbInternalID").Value.ToString();
-                    BulbInBallastComboBox.SelectedIndex = IndexOfTag(BulbInBallastComboBox, p.Element("BulbInBallastInternalID").Value.ToString());
+                    // A bulb saved without a ballast (or whose ballast is gone) shows none
+                    BulbInBallastComboBox.SelectedItem = BulbInBallastComboBox.Items.Cast<ListBoxItem>().LastOrDefault(b => b.Tag.ToString() == p.Element("BulbInBallastInternalID").Value.ToString());
                     BulbWattage.Text = p.Element("BulbWattage").Value.ToString();
                     BulbAutoAge.IsChecked = Convert.ToBoolean(p.Element("BulbAutoAge").Value.ToString());
                 }
