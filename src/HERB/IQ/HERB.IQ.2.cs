@@ -414,9 +414,9 @@ namespace HERB.IQ
                         {
                             heightEvents.Element("Height").Value = HeightTextBox.Text;
                             // The date is stored as the picker's text. LoadHeightEvents runs
-                            // Convert.ToDateTime on every stored Date, so any value written here
-                            // must parse under the current culture or reloading the grid throws.
-                            heightEvents.Element("Date").Value = HeightDate.Text;
+                            // Convert.ToDateTime on every stored Date, so an empty picker is
+                            // stamped with the current time, as HeightTrackingAddHeight does.
+                            heightEvents.Element("Date").Value = HeightDate.Text.Length > 0 ? HeightDate.Text : DateTime.Now.ToString();
                         }
                     }
                 }
@@ -476,15 +476,14 @@ namespace HERB.IQ
             HeightTextBox.Text = "";
         }
         /// <summary>
-        /// Returns true when the plant matched by display name already has an event with the same
-        /// height text and the same date text. Both checks are plain string comparisons. Callers
-        /// must ensure PlantsListBox has a selection, since SelectedItem is dereferenced.
+        /// Returns true when the plant matched by its InternalID already has an event with the same
+        /// height text and the same date text. Both checks are plain string comparisons.
         /// </summary>
-        private Boolean isHeightEventDupe(string iDisplayName, string iDate)
+        private Boolean isHeightEventDupe(string iDisplayName, string iDate, string iPlantInternalID)
         {
             Boolean result = false;
             var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where p.Element("DisplayName").Value.ToString() == PlantsListBox.SelectedItem.ToString()
+                    where p.Element("InternalID").Value.ToString() == iPlantInternalID
                     select p;
 
             foreach (XElement plant in q)
@@ -511,7 +510,7 @@ namespace HERB.IQ
                     Date = DateTime.Now.ToString();
                 }
 
-                if (!isHeightEventDupe(Height, Date))
+                if (!isHeightEventDupe(Height, Date, PlantInternalID))
                 {
                     var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                             where p.Element("InternalID").Value.ToString() == PlantInternalID

@@ -52,10 +52,9 @@ namespace HERB.IQ
                 PlantInRoomTag = "";
             }
 
-            // A save needs a visible id. The strain box's Text is normally empty rather than null,
-            // so that part of the check rarely fails. A null phase has already been replaced by
-            // the phase box's text.
-            if ((PlantsStrainDisplayNameComboBox.Text != null) && (txtVisibleID.Text.Length > 0) && (phase != null))
+            // A save needs a strain name (ClearPlantData leaves the box's Text null) and a visible
+            // id. A null phase has already been replaced by the phase box's text.
+            if (!string.IsNullOrEmpty(PlantsStrainDisplayNameComboBox.Text) && (txtVisibleID.Text.Length > 0) && (phase != null))
             {
                 // Descendants matches plant elements at any depth under Data/Plants, and the loop
                 // updates every match. Records that share an InternalID all receive the same
@@ -77,6 +76,10 @@ namespace HERB.IQ
                     plantIE.Element("AdvertisedFloweringTime").Value = txtAdvertisedFloweringTime.Text;
                     plantIE.Element("IndicaSativa").Value = txtIndicaSativa.Text;
                     ComboBoxItem myMother = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
+                    // The stored parent ids are kept for the auto events below, which compare them
+                    // with the selection after it is written here.
+                    string oldMotherID = (string)plantIE.Element("MotherPlantID");
+                    string oldFatherID = (string)plantIE.Element("FatherPlantID");
                     // The parent ids change only when a parent is selected. An empty selection
                     // keeps whatever id is stored. When the element is missing, the catch adds it.
                     if (myMother != null)
@@ -131,7 +134,7 @@ namespace HERB.IQ
                         {
                             try
                             {
-                                if (plantIE.Element("MotherPlantID").Value != PlantsMotherComboBox.Text) PlantsAddEvents("MotherPlantID", autoMother.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                                if (oldMotherID != autoMother.Tag.ToString()) PlantsAddEvents("MotherPlantID", autoMother.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                             }
                             catch { }
                         }
@@ -140,7 +143,7 @@ namespace HERB.IQ
                         {
                             try
                             {
-                                if (plantIE.Element("FatherPlantID").Value != PlantsFatherComboBox.Text) PlantsAddEvents("FatherPlantID", autoFather.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                                if (oldFatherID != autoFather.Tag.ToString()) PlantsAddEvents("FatherPlantID", autoFather.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                             }
                             catch { }
                         }
@@ -308,7 +311,7 @@ namespace HERB.IQ
                             new XElement("MotherPlantID", mother),
                             new XElement("FatherPlantID", father),
                             new XElement("Quantity", txtQuantity.Text),
-                            new XElement("CurrentPhase", cmbPhase.Text),
+                            new XElement("CurrentPhase", phase),
                             new XElement("Female", FemaleCheckBox.IsChecked.ToString()),
                             new XElement("Feminized", FeminizedcheckBox.IsChecked.ToString()),
                             new XElement("AutoFlower", AutoFloweringCheckBox.IsChecked.ToString()),

@@ -75,15 +75,15 @@ namespace HERB.IQ {
         }
 
         /// <summary>
-        /// The plant is taken from the current PlantsListBox selection, not from a parameter, so a
-        /// selection is required. Name and date are compared as exact strings, so the same day
-        /// written in another format is not a duplicate.
+        /// The plant is the one the event is for, found by its InternalID. Name and date are
+        /// compared as exact strings, so the same day written in another format is not a
+        /// duplicate.
         /// </summary>
-        private Boolean isPlantEventDupe(String iDisplayName, String iDate) {
+        private Boolean isPlantEventDupe(String iDisplayName, String iDate, String iPlantInternalID) {
             Boolean DupeFound = false;
             IEnumerable<XElement> PlantNodes =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (string)el.Element("DisplayName").Value.ToString() == PlantsListBox.SelectedItem.ToString()
+                where (string)el.Element("InternalID").Value.ToString() == iPlantInternalID
                 select el;
             foreach (XElement node in PlantNodes) {
                 foreach (XElement child in node.Elements("Events").Elements("event")) {

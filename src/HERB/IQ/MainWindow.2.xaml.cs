@@ -138,14 +138,10 @@ namespace HERB.IQ
                     }
                     // Reached only when every entry was extracted without an exception.
                     EncryptPicturesTextBox.IsChecked = true;
+                    // As with Data.zip, the archive is deleted only after a successful extract; a
+                    // failure (or a locked file) is caught and the Videos archive is processed next.
+                    File.Delete("Pictures.zip");
                 }
-                catch
-                {
-                }
-                // Deletion has its own try, so a locked file does not stop the Videos archive from
-                // being processed.
-                try
-                { File.Delete("Pictures.zip"); }
                 catch
                 {
                 }
@@ -165,12 +161,8 @@ namespace HERB.IQ
                         }
                     }
                     EncryptPicturesTextBox.IsChecked = true;
+                    File.Delete("Videos.zip");
                 }
-                catch
-                {
-                }
-                try
-                { File.Delete("Videos.zip"); }
                 catch
                 {
                 }

@@ -203,6 +203,8 @@ namespace HERB.IQ
                 }
                 catch
                 {
+                    // Without a selection the lookup throws before i is raised: that is a new ballast.
+                    if (i > 0) MessageBox.Show("Error saving ballast");
                 }
                 if (i < 1)
                 {
@@ -430,6 +432,8 @@ namespace HERB.IQ
 
             if (odd.ShowDialog() == true)
             {
+                // An empty box means the program's folder, where the new instance loads the data file from.
+                if (InstallBaseDirectoryTextBox.Text.Length == 0) InstallBaseDirectoryTextBox.Text = CurrentApplicationPath;
                 string installBaseDirectory = InstallBaseDirectoryTextBox.Text;
                 if (installBaseDirectory.Length > 0)
                 {
@@ -442,7 +446,7 @@ namespace HERB.IQ
                     }
                 }
                 // An encrypted import leaves Data.zip in place and removes HERB.IQ.420 from the
-                // install directory.
+                // install directory once the copy succeeded.
                 if (DataFileBackupEncryptCheckBox.IsChecked == true)
                 {
                     try
@@ -462,6 +466,9 @@ namespace HERB.IQ
                     catch
                     {
                         MessageBox.Show("Error copying import file to install directory");
+                        // HERB.IQ.420 is kept and this instance carries on; the dialog may have moved the current directory
+                        Environment.CurrentDirectory = CurrentApplicationPath;
+                        return;
                     }
                     if (File.Exists(installBaseDirectory + @"\HERB.IQ.420"))
                     {
@@ -492,6 +499,9 @@ namespace HERB.IQ
                     catch
                     {
                         MessageBox.Show("Error copying import file to install directory");
+                        // The old data file is already deleted, so the loaded data is written back
+                        // in its place and the new instance starts on it.
+                        if (!File.Exists(installBaseDirectory + @"\HERB.IQ.420")) HERBIQXDoc.Save(installBaseDirectory + @"\HERB.IQ.420");
                     }
                 }
 
@@ -499,8 +509,8 @@ namespace HERB.IQ
                 // working directory, which the relative "HERB.IQ.420" paths depend on.
                 System.IO.Directory.SetCurrentDirectory(InstallBaseDirectoryTextBox.Text);
                 Importing = true;
-                // The new instance is started before this one shuts down. The restart still
-                // happens after a failed copy, because that error only shows a message.
+                // The new instance is started before this one shuts down. After a failed plain
+                // copy it starts on the data written back above.
                 System.Diagnostics.Process.Start(System.Windows.Application.ResourceAssembly.Location);
                 System.Windows.Application.Current.Shutdown();
             }

@@ -33,16 +33,14 @@ namespace HERB.IQ
         private void CloneButton_Click(object sender, RoutedEventArgs e)
         {
 
-            // This only rules out empty text. Convert.ToInt32 below still throws FormatException
-            // on non-numeric text in NumberOfCopiesTextBox or CloneIdIncrementStart.
-            if (CopyPhaseComboBox.Text != "" && NumberOfCopiesTextBox.Text != "")   // If CopyPhaseComboBox.Text is empty then don't do it
+            // The number of copies must be a whole number, and so must CloneIdIncrementStart when
+            // AutoIncrementCheckBox is on (it is not used when the box is off).
+            int numberOfCopies, increment;   //number of copies to make..
+            if (CopyPhaseComboBox.Text != "" && int.TryParse(NumberOfCopiesTextBox.Text, out numberOfCopies)   // If CopyPhaseComboBox.Text is empty then don't do it
+                && (int.TryParse(CloneIdIncrementStart.Text, out increment) || AutoIncrementCheckBox.IsChecked != true))
             {
 
-            int numberOfCopies = Convert.ToInt32(NumberOfCopiesTextBox.Text);   //number of copies to make..
             int copyCounter = 0;
-            // This is parsed even when AutoIncrementCheckBox is off, so CloneIdIncrementStart must
-            // always hold an integer.
-            int increment = Convert.ToInt32(CloneIdIncrementStart.Text);
             #region cloner WHILE loop - Make copies per number of copies indicated by user
 
             // A count of zero or less makes no copies, but the success message below is still
@@ -373,7 +371,7 @@ namespace HERB.IQ
             }
             else
             {
-            System.Windows.MessageBox.Show("You must choose phase and the number of copies");
+            System.Windows.MessageBox.Show("You must choose phase and the number of copies, and the first ID number to auto increment");
 
             }
 
@@ -391,7 +389,7 @@ namespace HERB.IQ
             {
                 int count = 0;
                 // With nothing selected, lbi is null and the lazy where clause throws on lbi.Tag
-                // inside the foreach. The empty catch swallows it, count stays 0, and a new room
+                // inside the foreach. The catch swallows it, count stays 0, and a new room
                 // is appended.
                 try
                 {
@@ -403,7 +401,7 @@ namespace HERB.IQ
                     foreach (var xe in gra)
                     {
                         // count is raised before the save, so an exception thrown while saving
-                        // still counts as an update and prevents the append.
+                        // still counts as an update, prevents the append and is reported.
                         count++;
                         xe.Element("RoomInUse").Value = RoomInUseCheckBox.IsChecked.ToString();
                         xe.Element("RoomLightCycle").Value = RoomLightCycleTextBox.Text;
@@ -430,6 +428,7 @@ namespace HERB.IQ
                 }
                 catch
                 {
+                    if (count > 0) System.Windows.MessageBox.Show("Error saving room");
                 }
                 // Zero means no existing room was updated, either because no Tag matched or
                 // because the lookup threw.
@@ -489,11 +488,12 @@ namespace HERB.IQ
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
             // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            // A data file of an older version lacks them: SetElementValue adds them there.
             // Nothing is written while the start restores them.
             if (!Authenticated) return;
-            HERBIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
-            HERBIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
-            HERBIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;
+            HERBIQXDoc.Element("Data").Element("UserOptions").SetElementValue("PlantsAutoEvents", OptionsPlantsAutoEventsCheckBox.IsChecked.ToString());
+            HERBIQXDoc.Element("Data").Element("UserOptions").SetElementValue("PopulateDefaultEvents", OptionsDefaultEventsCheckBox.IsChecked.ToString());
+            HERBIQXDoc.Element("Data").Element("UserOptions").SetElementValue("DefaultEvents", OptionsDefaultEventsTextBox.Text);
             if (CheckDataFileCheckBox.IsChecked == true)
             {
                 if (DataLockIsCurrent())

@@ -78,10 +78,12 @@ namespace HERB.IQ
                 }
                 catch
                 {
-                    // ignore
+                    MessageBox.Show("Error saving data file");
                 }
             }
 
+            // Without a plain file to rebuild it from, the encrypted zip is kept as it is
+            if (!System.IO.File.Exists(InDataFile)) return;
             // Ensure zip removed before rebuild
             if (System.IO.File.Exists(InDataZip)) System.IO.File.Delete(InDataZip);
 

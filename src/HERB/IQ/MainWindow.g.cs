@@ -53,7 +53,7 @@ namespace HERB.IQ {
                     foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
                         if (plantEvent.Element("InternalEventID").Value == EventInternalID.Text) {
                             plantEvent.Element("DisplayName").Value = PlantsEventsNameComboBox.Text;
-                            plantEvent.Element("Date").Value = PlantsEventsDateDatepicker.Text;
+                            plantEvent.Element("Date").Value = PlantsEventsDateDatepicker.Text.Length > 0 ? PlantsEventsDateDatepicker.Text : DateTime.Now.ToString();
                             plantEvent.Element("Notes").Value = PlantsEventsNotes.Text;
                             XElement typeElement = plantEvent.Element("Type");
                             if (typeElement != null) {
@@ -84,7 +84,7 @@ namespace HERB.IQ {
             if (EventDate.Length <= 0) {
                 EventDate = DateTime.Now.ToString();
             }
-            if (isPlantEventDupe(EventName, EventDate)) {
+            if (isPlantEventDupe(EventName, EventDate, PlantInternalID)) {
                 return;
             }
             List<XElement> plants = HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
@@ -122,7 +122,7 @@ namespace HERB.IQ {
             if (EventDate.Length <= 0) {
                 EventDate = DateTime.Now.ToString();
             }
-            if (isPlantEventDupe(EventName, EventDate)) {
+            if (isPlantEventDupe(EventName, EventDate, PlantID)) {
                 return;
             }
             List<XElement> plants = HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
@@ -187,7 +187,8 @@ namespace HERB.IQ {
                 foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
                     try {
                         EventToAdd eventToAdd = new EventToAdd();
-                        eventToAdd.Date = Convert.ToDateTime(plantEvent.Element("Date").Value.ToString());
+                        // A date that does not parse leaves the row's date at its default, so the event can still be seen, edited or deleted
+                        try { eventToAdd.Date = Convert.ToDateTime(plantEvent.Element("Date").Value.ToString()); } catch { }
                         eventToAdd.DisplayName = plantEvent.Element("DisplayName").Value.ToString();
                         XElement typeElement = plantEvent.Element("Type");
                         eventToAdd.Type = typeElement != null ? typeElement.Value.ToString() : null;
@@ -216,6 +217,10 @@ namespace HERB.IQ {
 
         private void PlantsDeleteButton_Click(object sender, RoutedEventArgs e) {
             if (PlantsListBox.SelectedIndex < 0) {
+                return;
+            }
+            // A stale lock saves nothing below, so nothing is deleted either, media folders included
+            if (CheckDataFileCheckBox.IsChecked == true && !DataLockIsCurrent()) {
                 return;
             }
             ArrayList deletedIDs = new ArrayList();

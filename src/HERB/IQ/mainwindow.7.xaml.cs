@@ -36,18 +36,18 @@ namespace HERB.IQ
                     ContainerMediumTypeCombo.Text = currentN.Element("ContainerMediumType").Value;
                     ContainerVisibleIDTextBox.Text = currentN.Element("ContainerVisibleID").Value;
                     ContainerQuantityTextBox.Text = currentN.Element("ContainerQuantity").Value;
-                    // An empty or unparseable date is swallowed here, so the picker keeps its
-                    // previous date.
+                    // An empty or unparseable date clears the picker, so no previous container's
+                    // date is shown or saved for this one.
                     try
                     {
                         ContainerLastFlushTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFlush").Value.ToString()));
                     }
-                    catch { }
+                    catch { ContainerLastFlushTextBox.SelectedDate = null; }
                     try
                     {
                         ContainerLastFeedingTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFeeding").Value.ToString()));
                     }
-                    catch { }
+                    catch { ContainerLastFeedingTextBox.SelectedDate = null; }
                     // This parse is not guarded, so any text other than "true" or "false" (in any
                     // case) throws a FormatException.
                     ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(currentN.Element("ContainerInUse").Value.ToString()));

@@ -169,7 +169,7 @@ namespace PLANT.IQ
                 {
                     EventDate = DateTime.Now.ToString();
                 }
-                if (!isPlantEventDupe(EventName, EventDate))
+                if (!isPlantEventDupe(EventName, EventDate, PlantInternalID))
                 {
                     var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                                  where p.Element("InternalID").Value.ToString() == PlantInternalID
@@ -238,7 +238,7 @@ namespace PLANT.IQ
                 {
                     EventDate = DateTime.Now.ToString();
                 }
-                if (!isPlantEventDupe(EventName, EventDate))
+                if (!isPlantEventDupe(EventName, EventDate, PlantID))
                 {
                     var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                                  where p.Element("InternalID").Value.ToString() == PlantID
@@ -398,7 +398,8 @@ namespace PLANT.IQ
 
         private void PlantsDeleteButton_Click(object sender, RoutedEventArgs e)
         {
-            if (PlantsListBox.SelectedIndex >= 0)
+            // The lock is checked before any folder is deleted, so a refused save loses no media.
+            if (PlantsListBox.SelectedIndex >= 0 && (CheckDataFileCheckBox.IsChecked != true || DataLockIsCurrent()))
             {
                 // Tags are collected into RemoveItems and removed from the list only after this
                 // loop, because removing items while enumerating SelectedItems would change the

@@ -457,19 +457,22 @@ namespace PLANT.IQ
                     FullReportText.Append("Heigh Growth:");
                     FullReportText.Append("\r\n");
 
-                    // Unlike the event loop, this loop has no catch. A HeightEvent without a Date
-                    // or Height child, or with a date that does not parse, throws out of the
-                    // handler before any save dialog opens, so no file is written.
+                    // As in the event loop, a HeightEvent without a Date or Height child, or with a
+                    // date that does not parse, drops only the rest of that entry.
                     foreach (XElement hev in el.Elements("HeightTracking").Elements("HeightEvent"))
                     {
-                        FullReportText.Append("\r\n");
-                        // The height date is parsed and printed with DateTime's culture-dependent
-                        // default format including the time, while event dates above are printed
-                        // as the stored text.
-                        FullReportText.Append("Height Date: " + Convert.ToDateTime(hev.Element("Date").Value.ToString()));
-                        FullReportText.Append("\r\n");
-                        FullReportText.Append("Height: " + hev.Element("Height").Value.ToString());
-                        FullReportText.Append("\r\n");
+                        try
+                        {
+                            FullReportText.Append("\r\n");
+                            // The height date is parsed and printed with DateTime's culture-dependent
+                            // default format including the time, while event dates above are printed
+                            // as the stored text.
+                            FullReportText.Append("Height Date: " + Convert.ToDateTime(hev.Element("Date").Value.ToString()));
+                            FullReportText.Append("\r\n");
+                            FullReportText.Append("Height: " + hev.Element("Height").Value.ToString());
+                            FullReportText.Append("\r\n");
+                        }
+                        catch { }
                     }
 
                     para2.AddFormattedText(FullReportText.ToString());

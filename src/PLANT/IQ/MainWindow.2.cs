@@ -36,14 +36,14 @@ namespace PLANT.IQ
         private void AutoTrackSaveButton_Click(object sender, RoutedEventArgs e)
         {
             // An unset picker converts to DateTime.MinValue, so a missing stop date gives a
-            // negative span and ends in the message below.
+            // negative span and ends in the message below; so does a missing start date.
             TimeSpan TsRoomTracking = Convert.ToDateTime(RoomStopTrackingDatePicker.SelectedDate)
                 - Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate);
 
             // This check runs before any element is changed. Any span of at least a day counts,
             // and fractional days are kept: 36 hours is 1.5 days, so a room with 12 on-hours a day
             // adds 18 hours.
-            if (TsRoomTracking.TotalHours >= 24)
+            if (RoomStartTrackingDatePicker.SelectedDate != null && TsRoomTracking.TotalHours >= 24)
             {
                 IEnumerable<XElement> plnt =
                 from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
@@ -214,9 +214,9 @@ namespace PLANT.IQ
             {
                 el.Element("AutoTrack").Value = "True";
                 XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
-                // Written in the current culture's date format. An unset picker stores
-                // DateTime.MinValue.
-                TmpAutoTrackStartDate.Value = (Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate)).ToString();
+                // Written in the current culture's date format. An unset picker stores an empty
+                // date, as Auto Track Save leaves it.
+                TmpAutoTrackStartDate.Value = (RoomStartTrackingDatePicker.SelectedDate).ToString();
 
             }
 

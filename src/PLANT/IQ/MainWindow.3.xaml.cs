@@ -706,14 +706,13 @@ namespace PLANT.IQ {
             }
         }
 
-        private bool isPlantEventDupe(string iDisplayName, string iDate)
+        private bool isPlantEventDupe(string iDisplayName, string iDate, string iPlantInternalID)
         {
             bool isDupe = false;
 
-            // Plants are matched on DisplayName against the text of the selected list item. With
-            // nothing selected, SelectedItem is null and the query throws once it is enumerated.
+            // The plant is the one the event is for, matched on its InternalID.
             var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                           where p.Element("DisplayName").Value.ToString() == PlantsListBox.SelectedItem.ToString()
+                           where p.Element("InternalID").Value.ToString() == iPlantInternalID
                            select p;
             foreach (var p in comments)
             {

@@ -90,6 +90,7 @@ namespace PLANT.IQ
                 catch
                 {
                     // There are no Bulbs to view or something...
+                    if (recordsaffected > 0) MessageBox.Show("Error saving bulb");
                 }
                 if (recordsaffected < 1)
                 {
@@ -217,6 +218,7 @@ namespace PLANT.IQ
                 catch
                 {
                    // There are no ballasts to view or something...
+                    if (recordsaffected > 0) MessageBox.Show("Error saving ballast");
                 }
                 if (recordsaffected < 1)
                 {
@@ -364,7 +366,9 @@ namespace PLANT.IQ
             dlg.Filter = "PLANT.IQ unencrypted XML (.XML)|*.XML";
             if (dlg.ShowDialog() == true)
             {
-                // Importing a file
+                // Importing a file. An empty box means the program's folder, where the new
+                // instance loads the data file from.
+                if (InstallBaseDirectoryTextBox.Text.Length == 0) InstallBaseDirectoryTextBox.Text = CurrentApplicationPath;
                 string idir = InstallBaseDirectoryTextBox.Text;
                 if (idir.Length > 0)
                 {
@@ -392,6 +396,9 @@ namespace PLANT.IQ
                 catch
                 {
                     MessageBox.Show("Error copying import file to install directory");
+                    // The old data file is already deleted, so the loaded data is written back
+                    // in its place and the new instance starts on it.
+                    if (!File.Exists(idir + "\\PLANT.IQ.XML")) PLANTIQXDoc.Save(idir + "\\PLANT.IQ.XML");
                 }
                 // Saves elsewhere use the relative name "PLANT.IQ.XML", so the current directory
                 // decides which file they touch.

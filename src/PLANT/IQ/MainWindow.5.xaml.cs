@@ -23,13 +23,17 @@ namespace PLANT.IQ
 
         private void CloneButton_Click(object sender, RoutedEventArgs e)
 		{
-			if (CopyPhaseComboBox.Text != "" && NumberOfCopiesTextBox.Text != "")
+			// A copy count that is not a whole number ends in the message at the bottom.
+			if (CopyPhaseComboBox.Text != "" && Int32.TryParse(NumberOfCopiesTextBox.Text, out int NumberOfCloneLoops))
 			{
-				int NumberOfCloneLoops = Convert.ToInt32(NumberOfCopiesTextBox.Text);
 				int increment = 0;
-				// This is parsed even when auto-increment is off, so it must hold a whole number
-				// for any copy to be made. The same applies to the copy count above.
-				Int32 CloneVarAutoIncrement = Convert.ToInt32(CloneIdIncrementStart.Text);
+				// The start is read only when auto-increment is on, and must then be a whole number.
+				Int32 CloneVarAutoIncrement = 0;
+				if (AutoIncrementCheckBox.IsChecked == true && !Int32.TryParse(CloneIdIncrementStart.Text, out CloneVarAutoIncrement))
+				{
+					MessageBox.Show("You must enter a whole number as the first ID number");
+					return;
+				}
 				
 				// A count of zero or less skips the loop but still reaches the success message.
 				while (NumberOfCloneLoops > increment)
@@ -350,7 +354,10 @@ namespace PLANT.IQ
 					}
 				}
 				catch
-				{ }
+				{
+					// A failure after the update began is told; with no room selected nothing is.
+					if (RoomResults > 0) MessageBox.Show("Error saving room");
+				}
 				//No room found to edit so make a new one
 				if (RoomResults < 1)
 				{
@@ -399,11 +406,12 @@ namespace PLANT.IQ
         private void OptionsDefaultEventsCheckBox_Click(object sender, RoutedEventArgs e)
         {
             // Stored where LoadUserOptionsXML reads them back; DefaultEvents is "name:type,..."
+            // A data file of an older version lacks them: SetElementValue adds them there.
             // Nothing is written while the start restores them.
             if (!Authenticated) return;
-            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PlantsAutoEvents").Value = OptionsPlantsAutoEventsCheckBox.IsChecked.ToString();
-            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("PopulateDefaultEvents").Value = OptionsDefaultEventsCheckBox.IsChecked.ToString();
-            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("DefaultEvents").Value = OptionsDefaultEventsTextBox.Text;
+            PLANTIQXDoc.Element("Data").Element("UserOptions").SetElementValue("PlantsAutoEvents", OptionsPlantsAutoEventsCheckBox.IsChecked.ToString());
+            PLANTIQXDoc.Element("Data").Element("UserOptions").SetElementValue("PopulateDefaultEvents", OptionsDefaultEventsCheckBox.IsChecked.ToString());
+            PLANTIQXDoc.Element("Data").Element("UserOptions").SetElementValue("DefaultEvents", OptionsDefaultEventsTextBox.Text);
             if (CheckDataFileCheckBox.IsChecked == true)
             {
                 if (DataLockIsCurrent())

@@ -126,8 +126,8 @@ namespace PLANT.IQ
                         string justFileName = TempString[TempString.Length - 1];
                         string dest = CurrentApplicationPath + "\\Videos\\" + txtInternalID.Text + "\\" + justFileName;
                         // File.Copy does not overwrite. If a file of the same name already exists
-                        // for this plant, the copy throws, the catch skips it, and it is not added
-                        // to the list.
+                        // for this plant, the copy throws, the catch tells the user and skips it,
+                        // and it is not added to the list.
                         File.Copy(fFileName, dest);
 
                         //add to List
@@ -141,6 +141,7 @@ namespace PLANT.IQ
                     }
                     catch
                     {
+                        MessageBox.Show("Error importing video " + fFileName);
                     }
                 }
             }
@@ -442,8 +443,9 @@ namespace PLANT.IQ
                             HE.Element("Height").Value = HeightTextBox.Text;
                             // The date is stored as the picker's displayed text. LoadHeightEvents
                             // parses it back with Convert.ToDateTime, so it must parse in the
-                            // current culture.
-                            HE.Element("Date").Value = HeightDate.Text;
+                            // current culture; an empty picker stores the current time, as
+                            // HeightTrackingAddHeight does.
+                            HE.Element("Date").Value = HeightDate.Text.Length > 0 ? HeightDate.Text : DateTime.Now.ToString();
                         }
                     }
                 }
@@ -516,16 +518,15 @@ namespace PLANT.IQ
 
 
         /// <summary>
-        /// Matches the plant by DisplayName against the selected list item, not by InternalID. The
-        /// parameter iDisplayName is compared with the Height element. A duplicate means the same
-        /// height text and the same date text.
+        /// Matches the plant by its InternalID. The parameter iDisplayName is compared with the
+        /// Height element. A duplicate means the same height text and the same date text.
         /// </summary>
-        private bool isHeightEventDupe(string iDisplayName, string iDate)
+        private bool isHeightEventDupe(string iDisplayName, string iDate, string iPlantInternalID)
         {
             bool retVal = false;
             var plantQuery =
                     from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where (p.Element("DisplayName").Value.ToString() == PlantsListBox.SelectedItem.ToString())
+                    where (p.Element("InternalID").Value.ToString() == iPlantInternalID)
                     select p;
 
             foreach (XElement plant in plantQuery)
@@ -559,7 +560,7 @@ namespace PLANT.IQ
 
                 // A date filled in from DateTime.Now includes seconds, so such an entry rarely
                 // matches an existing one.
-                if (isHeightEventDupe(Height, Date) == false)
+                if (isHeightEventDupe(Height, Date, PlantInternalID) == false)
                 {
                     var query =
                         from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")

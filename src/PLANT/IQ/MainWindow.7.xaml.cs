@@ -100,7 +100,9 @@ namespace PLANT.IQ
                 }
                 catch
                 {
-
+                    // With no fan selected this is the normal way to a new fan; a failure after
+                    // the update began is told.
+                    if (foundit > 0) MessageBox.Show("Error saving fan");
                 }
                 if (foundit < 1)
                 {
@@ -346,8 +348,8 @@ namespace PLANT.IQ
             try
             {
                 ListBoxItem lbi = (ListBoxItem)ReservoirListBox.SelectedItem;
-                // With no reservoir selected, lbi is null and the query throws. The catch skips
-                // the save, but LoadResHistoryXML below still runs.
+                // With no reservoir selected, lbi is null and the query throws. The catch tells
+                // that the reading was not saved, and LoadResHistoryXML below still runs.
                 foreach (var data in from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                      where p.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                                        select p)
@@ -420,9 +422,9 @@ namespace PLANT.IQ
 
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string t = ex.Message;
+                MessageBox.Show("Error saving reservoir reading");
             }
             LoadResHistoryXML();
         }

@@ -433,7 +433,10 @@ namespace PLANT.IQ
 
             }
             catch
-            { }
+            {
+                // A failure after the update began is told; with no reading selected nothing is.
+                if (matches > 0) MessageBox.Show("Error saving environment record");
+            }
 
            
 

@@ -96,7 +96,9 @@ namespace PLANT.IQ
                 }
                 catch
                 {
-
+                    // With no container selected this is the normal way to the insert below; a
+                    // failure after the update began is told.
+                    if (NumberUpdated > 0) MessageBox.Show("Error saving container");
                 }
 
                 {
@@ -160,7 +162,7 @@ namespace PLANT.IQ
                         }
                         catch
                         {
-
+                            MessageBox.Show("Error saving container");
                         }
 
 
@@ -286,13 +288,13 @@ namespace PLANT.IQ
 
                     try
                     {
-                        // An empty or unparsable stored date throws, and the picker keeps whatever
-                        // date it held before.
+                        // An empty or unparsable stored date throws, and the picker is left
+                        // blank rather than keeping the previous container's date.
                         ContainerLastFlushTextBox.SelectedDate = Convert.ToDateTime(xp.Element("ContainerLastFlush").Value.ToString());
                     }
                     catch
                     {
-
+                        ContainerLastFlushTextBox.SelectedDate = null;
                     }
 
                     try
@@ -301,7 +303,7 @@ namespace PLANT.IQ
                     }
                     catch
                     {
-
+                        ContainerLastFeedingTextBox.SelectedDate = null;
                     }
 
 

@@ -85,10 +85,11 @@ namespace PLANT.IQ
                     PlantInRoomComboBox.SelectedIndex = IndexToSelect4(el.Element("InRoomInternalId").Value.ToString());
 
                     // The loop has no break, so the last item whose Tag equals MotherPlantID wins.
-                    // When no item matches, the earlier selection is left as it was. A null Tag or
-                    // a missing MotherPlantID throws, and the catch clears the selection.
+                    // When no item matches, nothing stays selected. A null Tag or a missing
+                    // MotherPlantID throws, and the catch clears the selection.
                     try
                     {
+                        PlantsMotherComboBox.SelectedItem = null;
                         for (int i = 0; i < PlantsMotherComboBox.Items.Count; i++)
                         {
                             ComboBoxItem cboi = (ComboBoxItem)PlantsMotherComboBox.Items[i];
@@ -103,10 +104,11 @@ namespace PLANT.IQ
                         PlantsMotherComboBox.SelectedItem = null;
                     }
 
-                    // Same rule as the mother list: the last match wins, no match keeps the
-                    // previous selection, and an exception clears it.
+                    // Same rule as the mother list: the last match wins, no match leaves nothing
+                    // selected, and an exception clears it.
                     try
                     {
+                        PlantsFatherComboBox.SelectedItem = null;
                         for (int i = 0; i < PlantsFatherComboBox.Items.Count; i++)
                         {
                             ComboBoxItem cboi = (ComboBoxItem)PlantsFatherComboBox.Items[i];

@@ -119,8 +119,8 @@ namespace PLANT.IQ {
                         string temppath2 = temppath[temppath.Length - 1];
                         destFile = CurrentApplicationPath + @"\Pictures\" + (txtInternalID.Text) + @"\" + temppath2;
                         // File.Copy does not overwrite, so a name already in this plant's folder
-                        // throws, as does a missing Pictures\<InternalID> folder. The empty catch
-                        // skips that file, and no list item is added for it.
+                        // throws, as does a missing Pictures\<InternalID> folder. The catch tells
+                        // the user and skips that file, and no list item is added for it.
                         System.IO.File.Copy(file, destFile);
 
                         ListBoxItem TempListBoxItem = new ListBoxItem();
@@ -133,7 +133,7 @@ namespace PLANT.IQ {
                     }
                     catch
                     {
-
+                        MessageBox.Show("Error importing picture " + file);
                     }
                 }
             }

@@ -51,9 +51,8 @@ namespace PLANT.IQ
                 inRoomName = "";
                 inRoomID = "";
             }
-            // Only the visible ID is checked for length. An empty strain name still passes the
-            // null test, and phase is non-null whenever the phase combo's text is.
-            if (PlantsStrainDisplayNameComboBox.Text != null && txtVisibleID.Text.Length > 0 && phase != null)
+            // The strain name, the visible ID and the phase must each be non-empty.
+            if (!String.IsNullOrEmpty(PlantsStrainDisplayNameComboBox.Text) && txtVisibleID.Text.Length > 0 && !String.IsNullOrEmpty(phase))
             {
 
                 // This counts every matching record. If two plants share an InternalID, both are
@@ -77,6 +76,9 @@ namespace PLANT.IQ
                     plant.Element("AdvertisedHeight").Value = txtAdvertisedHeight.Text;
                     plant.Element("AdvertisedFloweringTime").Value = txtAdvertisedFloweringTime.Text;
                     plant.Element("IndicaSativa").Value = txtIndicaSativa.Text;
+                    // The parent IDs stored before the writes below, for the auto-event checks.
+                    string oldMotherID = (string)plant.Element("MotherPlantID") ?? "";
+                    string oldFatherID = (string)plant.Element("FatherPlantID") ?? "";
                     ComboBoxItem motherID = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
                     if(motherID!=null)
                     {
@@ -164,7 +166,7 @@ namespace PLANT.IQ
                         {
                             try
                             {
-                                if (plant.Element("MotherPlantID").Value!=PlantsMotherComboBox.Text)
+                                if (oldMotherID != m.Tag.ToString())
                                 {
                                     PlantsAddEvents("MotherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                                 }
@@ -179,7 +181,7 @@ namespace PLANT.IQ
                         {
                             try
                             {
-                                if (plant.Element("FatherPlantID").Value != PlantsFatherComboBox.Text)
+                                if (oldFatherID != m.Tag.ToString())
                                 {
                                     PlantsAddEvents("FatherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                                 }
@@ -488,7 +490,7 @@ namespace PLANT.IQ
                         }
                         if (dpDateVegged.SelectedDate.ToString()!="")
                         {
-                            PlantsAddEvents("VeggedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                            PlantsAddEvents("VeggedOn", "", DateTime.Now.ToString(), id, "AutoEvent");
                         }
                         if (dpPlantFlowered.SelectedDate.ToString()!="")
                         {
@@ -528,7 +530,7 @@ namespace PLANT.IQ
                             {
                                 if (PlantsMotherComboBox.Text!="")
                                 {
-                                    PlantsAddEvents("MotherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                                    PlantsAddEvents("MotherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), id, "AutoEvent");
                                 }
                             }
                             catch
@@ -541,7 +543,7 @@ namespace PLANT.IQ
                             {             
                                 if (PlantsFatherComboBox.Text!="")
                                 {
-                                    PlantsAddEvents("FatherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                                    PlantsAddEvents("FatherPlantID", m.Tag.ToString(), DateTime.Now.ToString(), id, "AutoEvent");
                                 }                                    
                             }
                             catch

@@ -146,13 +146,14 @@ namespace PLANT.IQ
 
                     }
 
-                    // Each step after the first only rewrites the Version element and never
-                    // changes xVersion. Its test therefore uses the version read from the file at
-                    // load time.
+                    // Each step updates xVersion along with the Version element, as the first
+                    // does, so the steps after it run in turn in the same click until the file
+                    // is current.
                     if (xVersion.StartsWith("0.2"))
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.3.0";
                             xlr.Element("Version").Value = "0.3.0";
                             xlr.Add(new XElement("AutoTrack", "False"));
                             xlr.Add(new XElement("AutoTrackStartDate", null));
@@ -189,6 +190,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.4.0";
                             xlr.Element("Version").Value = "0.4.0";
 
                             xlr.Add(new XElement("FANS", null));
@@ -280,6 +282,7 @@ namespace PLANT.IQ
 
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.5.0";
                             xlr.Element("Version").Value = "0.5.0";
                             // LastLock gets a fresh GUID on every conversion, so it never carries
                             // a value over from an earlier file.
@@ -308,6 +311,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.5.1";
                             xlr.Element("Version").Value = "0.5.1";
                             xlr.Add(new XElement("DataFileLock", "0"));
                         }
@@ -317,6 +321,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.5.2";
                             xlr.Element("Version").Value = "0.5.2";
                         }
 
@@ -339,6 +344,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.5.3";
                             xlr.Element("Version").Value = "0.5.3";
                         }
                     }
@@ -347,6 +353,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.5.4";
                             xlr.Element("Version").Value = "0.5.4";
                         }
                     }
@@ -370,6 +377,7 @@ namespace PLANT.IQ
 
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.0";
                             xlr.Element("Version").Value = "0.6.0";
                         }
 
@@ -391,6 +399,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.1";
                             xlr.Element("Version").Value = "0.6.1";
                         }
                         // This default path is stored as text only and is not checked for
@@ -438,6 +447,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.2";
                             xlr.Element("Version").Value = "0.6.2";
                         }
                     }
@@ -446,6 +456,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.3";
                             xlr.Element("Version").Value = "0.6.3";
                         }
                     }
@@ -454,6 +465,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.4";
                             xlr.Element("Version").Value = "0.6.4";
                         }
                     }
@@ -462,6 +474,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.5";
                             xlr.Element("Version").Value = "0.6.5";
                         }
                     }
@@ -470,6 +483,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.6";
                             xlr.Element("Version").Value = "0.6.6";
                         }
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("LoadSensorOnRefresh", "False"));
@@ -479,6 +493,7 @@ namespace PLANT.IQ
                     {
                         foreach (var xlr in from p in xDoc.Descendants("Data") select p)
                         {
+                            xVersion = "0.6.7";
                             xlr.Element("Version").Value = "0.6.7";
                         }
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("LastGraphSensorLoad", @"C:\Program Files\PLANT.IQ\Sensors\Sensor1\last.xml"));
