@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 namespace Utilities.Encryption
 {
     /// <summary>
-    /// Summary description for AES256Encryption.cs
+    /// Encrypts and decrypts text with AES (Rijndael, CBC) and a key derived from a password
     /// </summary>
     public static class AESEncryption
     {
@@ -41,31 +41,31 @@ namespace Utilities.Encryption
 
             byte[] PlainTextBytes = System.Text.Encoding.UTF8.GetBytes(PlainText);
 
-            PasswordDeriveBytes Pd = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
+            PasswordDeriveBytes DerivedPassword = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
 
-            byte[] KeyBytes = Pd.GetBytes(KeySize / 8);
+            byte[] KeyBytes = DerivedPassword.GetBytes(KeySize / 8);
 
-            RijndaelManaged Rm = new RijndaelManaged();
-            Rm.Mode = CipherMode.CBC;
+            RijndaelManaged RijndaelCipher = new RijndaelManaged();
+            RijndaelCipher.Mode = CipherMode.CBC;
 
             byte[] CipherTextBytes = null;
 
-            using (ICryptoTransform Et = Rm.CreateEncryptor(KeyBytes, InitialVectorBytes))
+            using (ICryptoTransform Encryptor = RijndaelCipher.CreateEncryptor(KeyBytes, InitialVectorBytes))
             {
-                using (MemoryStream Ms = new MemoryStream())
+                using (MemoryStream CipherTextStream = new MemoryStream())
                 {
-                    using (CryptoStream Cs = new CryptoStream(Ms, Et, CryptoStreamMode.Write))
+                    using (CryptoStream EncryptingStream = new CryptoStream(CipherTextStream, Encryptor, CryptoStreamMode.Write))
                     {
-                        Cs.Write(PlainTextBytes, 0, PlainTextBytes.Length);
-                        Cs.FlushFinalBlock();
-                        CipherTextBytes = Ms.ToArray();
-                        Ms.Close();
-                        Cs.Close();
+                        EncryptingStream.Write(PlainTextBytes, 0, PlainTextBytes.Length);
+                        EncryptingStream.FlushFinalBlock();
+                        CipherTextBytes = CipherTextStream.ToArray();
+                        CipherTextStream.Close();
+                        EncryptingStream.Close();
                     }
                 }
             }
 
-            Rm.Clear();
+            RijndaelCipher.Clear();
 
             return Convert.ToBase64String(CipherTextBytes);
         }
@@ -99,34 +99,34 @@ namespace Utilities.Encryption
 
             byte[] CipherTextBytes = Convert.FromBase64String(CipherText);
 
-            PasswordDeriveBytes Pd = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
+            PasswordDeriveBytes DerivedPassword = new PasswordDeriveBytes(Password, SaltValueBytes, HashAlgorithm, PasswordIterations);
 
-            byte[] KeyBytes = Pd.GetBytes(KeySize / 8);
+            byte[] KeyBytes = DerivedPassword.GetBytes(KeySize / 8);
 
-            RijndaelManaged Rm = new RijndaelManaged();
-            Rm.Mode = CipherMode.CBC;
+            RijndaelManaged RijndaelCipher = new RijndaelManaged();
+            RijndaelCipher.Mode = CipherMode.CBC;
 
             byte[] PlainTextBytes = new byte[CipherTextBytes.Length];
 
             int ByteCount = 0;
 
-            using (ICryptoTransform Dt = Rm.CreateDecryptor(KeyBytes, InitialVectorBytes))
+            using (ICryptoTransform Decryptor = RijndaelCipher.CreateDecryptor(KeyBytes, InitialVectorBytes))
             {
-                using (MemoryStream Ms = new MemoryStream(CipherTextBytes))
+                using (MemoryStream CipherTextStream = new MemoryStream(CipherTextBytes))
                 {
-                    using (CryptoStream Cs = new CryptoStream(Ms, Dt, CryptoStreamMode.Read))
+                    using (CryptoStream DecryptingStream = new CryptoStream(CipherTextStream, Decryptor, CryptoStreamMode.Read))
                     {
                         // A CryptoStream may give fewer bytes a read than asked for: read until it ends.
                         int Read;
-                        while ((Read = Cs.Read(PlainTextBytes, ByteCount, PlainTextBytes.Length - ByteCount)) > 0)
+                        while ((Read = DecryptingStream.Read(PlainTextBytes, ByteCount, PlainTextBytes.Length - ByteCount)) > 0)
                             ByteCount += Read;
-                        Ms.Close();
-                        Cs.Close();
+                        CipherTextStream.Close();
+                        DecryptingStream.Close();
                     }
                 }
             }
 
-            Rm.Clear();
+            RijndaelCipher.Clear();
 
             return Encoding.UTF8.GetString(PlainTextBytes, 0, ByteCount);
         }
