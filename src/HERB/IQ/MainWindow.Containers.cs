@@ -53,7 +53,7 @@ namespace HERB.IQ
                     ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(currentN.Element("ContainerInUse").Value.ToString()));
 
 
-                    ContainerContainsPlantCombo.SelectedIndex = IndexToSelect6(currentN.Element("ContainerContainsPlant").Value.ToString());
+                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(currentN.Element("ContainerContainsPlant").Value.ToString());
 
                 }
 

@@ -234,7 +234,7 @@ namespace HERB.IQ
             LoadFANXML();
             LoadPatientsXML();
             PopulatePlantReport();
-            LoadEnvironementXML();
+            LoadEnvironmentXML();
             LoadContainerXML();
         }
 

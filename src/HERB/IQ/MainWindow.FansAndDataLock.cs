@@ -212,13 +212,13 @@ namespace HERB.IQ
                     FanDatePurchasedDatePicker.Text = p.Element("FanPurchasedDate").Value.ToString();
                     FanInternalIDTextBox.Text = p.Element("FanInternalID").Value.ToString();
 
-                    FanInRoom.SelectedIndex = IndexToSelect5(p.Element("FanInRoomInternalID").Value.ToString());
+                    FanInRoom.SelectedIndex = FanInRoomIndex(p.Element("FanInRoomInternalID").Value.ToString());
                     FanCFMTextBox.Text = p.Element("FanCFM").Value.ToString();
                 }
             }
             else
             {
-                DisableeFanBoxes();
+                DisableFanBoxes();
             }
         }
 

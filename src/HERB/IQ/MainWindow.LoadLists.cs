@@ -194,7 +194,7 @@ namespace HERB.IQ
         /// Returns the position of the room whose Tag equals internalID. If several match, the last
         /// one wins. If none match, it returns 0, which falls back to the first room.
         /// </summary>
-        private int GetSensorByInternalID1(string internalID)
+        private int SensorInRoomIndex(string internalID)
         {
             int index = 0;
             int count = 0;
@@ -226,7 +226,7 @@ namespace HERB.IQ
             foreach (var x in querySensors)
             {
                 // add sensor
-                selectIndex = GetSensorByInternalID1(x.Element("InRoomInternalID").Value.ToString());
+                selectIndex = SensorInRoomIndex(x.Element("InRoomInternalID").Value.ToString());
                 SensorInRoom1.SelectedIndex = selectIndex;
                 SensorDataPathTextBox1.Text = x.Element("DataPath").Value;
                 SensorTypeCombo1.Text = x.Element("Type").Value;
@@ -245,7 +245,7 @@ namespace HERB.IQ
         /// With no rooms, SelectedItem stays null and lbi.Tag throws. The catch turns that into
         /// disabled environment controls.
         /// </summary>
-        private void LoadEnvironementXML()
+        private void LoadEnvironmentXML()
         {
             // Show first room environment on load
             EnvironmentInRoomCombo.SelectedIndex = 0;
@@ -258,7 +258,7 @@ namespace HERB.IQ
             }
             catch
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
         }
 
@@ -432,7 +432,7 @@ namespace HERB.IQ
                 // Keeps the room previously picked for the ballast. If nothing was selected, lbi
                 // is null and the empty catch leaves the selection unchanged.
                 ListBoxItem lbi = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-                BallastInRoomListBox.SelectedIndex = IndexToSelect(lbi.Tag.ToString());
+                BallastInRoomListBox.SelectedIndex = BallastInRoomIndex(lbi.Tag.ToString());
             }
             catch { }
         }
@@ -525,14 +525,14 @@ namespace HERB.IQ
             if (FanListBox.SelectedIndex >= 0)
                 EnableFanBoxes();
             else
-                DisableeFanBoxes();
+                DisableFanBoxes();
 
             // Reselect fan room
             try
             {
                 ListBoxItem lbi = (ListBoxItem)FanInRoom.SelectedItem;
                 // An empty selection throws inside the try, and the current choice is kept.
-                FanInRoom.SelectedIndex = IndexToSelect5(lbi.Tag.ToString());
+                FanInRoom.SelectedIndex = FanInRoomIndex(lbi.Tag.ToString());
             }
             catch { }
         }

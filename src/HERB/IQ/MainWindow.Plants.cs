@@ -54,7 +54,7 @@ namespace HERB.IQ
                         SeedStoredSinceDatePicker.SelectedDate = null;
                     }
 
-                    PlantInRoomComboBox.SelectedIndex = IndexToSelect4(el.Element("InRoomInternalId").Value.ToString());
+                    PlantInRoomComboBox.SelectedIndex = PlantInRoomIndex(el.Element("InRoomInternalId").Value.ToString());
 
                     try
                     {

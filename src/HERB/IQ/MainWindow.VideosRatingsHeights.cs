@@ -55,7 +55,7 @@ namespace HERB.IQ
                     }
                     try
                     {
-                        InRoomResvoirCombo.SelectedIndex = IndexToSelect2(x.Element("ResevoirInRoomInternalID").Value.ToString());
+                        InRoomResvoirCombo.SelectedIndex = ReservoirInRoomIndex(x.Element("ResevoirInRoomInternalID").Value.ToString());
                     }
                     catch { InRoomResvoirCombo.SelectedIndex = -1; }
                     try
@@ -697,7 +697,7 @@ namespace HERB.IQ
             FanTotalHoursTextBox.IsEnabled = true;
             FanVisibleIDTextBox.IsEnabled = true;
         }
-        private void DisableeFanBoxes()
+        private void DisableFanBoxes()
         {
             FanDisplayNameTextBox.IsEnabled = false;
             FanDatePurchasedDatePicker.IsEnabled = false;
