@@ -50,9 +50,9 @@ namespace HERB.IQ
 
                     // Matching is on BulbInternalID against the selected list item's Tag. If the
                     // file holds duplicate ids, every copy is overwritten.
-                    var derp = from z in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") where z.Element("BulbInternalID").Value == lbi.Tag.ToString() select z;
+                    var selectedBulbs = from z in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") where z.Element("BulbInternalID").Value == lbi.Tag.ToString() select z;
 
-                    foreach (XElement r in derp)
+                    foreach (XElement r in selectedBulbs)
                     {
                         i++;
                         r.Element("BulbInUse").Value = BulbInUseCheckBox.IsChecked.ToString();
@@ -92,8 +92,8 @@ namespace HERB.IQ
                 // Insert path. It also runs if the update loop threw before incrementing i.
                 if (i < 1)
                 {
-                    XElement LastBulb = HERBIQXDoc.Element("Data").Element("BULBS");
-                    LastBulb.Add(new XElement("BULB", 
+                    XElement bulbs = HERBIQXDoc.Element("Data").Element("BULBS");
+                    bulbs.Add(new XElement("BULB", 
                         new XElement("BulbInUse", BulbInUseCheckBox.IsChecked.ToString()), 
                         new XElement ("BulbTotalHoursUsed", BulbHoursOfUseTextBox.Text),
                         new XElement ("BulbPurchasedDate", BulbDatePurchasedDatePicker.Text), 
@@ -173,9 +173,9 @@ namespace HERB.IQ
                 {
                     ListBoxItem lbi = (ListBoxItem)BallastListBox.SelectedItem;
 
-                    var derp = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
+                    var selectedBallasts = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
 
-                    foreach (XElement r in derp)
+                    foreach (XElement r in selectedBallasts)
                     {
                         i++;
                         r.Element("BallastInUse").Value = BallastInUseCheckBox.IsChecked.ToString();
@@ -208,8 +208,8 @@ namespace HERB.IQ
                 }
                 if (i < 1)
                 {
-                    XElement LastBallast = HERBIQXDoc.Element("Data").Element("BALLASTS");
-                    LastBallast.Add(new XElement("BALLAST", 
+                    XElement ballasts = HERBIQXDoc.Element("Data").Element("BALLASTS");
+                    ballasts.Add(new XElement("BALLAST", 
                         new XElement("BallastInUse", BallastInUseCheckBox.IsChecked.ToString()), 
                         new XElement ("BallastTotalHoursUsed", BallastTotalHoursTextBox.Text),
                         new XElement ("BallastPurchasedDate", BallastDatePurchased.Text), 
@@ -267,11 +267,11 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)BallastListBox.SelectedItem;
 
-                var balallastsToDelete = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
+                var ballastsToDelete = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
 
                 // ToList() runs the lazy query once before removing anything, so removal does not
                 // happen while the tree is being enumerated.
-                foreach (XElement r in balallastsToDelete.ToList()) r.Remove();
+                foreach (XElement r in ballastsToDelete.ToList()) r.Remove();
                 // The list item is removed even when the gated save below is skipped.
                 BallastListBox.Items.RemoveAt(BallastListBox.SelectedIndex);
                 if (CheckDataFileCheckBox.IsChecked == true)

@@ -305,12 +305,12 @@ namespace HERB.IQ
                         var events = from g in xe.Elements("Events").Elements("event")
                                      select g;
 
-                        foreach (var evts in events)
+                        foreach (var plantEvent in events)
                         {
-                            String displayname = evts.Element("DisplayName").Value.ToString();
-                            String notes = evts.Element("Notes").Value.ToString();
-                            String datetimeoccured = evts.Element("Date").Value.ToString();
-                            String typeclassification = evts.Element("Type").Value.ToString();
+                            String displayname = plantEvent.Element("DisplayName").Value.ToString();
+                            String notes = plantEvent.Element("Notes").Value.ToString();
+                            String datetimeoccured = plantEvent.Element("Date").Value.ToString();
+                            String typeclassification = plantEvent.Element("Type").Value.ToString();
                             // Each copied event gets a new GUID, so no event ID is shared between
                             // the source and its clones.
                             PlantsAddEventsByPlantID(myClonesUniqueID, displayname, notes, datetimeoccured, System.Guid.NewGuid().ToString(), typeclassification);
@@ -394,11 +394,11 @@ namespace HERB.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)RoomListBox.SelectedItem;
-                    var gra = from p in HERBIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
+                    var selectedRooms = from p in HERBIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
                               where p.Element("RoomInternalID").Value == (string)lbi.Tag
                               select p;
 
-                    foreach (var xe in gra)
+                    foreach (var xe in selectedRooms)
                     {
                         // count is raised before the save, so an exception thrown while saving
                         // still counts as an update, prevents the append and is reported.
@@ -601,11 +601,11 @@ namespace HERB.IQ
                 NutrientsSaveButton.IsEnabled = true;
                 // Every nutrient with a matching InternalID is loaded in turn, so with duplicates
                 // the last one shows.
-                var ltest = from p in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                var nutrients = from p in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                             where p.Element("InternalID").Value == (string)lbi.Tag
                             select p;
 
-                foreach (var xe in ltest)
+                foreach (var xe in nutrients)
                 {
                     // A missing child element throws NullReferenceException here, and nothing
                     // catches it.

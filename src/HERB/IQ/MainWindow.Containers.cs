@@ -23,37 +23,37 @@ namespace HERB.IQ
                 ContainerTabControl.IsEnabled = true;
                 ContainerDeleteButton.IsEnabled = true;
                 ContainerSaveButton.IsEnabled = true;
-                var iterrator = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                var containers = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                                 where p.Element("ContainerInternalID").Value == selectedItem.Tag.ToString()
                                 select p;
                 // Any element with a matching ContainerInternalID fills the form, and the last
                 // match wins; with no match the previous container's values stay.
-                foreach (XElement currentN in iterrator)
+                foreach (XElement container in containers)
                 {
-                    ContainerInternalIDTextBox.Text = currentN.Element("ContainerInternalID").Value;
-                    ContainerDisplayNameTextBox.Text = currentN.Element("ContainerDisplayName").Value;
-                    ContainerSizeTextBox.Text = currentN.Element("ContainerContainerSize").Value;
-                    ContainerMediumTypeCombo.Text = currentN.Element("ContainerMediumType").Value;
-                    ContainerVisibleIDTextBox.Text = currentN.Element("ContainerVisibleID").Value;
-                    ContainerQuantityTextBox.Text = currentN.Element("ContainerQuantity").Value;
+                    ContainerInternalIDTextBox.Text = container.Element("ContainerInternalID").Value;
+                    ContainerDisplayNameTextBox.Text = container.Element("ContainerDisplayName").Value;
+                    ContainerSizeTextBox.Text = container.Element("ContainerContainerSize").Value;
+                    ContainerMediumTypeCombo.Text = container.Element("ContainerMediumType").Value;
+                    ContainerVisibleIDTextBox.Text = container.Element("ContainerVisibleID").Value;
+                    ContainerQuantityTextBox.Text = container.Element("ContainerQuantity").Value;
                     // An empty or unparseable date clears the picker, so no previous container's
                     // date is shown or saved for this one.
                     try
                     {
-                        ContainerLastFlushTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFlush").Value.ToString()));
+                        ContainerLastFlushTextBox.SelectedDate = (Convert.ToDateTime(container.Element("ContainerLastFlush").Value.ToString()));
                     }
                     catch { ContainerLastFlushTextBox.SelectedDate = null; }
                     try
                     {
-                        ContainerLastFeedingTextBox.SelectedDate = (Convert.ToDateTime(currentN.Element("ContainerLastFeeding").Value.ToString()));
+                        ContainerLastFeedingTextBox.SelectedDate = (Convert.ToDateTime(container.Element("ContainerLastFeeding").Value.ToString()));
                     }
                     catch { ContainerLastFeedingTextBox.SelectedDate = null; }
                     // This parse is not guarded, so any text other than "true" or "false" (in any
                     // case) throws a FormatException.
-                    ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(currentN.Element("ContainerInUse").Value.ToString()));
+                    ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(container.Element("ContainerInUse").Value.ToString()));
 
 
-                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(currentN.Element("ContainerContainsPlant").Value.ToString());
+                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(container.Element("ContainerContainsPlant").Value.ToString());
 
                 }
 

@@ -479,12 +479,12 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)BulbListBox.SelectedItem;
 
-                IEnumerable<XElement> blb =
+                IEnumerable<XElement> bulbs =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
                     where el.Element("BulbInternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in blb.ToList())
+                foreach (XElement el in bulbs.ToList())
                 {
                     el.Remove();
                 }
@@ -834,23 +834,23 @@ namespace HERB.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)ContainerListBox.SelectedItem;
-                    var xlist = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                    var containers = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                                 where p.Element("ContainerInternalID").Value.ToString() == lbi.Tag.ToString()
                                 select p;
 
-                    foreach (var xp in xlist)
+                    foreach (var container in containers)
                     {
                         NumberUpdated = NumberUpdated + 1;
-                        xp.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
-                        xp.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
-                        xp.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
-                        xp.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
-                        xp.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
-                        xp.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
-                        xp.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
-                        xp.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
+                        container.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
+                        container.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
+                        container.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
+                        container.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
+                        container.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
+                        container.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
+                        container.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
+                        container.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
                         ListBoxItem lbi2 = (ListBoxItem)ContainerContainsPlantCombo.SelectedItem;
-                        xp.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
+                        container.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
 
                         if (CheckDataFileCheckBox.IsChecked == true)
                         {

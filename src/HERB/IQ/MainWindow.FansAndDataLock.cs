@@ -47,35 +47,35 @@ namespace HERB.IQ
                 // record is added.
                 int xselected = 0;
                 /* FAN update */
-                IEnumerable<XElement> fanElements5;
+                IEnumerable<XElement> fanElements;
                 // The query is lazy, so a missing selection (lbi null) throws inside the foreach.
                 // That lands in the empty catch with xselected still 0, and the fan is then added
                 // as a new record below.
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                    fanElements5 =
+                    fanElements =
                       from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                       where
                           p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                       select p;
 
-                    foreach (XElement pp in fanElements5)
+                    foreach (XElement fan in fanElements)
                     {
                         xselected++;
                         // IsChecked is a bool?, so this writes "True", "False", or an empty string
                         // when indeterminate. FanListBox_SelectionChanged reads it back with
                         // Convert.ToBoolean, which accepts only the first two.
-                        pp.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
-                        pp.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
-                        pp.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
-                        pp.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
-                        pp.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
-                        pp.Element("FanInRoomVisibleID").Value = rin;
-                        pp.Element("FanInRoomInternalID").Value = rit;
-                        pp.Element("FanCFM").Value = FanCFMTextBox.Text;
+                        fan.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
+                        fan.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
+                        fan.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
+                        fan.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
+                        fan.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
+                        fan.Element("FanInRoomVisibleID").Value = rin;
+                        fan.Element("FanInRoomInternalID").Value = rit;
+                        fan.Element("FanCFM").Value = FanCFMTextBox.Text;
                         // Every save through this form resets FanAutoAge to False.
-                        pp.Element("FanAutoAge").Value = "False";
+                        fan.Element("FanAutoAge").Value = "False";
 
                         // Every handler here follows the same save rule. With the data file check
                         // on, it saves only if the lock is still current. With the check off, it
@@ -151,7 +151,7 @@ namespace HERB.IQ
             if (FanListBox.SelectedIndex >= 0)
             {
                 ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                IEnumerable<XElement> fanElements5 =
+                IEnumerable<XElement> fanElements =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
                     p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
@@ -159,7 +159,7 @@ namespace HERB.IQ
 
                 // ToList takes a snapshot before anything is removed, because removing nodes while
                 // a lazy XML query is still walking the tree would cut the walk short.
-                foreach (XElement p in fanElements5.ToList())
+                foreach (XElement p in fanElements.ToList())
                 {
                     p.Remove();
                 }
@@ -197,13 +197,13 @@ namespace HERB.IQ
                 FanSaveButton.IsEnabled = true;
 
                 ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                IEnumerable<XElement> fanElements5 =
+                IEnumerable<XElement> fanElements =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
                     p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                 select p;
 
-                foreach (XElement p in fanElements5)
+                foreach (XElement p in fanElements)
                 {
                     FanInUseCheckBox.IsChecked = Convert.ToBoolean(p.Element("FanInUse").Value.ToString());
                     FanTotalHoursTextBox.Text = p.Element("FanTotalHoursUsed").Value.ToString();

@@ -182,9 +182,9 @@ namespace HERB.IQ
                     IncomeDeleteButton.IsEnabled = false;
                 }
 
-                var QuearyIncome = from p in HERBIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
+                var QueryIncome = from p in HERBIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
 
-                foreach (var a in QuearyIncome.ToList())
+                foreach (var a in QueryIncome.ToList())
                 {
                     a.Remove();
                 }

@@ -162,30 +162,30 @@ namespace HERB.IQ
             ReservoirListBox.Items.Clear();
 
             // Read the data 
-            var queryNutrients = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+            var queryReservoirs = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                  orderby p.Element("DisplayName").ToString()
                                  select p;
 
             // Add each to the listbox
-            ListBoxItem nutrientItem;
+            ListBoxItem reservoirItem;
 
-            foreach (XElement x in queryNutrients)
+            foreach (XElement x in queryReservoirs)
             {
                 // add reservoirs
-                nutrientItem = new ListBoxItem();
+                reservoirItem = new ListBoxItem();
 
                 // An empty ResVisibleID drops the suffix: "Tank" rather than "Tank - ".
                 if (x.Element("ResVisibleID").Value.ToString().Length > 0)
                 {
-                    nutrientItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("ResVisibleID").Value.ToString();
+                    reservoirItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("ResVisibleID").Value.ToString();
                 }
                 else
                 {
-                    nutrientItem.Content = x.Element("DisplayName").Value.ToString();
+                    reservoirItem.Content = x.Element("DisplayName").Value.ToString();
                 }
 
-                nutrientItem.Tag = x.Element("InternalID").Value.ToString();
-                ReservoirListBox.Items.Add(nutrientItem);
+                reservoirItem.Tag = x.Element("InternalID").Value.ToString();
+                ReservoirListBox.Items.Add(reservoirItem);
 
             }
         }
@@ -446,40 +446,40 @@ namespace HERB.IQ
             if (ReservoirListBox.SelectedIndex != -1)
             {
                 ListBoxItem lbi = (ListBoxItem)ReservoirListBox.SelectedItem;
-                List<ResevoirEventToAdd> aList = new List<ResevoirEventToAdd>();
+                List<ResevoirEventToAdd> reservoirEvents = new List<ResevoirEventToAdd>();
 
                 // If more than one reservoir shares this InternalID, their events are merged into
                 // one list.
-                var RecordsR1 = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir").Where(i => i.Element("InternalID").Value == lbi.Tag.ToString())
+                var reservoirs = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir").Where(i => i.Element("InternalID").Value == lbi.Tag.ToString())
                                 select p;
 
-                foreach (var record in RecordsR1.ToList())
+                foreach (var record in reservoirs.ToList())
                 {
                     var queryRecords = from p in record.Elements("ResEvents").Elements("ResEvent")
                                        select p;
 
                     foreach (XElement x in queryRecords)
                     {
-                        ResevoirEventToAdd TESToAdd = new ResevoirEventToAdd();
+                        ResevoirEventToAdd reservoirEvent = new ResevoirEventToAdd();
 
-                        TESToAdd.ResHistoryEC = x.Element("ResHistoryEC").Value.ToString();
-                        TESToAdd.ResHistoryNotes = x.Element("ResHistoryNotes").Value.ToString();
-                        TESToAdd.ResHistoryPH = x.Element("ResHistoryPH").Value.ToString();
-                        TESToAdd.ResHistoryPPM = x.Element("ResHistoryPPM").Value.ToString();
-                        TESToAdd.ResHistoryTDS = x.Element("ResHistoryTDS").Value.ToString();
-                        TESToAdd.ResHistoryTEMP = x.Element("ResHistoryTEMP").Value.ToString();
-                        TESToAdd.ResHistoryInternalID = x.Element("ResHistoryInternalID").Value.ToString();
+                        reservoirEvent.ResHistoryEC = x.Element("ResHistoryEC").Value.ToString();
+                        reservoirEvent.ResHistoryNotes = x.Element("ResHistoryNotes").Value.ToString();
+                        reservoirEvent.ResHistoryPH = x.Element("ResHistoryPH").Value.ToString();
+                        reservoirEvent.ResHistoryPPM = x.Element("ResHistoryPPM").Value.ToString();
+                        reservoirEvent.ResHistoryTDS = x.Element("ResHistoryTDS").Value.ToString();
+                        reservoirEvent.ResHistoryTEMP = x.Element("ResHistoryTEMP").Value.ToString();
+                        reservoirEvent.ResHistoryInternalID = x.Element("ResHistoryInternalID").Value.ToString();
                         // The date is parsed with the current culture. An empty or unreadable date
                         // throws FormatException, which is not caught here.
-                        TESToAdd.ResHistoryDate = Convert.ToDateTime(x.Element("ResHistoryDate").Value.ToString());
+                        reservoirEvent.ResHistoryDate = Convert.ToDateTime(x.Element("ResHistoryDate").Value.ToString());
 
-                        aList.Add(TESToAdd);
+                        reservoirEvents.Add(reservoirEvent);
                     }
                 }
 
                 // A new list is assigned on every call, so the grid rebinds rather than updating
                 // in place.
-                ResHistoryGrid.ItemsSource = aList;
+                ResHistoryGrid.ItemsSource = reservoirEvents;
             }
         }
 

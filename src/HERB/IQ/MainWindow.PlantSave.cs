@@ -59,38 +59,38 @@ namespace HERB.IQ
                 // Descendants matches plant elements at any depth under Data/Plants, and the loop
                 // updates every match. Records that share an InternalID all receive the same
                 // values, and cnt counts each of them.
-                var ie = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
+                var plants = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                          where (p.Element("InternalID").Value.ToString() == txtInternalID.Text)
                          select p;
                 int cnt = 0;
-                foreach (XElement plantIE in ie)
+                foreach (XElement plant in plants)
                 {
                     cnt++;
                     // Apart from VeggedOn, MotherPlantID and FatherPlantID, every field set in
                     // this loop must already exist in the record. A missing one throws out of the
                     // method before anything is saved to disk.
-                    plantIE.Element("DisplayName").Value = PlantsStrainDisplayNameComboBox.Text;
-                    plantIE.Element("Breeder").Value = PlantsBreederComboBox.Text;
-                    plantIE.Element("Description").Value = PlantLineageTextBox.Text;
-                    plantIE.Element("AdvertisedHeight").Value = txtAdvertisedHeight.Text;
-                    plantIE.Element("AdvertisedFloweringTime").Value = txtAdvertisedFloweringTime.Text;
-                    plantIE.Element("IndicaSativa").Value = txtIndicaSativa.Text;
+                    plant.Element("DisplayName").Value = PlantsStrainDisplayNameComboBox.Text;
+                    plant.Element("Breeder").Value = PlantsBreederComboBox.Text;
+                    plant.Element("Description").Value = PlantLineageTextBox.Text;
+                    plant.Element("AdvertisedHeight").Value = txtAdvertisedHeight.Text;
+                    plant.Element("AdvertisedFloweringTime").Value = txtAdvertisedFloweringTime.Text;
+                    plant.Element("IndicaSativa").Value = txtIndicaSativa.Text;
                     ComboBoxItem myMother = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
                     // The stored parent ids are kept for the auto events below, which compare them
                     // with the selection after it is written here.
-                    string oldMotherID = (string)plantIE.Element("MotherPlantID");
-                    string oldFatherID = (string)plantIE.Element("FatherPlantID");
+                    string oldMotherID = (string)plant.Element("MotherPlantID");
+                    string oldFatherID = (string)plant.Element("FatherPlantID");
                     // The parent ids change only when a parent is selected. An empty selection
                     // keeps whatever id is stored. When the element is missing, the catch adds it.
                     if (myMother != null)
                     {
                         try
                         {
-                            plantIE.Element("MotherPlantID").Value = myMother.Tag.ToString();
+                            plant.Element("MotherPlantID").Value = myMother.Tag.ToString();
                         }
                         catch
                         {
-                            plantIE.Add(new XElement("MotherPlantID", myMother.Tag.ToString()));
+                            plant.Add(new XElement("MotherPlantID", myMother.Tag.ToString()));
                         }
                     }
                     ComboBoxItem myFather = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
@@ -98,11 +98,11 @@ namespace HERB.IQ
                     {
                         try
                         {
-                            plantIE.Element("FatherPlantID").Value = myFather.Tag.ToString();
+                            plant.Element("FatherPlantID").Value = myFather.Tag.ToString();
                         }
                         catch
                         {
-                            plantIE.Add(new XElement("FatherPlantID", myFather.Tag.ToString()));
+                            plant.Add(new XElement("FatherPlantID", myFather.Tag.ToString()));
                         }
                     }
                     // The date, height, sex, quantity and visible-id fields are compared here
@@ -110,25 +110,25 @@ namespace HERB.IQ
                     // writes, every comparison would be equal and no event would be logged.
                     if (OptionsPlantsAutoEventsCheckBox.IsChecked == true)
                     {
-                        if (plantIE.Element("ActualHeight").Value != txtActualHeight.Text) PlantsAddEvents("ActualHeight", txtActualHeight.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("ActualHeight").Value != txtActualHeight.Text) PlantsAddEvents("ActualHeight", txtActualHeight.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                         // A null SelectedDate turns into an empty string. The stored value was
                         // written by the same ToString call, so an unchanged date, including an
                         // unset one, compares equal and logs nothing.
-                        if (plantIE.Element("GermedOn").Value != dpPlantGermed.SelectedDate.ToString()) PlantsAddEvents("GermedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("GermedOn").Value != dpPlantGermed.SelectedDate.ToString()) PlantsAddEvents("GermedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                         // VeggedOn is the one date compared inside a try. A record without that
                         // element would otherwise throw out of the whole save.
                         try
                         {
-                            if (plantIE.Element("VeggedOn").Value != dpDateVegged.SelectedDate.ToString()) PlantsAddEvents("VeggedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                            if (plant.Element("VeggedOn").Value != dpDateVegged.SelectedDate.ToString()) PlantsAddEvents("VeggedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                         }
                         catch { }
-                        if (plantIE.Element("FloweredOn").Value != dpPlantFlowered.SelectedDate.ToString()) PlantsAddEvents("FloweredOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("HarvestedOn").Value != dpPlantHarvested.SelectedDate.ToString()) PlantsAddEvents("HarvestedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("DateCloned").Value != dpDateCloned.SelectedDate.ToString()) PlantsAddEvents("DateCloned", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("CuringOn").Value != dpPlantCuring.SelectedDate.ToString()) PlantsAddEvents("CuringOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("Female").Value != FemaleCheckBox.IsChecked.ToString()) PlantsAddEvents("Female", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("Quantity").Value != txtQuantity.Text) PlantsAddEvents("Quantity", txtQuantity.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
-                        if (plantIE.Element("VisibleID").Value != txtVisibleID.Text) PlantsAddEvents("VisibileID", txtVisibleID.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("FloweredOn").Value != dpPlantFlowered.SelectedDate.ToString()) PlantsAddEvents("FloweredOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("HarvestedOn").Value != dpPlantHarvested.SelectedDate.ToString()) PlantsAddEvents("HarvestedOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("DateCloned").Value != dpDateCloned.SelectedDate.ToString()) PlantsAddEvents("DateCloned", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("CuringOn").Value != dpPlantCuring.SelectedDate.ToString()) PlantsAddEvents("CuringOn", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("Female").Value != FemaleCheckBox.IsChecked.ToString()) PlantsAddEvents("Female", "", DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("Quantity").Value != txtQuantity.Text) PlantsAddEvents("Quantity", txtQuantity.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
+                        if (plant.Element("VisibleID").Value != txtVisibleID.Text) PlantsAddEvents("VisibileID", txtVisibleID.Text, DateTime.Now.ToString(), txtInternalID.Text, "AutoEvent");
                         ComboBoxItem autoMother = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
                         if (autoMother != null)
                         {
@@ -153,94 +153,94 @@ namespace HERB.IQ
                     // The catch then adds the element, so after one save the record always has it.
                     try
                     {
-                        plantIE.Element("VeggedOn").Value = dpDateVegged.SelectedDate.ToString();
+                        plant.Element("VeggedOn").Value = dpDateVegged.SelectedDate.ToString();
                     }
                     catch
                     {
-                        plantIE.Add(new XElement("VeggedOn", dpDateVegged.SelectedDate.ToString()));
+                        plant.Add(new XElement("VeggedOn", dpDateVegged.SelectedDate.ToString()));
                     }
-                    plantIE.Element("PhenoType").Value = PhenoTypeTextBox.Text;
-                    plantIE.Element("TotalHours").Value = PlantTotalHoursTextBox.Text;
-                    plantIE.Element("AutoTrack").Value = PlantAutoAgeCheckBox.IsChecked.ToString();
-                    plantIE.Element("Male").Value = MaleCheckBox.IsChecked.ToString();
-                    plantIE.Element("SeedsStoredSince").Value = SeedStoredSinceDatePicker.SelectedDate.ToString();
-                    plantIE.Element("InRoomVisibleID").Value = PlantInRoomText;
-                    plantIE.Element("InRoomInternalId").Value = PlantInRoomTag;
-                    plantIE.Element("CurrentPhase").Value = phase;
-                    plantIE.Element("Quantity").Value = txtQuantity.Text;
-                    plantIE.Element("VisibleID").Value = txtVisibleID.Text;
+                    plant.Element("PhenoType").Value = PhenoTypeTextBox.Text;
+                    plant.Element("TotalHours").Value = PlantTotalHoursTextBox.Text;
+                    plant.Element("AutoTrack").Value = PlantAutoAgeCheckBox.IsChecked.ToString();
+                    plant.Element("Male").Value = MaleCheckBox.IsChecked.ToString();
+                    plant.Element("SeedsStoredSince").Value = SeedStoredSinceDatePicker.SelectedDate.ToString();
+                    plant.Element("InRoomVisibleID").Value = PlantInRoomText;
+                    plant.Element("InRoomInternalId").Value = PlantInRoomTag;
+                    plant.Element("CurrentPhase").Value = phase;
+                    plant.Element("Quantity").Value = txtQuantity.Text;
+                    plant.Element("VisibleID").Value = txtVisibleID.Text;
                     // InternalID is written back with the same text it was matched on, so it does
                     // not change here.
-                    plantIE.Element("InternalID").Value = txtInternalID.Text;
-                    plantIE.Element("DateCloned").Value = dpDateCloned.SelectedDate.ToString();
-                    plantIE.Element("GermedOn").Value = dpPlantGermed.SelectedDate.ToString();
-                    plantIE.Element("FloweredOn").Value = dpPlantFlowered.SelectedDate.ToString();
-                    plantIE.Element("HarvestedOn").Value = dpPlantHarvested.SelectedDate.ToString();
-                    plantIE.Element("CuringOn").Value = dpPlantCuring.SelectedDate.ToString();
-                    plantIE.Element("DateAcquired").Value = dpPlantAcquired.SelectedDate.ToString();
-                    plantIE.Element("TargetDate").Value = TargetDateDatePicker.SelectedDate.ToString();
-                    plantIE.Element("Female").Value = FemaleCheckBox.IsChecked.ToString();
-                    plantIE.Element("Feminized").Value = FeminizedcheckBox.IsChecked.ToString();
-                    plantIE.Element("AutoFlower").Value = AutoFloweringCheckBox.IsChecked.ToString();
-                    plantIE.Element("ActualHeight").Value = txtActualHeight.Text;
-                    plantIE.Element("WetWeight").Value = txtWetWeight.Text;
-                    plantIE.Element("DryWeight").Value = txtDryWeight.Text;
-                    plantIE.Element("HashWeight").Value = txtHashWeight.Text;
-                    plantIE.Element("TrimWeight").Value = txtTrimWeight.Text;
-                    plantIE.Element("RatingQuestion1").Value = RatingQuestion1.Text;
-                    plantIE.Element("Rating1").Value = Rating1.Text;
-                    plantIE.Element("RatingQuestion2").Value = RatingQuestion2.Text;
-                    plantIE.Element("Rating2").Value = Rating2.Text;
-                    plantIE.Element("RatingQuestion3").Value = RatingQuestion3.Text;
-                    plantIE.Element("Rating3").Value = Rating3.Text;
-                    plantIE.Element("RatingQuestion4").Value = RatingQuestion4.Text;
-                    plantIE.Element("Rating4").Value = Rating4.Text;
-                    plantIE.Element("RatingQuestion5").Value = RatingQuestion5.Text;
-                    plantIE.Element("Rating5").Value = Rating5.Text;
-                    plantIE.Element("RatingQuestion6").Value = RatingQuestion6.Text;
-                    plantIE.Element("Rating6").Value = Rating6.Text;
-                    plantIE.Element("RatingQuestion7").Value = RatingQuestion7.Text;
-                    plantIE.Element("Rating7").Value = Rating7.Text;
-                    plantIE.Element("RatingQuestion8").Value = RatingQuestion8.Text;
-                    plantIE.Element("Rating8").Value = Rating8.Text;
-                    plantIE.Element("RatingQuestion9").Value = RatingQuestion9.Text;
-                    plantIE.Element("Rating9").Value = Rating9.Text;
-                    plantIE.Element("RatingQuestion10").Value = RatingQuestion10.Text;
-                    plantIE.Element("Rating10").Value = Rating10.Text;
-                    plantIE.Element("RatingQuestion11").Value = RatingQuestion11.Text;
-                    plantIE.Element("Rating11").Value = Rating11.Text;
-                    plantIE.Element("RatingQuestion12").Value = RatingQuestion12.Text;
-                    plantIE.Element("Rating12").Value = Rating12.Text;
-                    plantIE.Element("RatingQuestion13").Value = RatingQuestion13.Text;
-                    plantIE.Element("Rating13").Value = Rating13.Text;
-                    plantIE.Element("RatingQuestion14").Value = RatingQuestion14.Text;
-                    plantIE.Element("Rating14").Value = Rating14.Text;
-                    plantIE.Element("RatingQuestion15").Value = RatingQuestion15.Text;
-                    plantIE.Element("Rating15").Value = Rating15.Text;
-                    plantIE.Element("RatingQuestion16").Value = RatingQuestion16.Text;
-                    plantIE.Element("Rating16").Value = Rating16.Text;
-                    plantIE.Element("RatingQuestion17").Value = RatingQuestion17.Text;
-                    plantIE.Element("Rating17").Value = Rating17.Text;
-                    plantIE.Element("RatingQuestion18").Value = RatingQuestion18.Text;
-                    plantIE.Element("Rating18").Value = Rating18.Text;
-                    plantIE.Element("RatingQuestion19").Value = RatingQuestion19.Text;
-                    plantIE.Element("Rating19").Value = Rating19.Text;
-                    plantIE.Element("RatingQuestion20").Value = RatingQuestion20.Text;
-                    plantIE.Element("Rating20").Value = Rating20.Text;
-                    plantIE.Element("RatingQuestion21").Value = RatingQuestion21.Text;
-                    plantIE.Element("Rating21").Value = Rating21.Text;
-                    plantIE.Element("RatingQuestion22").Value = RatingQuestion22.Text;
-                    plantIE.Element("Rating22").Value = Rating22.Text;
-                    plantIE.Element("RatingQuestion23").Value = RatingQuestion23.Text;
-                    plantIE.Element("Rating23").Value = Rating23.Text;
-                    plantIE.Element("RatingQuestion24").Value = RatingQuestion24.Text;
-                    plantIE.Element("Rating24").Value = Rating24.Text;
-                    plantIE.Element("RatingQuestion25").Value = RatingQuestion25.Text;
-                    plantIE.Element("Rating25").Value = Rating25.Text;
-                    plantIE.Element("RatingQuestion26").Value = RatingQuestion26.Text;
-                    plantIE.Element("Rating26").Value = Rating26.Text;
-                    plantIE.Element("RatingQuestion27").Value = RatingQuestion27.Text;
-                    plantIE.Element("Rating27").Value = Rating27.Text;
+                    plant.Element("InternalID").Value = txtInternalID.Text;
+                    plant.Element("DateCloned").Value = dpDateCloned.SelectedDate.ToString();
+                    plant.Element("GermedOn").Value = dpPlantGermed.SelectedDate.ToString();
+                    plant.Element("FloweredOn").Value = dpPlantFlowered.SelectedDate.ToString();
+                    plant.Element("HarvestedOn").Value = dpPlantHarvested.SelectedDate.ToString();
+                    plant.Element("CuringOn").Value = dpPlantCuring.SelectedDate.ToString();
+                    plant.Element("DateAcquired").Value = dpPlantAcquired.SelectedDate.ToString();
+                    plant.Element("TargetDate").Value = TargetDateDatePicker.SelectedDate.ToString();
+                    plant.Element("Female").Value = FemaleCheckBox.IsChecked.ToString();
+                    plant.Element("Feminized").Value = FeminizedcheckBox.IsChecked.ToString();
+                    plant.Element("AutoFlower").Value = AutoFloweringCheckBox.IsChecked.ToString();
+                    plant.Element("ActualHeight").Value = txtActualHeight.Text;
+                    plant.Element("WetWeight").Value = txtWetWeight.Text;
+                    plant.Element("DryWeight").Value = txtDryWeight.Text;
+                    plant.Element("HashWeight").Value = txtHashWeight.Text;
+                    plant.Element("TrimWeight").Value = txtTrimWeight.Text;
+                    plant.Element("RatingQuestion1").Value = RatingQuestion1.Text;
+                    plant.Element("Rating1").Value = Rating1.Text;
+                    plant.Element("RatingQuestion2").Value = RatingQuestion2.Text;
+                    plant.Element("Rating2").Value = Rating2.Text;
+                    plant.Element("RatingQuestion3").Value = RatingQuestion3.Text;
+                    plant.Element("Rating3").Value = Rating3.Text;
+                    plant.Element("RatingQuestion4").Value = RatingQuestion4.Text;
+                    plant.Element("Rating4").Value = Rating4.Text;
+                    plant.Element("RatingQuestion5").Value = RatingQuestion5.Text;
+                    plant.Element("Rating5").Value = Rating5.Text;
+                    plant.Element("RatingQuestion6").Value = RatingQuestion6.Text;
+                    plant.Element("Rating6").Value = Rating6.Text;
+                    plant.Element("RatingQuestion7").Value = RatingQuestion7.Text;
+                    plant.Element("Rating7").Value = Rating7.Text;
+                    plant.Element("RatingQuestion8").Value = RatingQuestion8.Text;
+                    plant.Element("Rating8").Value = Rating8.Text;
+                    plant.Element("RatingQuestion9").Value = RatingQuestion9.Text;
+                    plant.Element("Rating9").Value = Rating9.Text;
+                    plant.Element("RatingQuestion10").Value = RatingQuestion10.Text;
+                    plant.Element("Rating10").Value = Rating10.Text;
+                    plant.Element("RatingQuestion11").Value = RatingQuestion11.Text;
+                    plant.Element("Rating11").Value = Rating11.Text;
+                    plant.Element("RatingQuestion12").Value = RatingQuestion12.Text;
+                    plant.Element("Rating12").Value = Rating12.Text;
+                    plant.Element("RatingQuestion13").Value = RatingQuestion13.Text;
+                    plant.Element("Rating13").Value = Rating13.Text;
+                    plant.Element("RatingQuestion14").Value = RatingQuestion14.Text;
+                    plant.Element("Rating14").Value = Rating14.Text;
+                    plant.Element("RatingQuestion15").Value = RatingQuestion15.Text;
+                    plant.Element("Rating15").Value = Rating15.Text;
+                    plant.Element("RatingQuestion16").Value = RatingQuestion16.Text;
+                    plant.Element("Rating16").Value = Rating16.Text;
+                    plant.Element("RatingQuestion17").Value = RatingQuestion17.Text;
+                    plant.Element("Rating17").Value = Rating17.Text;
+                    plant.Element("RatingQuestion18").Value = RatingQuestion18.Text;
+                    plant.Element("Rating18").Value = Rating18.Text;
+                    plant.Element("RatingQuestion19").Value = RatingQuestion19.Text;
+                    plant.Element("Rating19").Value = Rating19.Text;
+                    plant.Element("RatingQuestion20").Value = RatingQuestion20.Text;
+                    plant.Element("Rating20").Value = Rating20.Text;
+                    plant.Element("RatingQuestion21").Value = RatingQuestion21.Text;
+                    plant.Element("Rating21").Value = Rating21.Text;
+                    plant.Element("RatingQuestion22").Value = RatingQuestion22.Text;
+                    plant.Element("Rating22").Value = Rating22.Text;
+                    plant.Element("RatingQuestion23").Value = RatingQuestion23.Text;
+                    plant.Element("Rating23").Value = Rating23.Text;
+                    plant.Element("RatingQuestion24").Value = RatingQuestion24.Text;
+                    plant.Element("Rating24").Value = Rating24.Text;
+                    plant.Element("RatingQuestion25").Value = RatingQuestion25.Text;
+                    plant.Element("Rating25").Value = Rating25.Text;
+                    plant.Element("RatingQuestion26").Value = RatingQuestion26.Text;
+                    plant.Element("Rating26").Value = Rating26.Text;
+                    plant.Element("RatingQuestion27").Value = RatingQuestion27.Text;
+                    plant.Element("Rating27").Value = Rating27.Text;
                 }
                 // When no record has this InternalID, cnt is 0 and a new plant is created below.
                 // An empty txtInternalID leads there too, unless some record has an empty

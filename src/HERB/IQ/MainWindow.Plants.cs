@@ -19,12 +19,12 @@ namespace HERB.IQ
 
                 ListBoxItem lbi = (ListBoxItem)PlantsListBox.SelectedItem;
 
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                     where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     txtQuantity.Text = el.Element("Quantity").Value.ToString();
                     PlantsStrainDisplayNameComboBox.Text = el.Element("DisplayName").Value.ToString();
@@ -315,14 +315,14 @@ namespace HERB.IQ
         {
             if (PlantReportPlantCombo.SelectedIndex != -1)
             {
-                ListBoxItem OplantChoice = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
+                ListBoxItem selectedPlant = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
 
-                IEnumerable<XElement> preports =
+                IEnumerable<XElement> plants =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where el.Element("InternalID").Value.ToString() == OplantChoice.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == selectedPlant.Tag.ToString()
                     select el;
 
-                foreach (XElement el in preports)
+                foreach (XElement el in plants)
                 {
                     PlantReportInternalID.Text = el.Element("InternalID").Value.ToString();
                     PlantReportStartedFloweringTextblock.Text = GetPlantReportDate(el, "FloweredOn");

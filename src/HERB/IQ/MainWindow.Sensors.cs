@@ -32,11 +32,11 @@ namespace HERB.IQ
             // adds 18 hours.
             if (TsRoomTracking.TotalHours >= 24)
             {
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                 select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     if ((Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true))
                     {
@@ -62,11 +62,11 @@ namespace HERB.IQ
                     }
                 }
 
-                IEnumerable<XElement> bals =
+                IEnumerable<XElement> ballasts =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                 select el;
 
-                foreach (XElement el in bals)
+                foreach (XElement el in ballasts)
                 {
                     // Ballasts use BallastAutoAge, which is separate from the plants' AutoTrack
                     // flag.
@@ -133,14 +133,14 @@ namespace HERB.IQ
                 }
 
 
-                IEnumerable<XElement> allPlantRooms =
+                IEnumerable<XElement> dataElements =
                   from el in HERBIQXDoc.Descendants("Data")
                   select el;
 
                 // Runs on the Data element itself: AutoTrack becomes "True" and the stored start
                 // date is emptied. A Data element without either child throws
                 // NullReferenceException here.
-                foreach (var el in allPlantRooms)
+                foreach (var el in dataElements)
                 {
                     el.Element("AutoTrack").Value = "True";
                     el.Element("AutoTrackStartDate").Value = ("");
@@ -193,11 +193,11 @@ namespace HERB.IQ
         private void SaveStartDateButton_Click(object sender, RoutedEventArgs e)
         {
             // this is for when you start the automatic tracking and have previous recorded data.
-            IEnumerable<XElement> plntrms =
+            IEnumerable<XElement> dataElements =
             from el in HERBIQXDoc.Descendants("Data")
             select el;
 
-            foreach (XElement el in plntrms)
+            foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
                 XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
