@@ -29,9 +29,9 @@ namespace HERB.IQ
                     // Any failure here stores the bulb with empty ballast ids and leaves it
                     // unassigned. That includes no selection (SelectedItem is null, so reading
                     // Content throws) and a missing Tag.
-                    ListBoxItem bv = (ListBoxItem)BulbInBallastComboBox.SelectedItem;
-                    ballastVisibleid = bv.Content.ToString();
-                    ballastInternalId = bv.Tag.ToString();
+                    ListBoxItem ballastItem = (ListBoxItem)BulbInBallastComboBox.SelectedItem;
+                    ballastVisibleid = ballastItem.Content.ToString();
+                    ballastInternalId = ballastItem.Tag.ToString();
                 }
                 catch
                 {
@@ -158,9 +158,9 @@ namespace HERB.IQ
                 string listBoxSelectedItemInternalId = "";
                 try
                 {
-                    ListBoxItem bv = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-                    listBoxSelectedItemVisibleId = bv.Content.ToString();
-                    listBoxSelectedItemInternalId = bv.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)BallastInRoomListBox.SelectedItem;
+                    listBoxSelectedItemVisibleId = roomItem.Content.ToString();
+                    listBoxSelectedItemInternalId = roomItem.Tag.ToString();
                 }
                 catch
                 {
@@ -418,19 +418,19 @@ namespace HERB.IQ
         private void ImportDataFileButton_Click_1(object sender, RoutedEventArgs e)
         {
             string filenameSaveAs = string.Empty;
-            Microsoft.Win32.OpenFileDialog odd = new Microsoft.Win32.OpenFileDialog();
+            Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
             if (DataFileBackupEncryptCheckBox.IsChecked == true)
             {
-                odd.DefaultExt = ".ZIP";
-                odd.Filter = "HERB.iQ encrypted ZIP (.ZIP)|*.ZIP";
+                openFileDialog.DefaultExt = ".ZIP";
+                openFileDialog.Filter = "HERB.iQ encrypted ZIP (.ZIP)|*.ZIP";
             }
             else
             {
-                odd.DefaultExt = ".420";
-                odd.Filter = "HERB.iQ unencrypted XML (.420)|*.420";
+                openFileDialog.DefaultExt = ".420";
+                openFileDialog.Filter = "HERB.iQ unencrypted XML (.420)|*.420";
             }
 
-            if (odd.ShowDialog() == true)
+            if (openFileDialog.ShowDialog() == true)
             {
                 // An empty box means the program's folder, where the new instance loads the data file from.
                 if (InstallBaseDirectoryTextBox.Text.Length == 0) InstallBaseDirectoryTextBox.Text = CurrentApplicationPath;
@@ -461,7 +461,7 @@ namespace HERB.IQ
                     }
                     try
                     {
-                        File.Copy(odd.FileName, installBaseDirectory + @"\Data.zip");
+                        File.Copy(openFileDialog.FileName, installBaseDirectory + @"\Data.zip");
                     }
                     catch
                     {
@@ -494,7 +494,7 @@ namespace HERB.IQ
                     }
                     try
                     {
-                        File.Copy(odd.FileName, installBaseDirectory + @"\HERB.IQ.420");
+                        File.Copy(openFileDialog.FileName, installBaseDirectory + @"\HERB.IQ.420");
                     }
                     catch
                     {

@@ -155,7 +155,7 @@ namespace HERB.IQ
 
 
                 string RoomName;
-                string innerLightingID;
+                string RoomID;
                 // With no room selected, or an item without Tag, both room fields fall back to
                 // empty strings.
                 try
@@ -163,12 +163,12 @@ namespace HERB.IQ
                     System.Windows.Controls.ListBoxItem comboBoxItemRoomAssignment = new System.Windows.Controls.ListBoxItem();
                     comboBoxItemRoomAssignment = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                     RoomName = comboBoxItemRoomAssignment.Content.ToString();
-                    innerLightingID = comboBoxItemRoomAssignment.Tag.ToString();
+                    RoomID = comboBoxItemRoomAssignment.Tag.ToString();
                 }
                 catch
                 {
                     RoomName = "";
-                    innerLightingID = "";
+                    RoomID = "";
                 }
 
 
@@ -222,7 +222,7 @@ namespace HERB.IQ
                            #endregion
                            #region Inner Room
                                                  new XElement("InRoomVisibleID", RoomName),
-                                                 new XElement("InRoomInternalId", innerLightingID),
+                                                 new XElement("InRoomInternalId", RoomID),
                            #endregion
                            #region Ratings
                                                  new XElement("RatingQuestion1", RatingQuestion1.Text),

@@ -187,10 +187,10 @@ namespace HERB.IQ
                         var parts = file.Split('\\');
                         display = parts[parts.Length - 1];
                     }
-                    var text = new System.Windows.Controls.ListBoxItem();
-                    text.Content = display;
-                    text.Tag = file;
-                    PictureListBox.Items.Add(text);
+                    var item = new System.Windows.Controls.ListBoxItem();
+                    item.Content = display;
+                    item.Tag = file;
+                    PictureListBox.Items.Add(item);
                 }
 
                 // VIDEOS
@@ -207,10 +207,10 @@ namespace HERB.IQ
                         var parts = file.Split('\\');
                         display = parts[parts.Length - 1];
                     }
-                    var text = new System.Windows.Controls.ListBoxItem();
-                    text.Content = display;
-                    text.Tag = file;
-                    VideosListBox.Items.Add(text);
+                    var item = new System.Windows.Controls.ListBoxItem();
+                    item.Content = display;
+                    item.Tag = file;
+                    VideosListBox.Items.Add(item);
                 }
             }
         }
@@ -430,18 +430,18 @@ namespace HERB.IQ
                 {
                     if (useTargetDate)
                     {
-                        var seedDate = o.Element("GermedOn").Value.ToString();
+                        var dateText = o.Element("GermedOn").Value.ToString();
                         // Only an empty date is skipped. This branch has no try, so a value that
                         // is not a date throws out of the whole method.
-                        if (seedDate.Length > 0)
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("GermedOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been germinated \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -455,16 +455,16 @@ namespace HERB.IQ
                 {
                     if (useTargetDate)
                     {
-                        var seedDate = o.Element("FloweredOn").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("FloweredOn").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("FloweredOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been flowering \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -475,16 +475,16 @@ namespace HERB.IQ
                 {
                     if (useTargetDate)
                     {
-                        var seedDate = o.Element("DateCloned").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("DateCloned").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateCloned").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been cloned \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -505,8 +505,8 @@ namespace HERB.IQ
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -537,8 +537,8 @@ namespace HERB.IQ
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEharvestTextBox.Text = HOMEharvestTextBox.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }

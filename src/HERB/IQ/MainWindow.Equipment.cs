@@ -582,15 +582,15 @@ namespace HERB.IQ
             {
                 LoggingDateDatePicker.SelectedDate = DateTime.Now;
             }
-            string TmpRoomId = "";
+            string roomInternalID = "";
             try
             {
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
-                TmpRoomId = lbi.Tag.ToString();
+                roomInternalID = lbi.Tag.ToString();
             }
             catch
             {
-                TmpRoomId = "";
+                roomInternalID = "";
             }
 
             int matches = 0;
@@ -612,7 +612,7 @@ namespace HERB.IQ
                     a.Element("EnvironmentPreassure").Value = preassureTextBox.Text;
                     a.Element("EnvironmentLoggingDate").Value = LoggingDateDatePicker.SelectedDate.ToString();
                     a.Element("EnvironmentInternalID").Value = EnvironmentInternalID.Text;
-                    a.Element("EnvironmentInRoomInternalID").Value = TmpRoomId;
+                    a.Element("EnvironmentInRoomInternalID").Value = roomInternalID;
 
                     if (CheckDataFileCheckBox.IsChecked == true)
                     {
@@ -642,7 +642,7 @@ namespace HERB.IQ
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
                                         new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
-                                        new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
+                                        new XElement("EnvironmentInRoomInternalID", roomInternalID)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
                 {

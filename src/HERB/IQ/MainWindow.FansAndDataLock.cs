@@ -27,29 +27,29 @@ namespace HERB.IQ
                 if (FanInRoom.SelectedIndex == -1)
                     FanInRoom.SelectedIndex = 0;
 
-                string rin = "";
-                string rit = "";
+                string roomVisibleID = "";
+                string roomInternalID = "";
 
                 try
                 {
-                    ListBoxItem rmlbi = (ListBoxItem)FanInRoom.SelectedItem;
-                    rin = rmlbi.Content.ToString();
-                    rit = rmlbi.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)FanInRoom.SelectedItem;
+                    roomVisibleID = roomItem.Content.ToString();
+                    roomInternalID = roomItem.Tag.ToString();
                 }
                 catch
                 {
-                    rin = "";
-                    rit = "";
+                    roomVisibleID = "";
+                    roomInternalID = "";
                 }
 
                 // Counts the FAN records updated. Zero means nothing matched and a new FAN is
                 // appended. If an exception stops the loop after a record was counted, no new
                 // record is added.
-                int xselected = 0;
+                int fansUpdated = 0;
                 /* FAN update */
                 IEnumerable<XElement> fanElements;
                 // The query is lazy, so a missing selection (lbi null) throws inside the foreach.
-                // That lands in the empty catch with xselected still 0, and the fan is then added
+                // That lands in the empty catch with fansUpdated still 0, and the fan is then added
                 // as a new record below.
                 try
                 {
@@ -62,7 +62,7 @@ namespace HERB.IQ
 
                     foreach (XElement fan in fanElements)
                     {
-                        xselected++;
+                        fansUpdated++;
                         // IsChecked is a bool?, so this writes "True", "False", or an empty string
                         // when indeterminate. FanListBox_SelectionChanged reads it back with
                         // Convert.ToBoolean, which accepts only the first two.
@@ -71,8 +71,8 @@ namespace HERB.IQ
                         fan.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
                         fan.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
                         fan.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
-                        fan.Element("FanInRoomVisibleID").Value = rin;
-                        fan.Element("FanInRoomInternalID").Value = rit;
+                        fan.Element("FanInRoomVisibleID").Value = roomVisibleID;
+                        fan.Element("FanInRoomInternalID").Value = roomInternalID;
                         fan.Element("FanCFM").Value = FanCFMTextBox.Text;
                         // Every save through this form resets FanAutoAge to False.
                         fan.Element("FanAutoAge").Value = "False";
@@ -100,7 +100,7 @@ namespace HERB.IQ
                 {
                 }
 
-                if (xselected < 1)
+                if (fansUpdated < 1)
                 {
                     // FANS must already exist under the root Data element. Otherwise root is null
                     // and Add throws outside any catch here.
@@ -113,8 +113,8 @@ namespace HERB.IQ
                                 new XElement("FanDisplayName", FanDisplayNameTextBox.Text),
                                 new XElement("FanVisibleID", FanVisibleIDTextBox.Text),
                                 new XElement("FanInternalID", Guid.NewGuid()),
-                                new XElement("FanInRoomVisibleID", rin),
-                                new XElement("FanInRoomInternalID", rit),
+                                new XElement("FanInRoomVisibleID", roomVisibleID),
+                                new XElement("FanInRoomInternalID", roomInternalID),
                                 new XElement("FanCFM", FanCFMTextBox.Text),
                                 new XElement("FanAutoAge", "False")
                                 )
@@ -618,9 +618,9 @@ namespace HERB.IQ
 
                 foreach (XElement p in lockElements)
                 {
-                    string uguid = Guid.NewGuid().ToString();
-                    LastGuidLock = new Guid(uguid);
-                    p.Element("LastLock").Value = uguid;
+                    string lockGuid = Guid.NewGuid().ToString();
+                    LastGuidLock = new Guid(lockGuid);
+                    p.Element("LastLock").Value = lockGuid;
                 }
             }
         }

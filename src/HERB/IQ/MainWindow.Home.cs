@@ -214,10 +214,10 @@ namespace HERB.IQ
         {
             // Removing "\n" and then splitting on '\r' turns CRLF text into lines. Lines must be
             // separated by '\r' to stay apart.
-            string HomeTwo = HOMEFloweringTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEFloweringTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -237,10 +237,10 @@ namespace HERB.IQ
 
         private void SortHomeHarvestBox()
         {
-            string HomeTwo = HOMEharvestTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEharvestTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -255,10 +255,10 @@ namespace HERB.IQ
 
         private void SortHomeNutrientBox()
         {
-            string HomeTwo = HOMEnutrientReservoirTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEnutrientReservoirTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -273,10 +273,10 @@ namespace HERB.IQ
 
         private void SortHomePlantBox()
         {
-            string HomeTwo = HOMEPlantsTextBlock.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEPlantsTextBlock.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }

@@ -50,7 +50,7 @@ namespace HERB.IQ
             ComboBoxItem comboPlantItem;
             // A plant missing DisplayName, Breeder, VisibleID, InternalID or CurrentPhase makes
             // Element return null, so .Value throws and the whole load stops.
-            string tmp;
+            string plantPhase;
             ListBoxItem plantItem;
 
             foreach (XElement x in queryPlants)
@@ -84,10 +84,10 @@ namespace HERB.IQ
                 }
 
                 // See look for phase to add
-                tmp = x.Element("CurrentPhase").Value.ToString();
+                plantPhase = x.Element("CurrentPhase").Value.ToString();
                 // The match is an ordinal string compare, so the phase must be spelled and cased
                 // exactly as it is stored.
-                if (tmp == phase)
+                if (plantPhase == phase)
                 {
                     plantItem = new ListBoxItem();
                     plantItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("VisibleID").Value.ToString();

@@ -360,7 +360,7 @@ namespace HERB.IQ {
         private void ReservoirSaveButton_Click(object sender, RoutedEventArgs e) {
             //Update this Reservoir
             if (ReservoirNameTextBox.Text.Length > 0) {
-                // Defaults to the first room so that howItDoin below has an item to read Content
+                // Defaults to the first room so that roomItem below has an item to read Content
                 // and Tag from.
                 if (InRoomResvoirCombo.SelectedIndex == -1) InRoomResvoirCombo.SelectedIndex = 0;
                 int numNodesFound = 0;
@@ -382,9 +382,9 @@ namespace HERB.IQ {
                     el.Element("DateLastCleaned").Value = ReservoirDateLastCleanedDatePicker.SelectedDate.ToString();
                     el.Element("DateLastChanged").Value = ReservoirDateLastChangedDatePicker.SelectedDate.ToString();
                     el.Element("ResVisibleID").Value = ResevoirVisibleID.Text;
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
-                    el.Element("ResevoirInRoomVisibleID").Value = howItDoin.Content.ToString();
-                    el.Element("ResevoirInRoomInternalID").Value = howItDoin.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
+                    el.Element("ResevoirInRoomVisibleID").Value = roomItem.Content.ToString();
+                    el.Element("ResevoirInRoomInternalID").Value = roomItem.Tag.ToString();
                     // This writes back the same ID the node was matched on, so the ID never
                     // changes on update.
                     el.Element("InternalID").Value = ReservoirInternalIDTextBox.Text;
@@ -405,15 +405,15 @@ namespace HERB.IQ {
                 else {
                     //This is a new reservoir being added
                     String myGUID = Guid.NewGuid().ToString(); //generate a permanent internal ID for this reservoir (which never changes when updating data)
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
+                    ListBoxItem roomItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                     HERBIQXDoc.Element("Data").Element("Reservoirs").Add(new XElement("reservoir",
                           new XElement("DisplayName", ReservoirNameTextBox.Text),
                           new XElement("Brand", ReservoirBrandTextBox.Text),
                           new XElement("TotalCapacity", ReservoirTotalCapacityTextBox.Text),
                           new XElement("CurrentCapacity", ReservoirCurrentCapacityTextBox.Text),
                           new XElement("CurrentContents", ReservoirCurrentContentsTextBox.Text),
-                          new XElement("ResevoirInRoomVisibleID", howItDoin.Content.ToString()),
-                          new XElement("ResevoirInRoomInternalID", howItDoin.Tag.ToString()),
+                          new XElement("ResevoirInRoomVisibleID", roomItem.Content.ToString()),
+                          new XElement("ResevoirInRoomInternalID", roomItem.Tag.ToString()),
                           new XElement("ResVisibleID", ResevoirVisibleID.Text),
                           new XElement("DateLastCleaned", ReservoirDateLastCleanedDatePicker.SelectedDate.ToString()),
                           new XElement("DateLastChanged", ReservoirDateLastChangedDatePicker.SelectedDate.ToString()),
@@ -535,20 +535,20 @@ namespace HERB.IQ {
                             // The new entry is added and selected only after a successful save. If
                             // the lock check fails, the nutrient stays in memory without a list
                             // entry.
-                            ListBoxItem myInternalList = new ListBoxItem();
-                            myInternalList.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
-                            myInternalList.Tag = myGUID;
-                            NutrientsListBox.Items.Add(myInternalList);
-                            NutrientsListBox.SelectedItem = myInternalList;
+                            ListBoxItem nutrientItem = new ListBoxItem();
+                            nutrientItem.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
+                            nutrientItem.Tag = myGUID;
+                            NutrientsListBox.Items.Add(nutrientItem);
+                            NutrientsListBox.SelectedItem = nutrientItem;
                         }
                     }
                     else {
                         HERBIQXDoc.Save("HERB.IQ.420");
-                        ListBoxItem myInternalList = new ListBoxItem();
-                        myInternalList.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
-                        myInternalList.Tag = myGUID;
-                        NutrientsListBox.Items.Add(myInternalList);
-                        NutrientsListBox.SelectedItem = myInternalList;
+                        ListBoxItem nutrientItem = new ListBoxItem();
+                        nutrientItem.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
+                        nutrientItem.Tag = myGUID;
+                        NutrientsListBox.Items.Add(nutrientItem);
+                        NutrientsListBox.SelectedItem = nutrientItem;
                     }
                 }
                 // Runs whether or not the save happened.

@@ -83,12 +83,12 @@ namespace HERB.IQ
                             BallastHoursBefore = 0;
                         }
 
-                        double Ballasthours = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
+                        double BallastRoomHoursPerDay = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
-                        double TmpBalastHoursUsed = TrackingDays * Ballasthours;
+                        double BallastHoursAdded = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
-                        double BallastInRoomInternalID = TmpBalastHoursUsed + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (BallastInRoomInternalID).ToString();
+                        double BallastHoursAfter = BallastHoursAdded + BallastHoursBefore;
+                        el.Element("BallastTotalHoursUsed").Value = (BallastHoursAfter).ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -101,10 +101,10 @@ namespace HERB.IQ
                         {
                             if ((Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true))
                             {
-                                string bs = elb.Element("BulbInBallastInternalID").Value.ToString();
-                                string el2 = el.Element("BallastInternalID").Value.ToString();
+                                string bulbBallastID = elb.Element("BulbInBallastInternalID").Value.ToString();
+                                string ballastID = el.Element("BallastInternalID").Value.ToString();
 
-                                if (bs == el2)
+                                if (bulbBallastID == ballastID)
                                 {
                                     double bulbBefore = 0;
 
@@ -121,7 +121,7 @@ namespace HERB.IQ
                                     // added to the bulb's own previous total; the ballast's old
                                     // total does not carry over. With 54 hours added, a bulb at
                                     // 100 becomes 154.
-                                    double TmpBulbHoursUsed = TmpBalastHoursUsed + bulbBefore;
+                                    double TmpBulbHoursUsed = BallastHoursAdded + bulbBefore;
 
                                     elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
                                 }

@@ -108,15 +108,15 @@ namespace HERB.IQ
                         // relative name, so the directory is set back to the application folder.
                         Environment.CurrentDirectory = CurrentApplicationPath;
                         var split = path.Split('\\');
-                        var fileName1 = split[split.Length - 1];
-                        var iPath = CurrentApplicationPath + @"\Videos\" + txtInternalID.Text + "\\" + fileName1;
+                        var fileName = split[split.Length - 1];
+                        var newPath = CurrentApplicationPath + @"\Videos\" + txtInternalID.Text + "\\" + fileName;
                         // File.Copy does not overwrite. A file whose name was already imported for
                         // this plant throws and is skipped without a message, and it gets no list
                         // item.
-                        File.Copy(path, iPath);
+                        File.Copy(path, newPath);
                         ListBoxItem lbi = new ListBoxItem();
-                        lbi.Content = fileName1;
-                        lbi.Tag = @"Videos\" + txtInternalID.Text + "\\" + fileName1;
+                        lbi.Content = fileName;
+                        lbi.Tag = @"Videos\" + txtInternalID.Text + "\\" + fileName;
                         this.VideosListBox.Items.Add(lbi);
                     }
                     catch { }
@@ -408,15 +408,15 @@ namespace HERB.IQ
 
                 foreach (XElement plant in q)
                 {
-                    foreach (XElement heightEvents in plant.Elements("HeightTracking").Elements("HeightEvent"))
+                    foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                     {
-                        if (heightEvents.Element("InternalHeightID").Value == HeightInternalIdTextBox.Text)
+                        if (heightEvent.Element("InternalHeightID").Value == HeightInternalIdTextBox.Text)
                         {
-                            heightEvents.Element("Height").Value = HeightTextBox.Text;
+                            heightEvent.Element("Height").Value = HeightTextBox.Text;
                             // The date is stored as the picker's text. LoadHeightEvents runs
                             // Convert.ToDateTime on every stored Date, so an empty picker is
                             // stamped with the current time, as HeightTrackingAddHeight does.
-                            heightEvents.Element("Date").Value = HeightDate.Text.Length > 0 ? HeightDate.Text : DateTime.Now.ToString();
+                            heightEvent.Element("Date").Value = HeightDate.Text.Length > 0 ? HeightDate.Text : DateTime.Now.ToString();
                         }
                     }
                 }
@@ -456,14 +456,14 @@ namespace HERB.IQ
             HeightEventToAdd HeightToAdd;
             foreach (XElement plant in q)
             {
-                foreach (XElement heightEvents in plant.Elements("HeightTracking").Elements("HeightEvent"))
+                foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                 {
                     HeightToAdd = new HeightEventToAdd();
-                    HeightToAdd.InternalHeightID = heightEvents.Element("InternalHeightID").Value.ToString();
+                    HeightToAdd.InternalHeightID = heightEvent.Element("InternalHeightID").Value.ToString();
                     // A Date that does not parse throws here, and the grid keeps its previous
                     // rows.
-                    HeightToAdd.HeightDate = Convert.ToDateTime(heightEvents.Element("Date").Value.ToString());
-                    HeightToAdd.HeightTextBox = heightEvents.Element("Height").Value.ToString();
+                    HeightToAdd.HeightDate = Convert.ToDateTime(heightEvent.Element("Date").Value.ToString());
+                    HeightToAdd.HeightTextBox = heightEvent.Element("Height").Value.ToString();
                     hlist.Add(HeightToAdd);
                 }
             }
@@ -479,7 +479,7 @@ namespace HERB.IQ
         /// Returns true when the plant matched by its InternalID already has an event with the same
         /// height text and the same date text. Both checks are plain string comparisons.
         /// </summary>
-        private Boolean isHeightEventDupe(string iDisplayName, string iDate, string iPlantInternalID)
+        private Boolean isHeightEventDupe(string iHeight, string iDate, string iPlantInternalID)
         {
             Boolean result = false;
             var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
@@ -488,9 +488,9 @@ namespace HERB.IQ
 
             foreach (XElement plant in q)
             {
-                foreach (XElement heightEvents in plant.Elements("HeightTracking").Elements("HeightEvent"))
+                foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                 {
-                    if (heightEvents.Element("Height").Value.ToString() == iDisplayName && heightEvents.Element("Date").Value.ToString() == iDate)
+                    if (heightEvent.Element("Height").Value.ToString() == iHeight && heightEvent.Element("Date").Value.ToString() == iDate)
                     {
                         result = true;
                     }
@@ -570,11 +570,11 @@ namespace HERB.IQ
 
                     foreach (XElement plant in q.ToList<XElement>())
                     {
-                        foreach (XElement heightEvents in plant.Elements("HeightTracking").Elements("HeightEvent"))
+                        foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                         {
-                            if (HeightEventToDel.InternalHeightID.ToString() == heightEvents.Element("InternalHeightID").Value.ToString())
+                            if (HeightEventToDel.InternalHeightID.ToString() == heightEvent.Element("InternalHeightID").Value.ToString())
                             {
-                                heightEvents.Remove();
+                                heightEvent.Remove();
                             }
                         }
                     }
@@ -615,24 +615,24 @@ namespace HERB.IQ
         /// </summary>
         private string GetDaysSince(DateTime EventDate)
         {
-            double tdob = 0;
-            string sTdob = string.Empty;
+            double days = 0;
+            string daysText = string.Empty;
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
-                TimeSpan Tminus = DateTime.Now - EventDate;
-                tdob = (Tminus).TotalMinutes / 60 / 24;
-                sTdob = tdob.ToString();
-                if (sTdob.Contains('.'))
+                TimeSpan span = DateTime.Now - EventDate;
+                days = (span).TotalMinutes / 60 / 24;
+                daysText = days.ToString();
+                if (daysText.Contains('.'))
                 {
-                    var factor = sTdob.Split('.');
-                    sTdob = factor[0] + "." + factor[1].Substring(0, 1);
-                } else { sTdob += ".0"; }
+                    var parts = daysText.Split('.');
+                    daysText = parts[0] + "." + parts[1].Substring(0, 1);
+                } else { daysText += ".0"; }
             }
             else
             {
-                sTdob = "0";
+                daysText = "0";
             }
-            return sTdob;
+            return daysText;
         }
         /// <summary>
         /// Uses the same format and the same 1901 check as GetDaysSince, but counts forward. For
@@ -641,24 +641,24 @@ namespace HERB.IQ
         /// </summary>
         private string GetDaysUntil(DateTime EventDate)
         {
-            double tdob = 0;
-            string sTdob = string.Empty;
+            double days = 0;
+            string daysText = string.Empty;
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
-                TimeSpan Tminus = EventDate - DateTime.Now;
-                tdob = (Tminus).TotalMinutes / 60 / 24;
-                sTdob = tdob.ToString();
-                if (sTdob.Contains('.'))
+                TimeSpan span = EventDate - DateTime.Now;
+                days = (span).TotalMinutes / 60 / 24;
+                daysText = days.ToString();
+                if (daysText.Contains('.'))
                 {
-                    var factor = sTdob.Split('.');
-                    sTdob = factor[0] + "." + factor[1].Substring(0, 1);
-                } else { sTdob += ".0"; }
+                    var parts = daysText.Split('.');
+                    daysText = parts[0] + "." + parts[1].Substring(0, 1);
+                } else { daysText += ".0"; }
             }
             else
             {
-                sTdob = "0";
+                daysText = "0";
             }
-            return sTdob;
+            return daysText;
         }
         #endregion
 
