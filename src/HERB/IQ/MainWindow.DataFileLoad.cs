@@ -417,18 +417,18 @@ namespace HERB.IQ
                 }
 
                 // Calculate Strain Data by Phase
-                var useTargetDate = true;
-                // A checked box sets useTargetDate to false, which sends every phase to its else
+                var usePhaseDates = true;
+                // A checked box sets usePhaseDates to false, which sends every phase to its else
                 // branch and reports days until TargetDate. An unchecked or null box reports days
                 // since the phase's own start date.
                 if (UseTargetDateCheckBox.IsChecked.GetValueOrDefault() && UseTargetDateCheckBox.IsChecked.HasValue)
                 {
-                    useTargetDate = false;
+                    usePhaseDates = false;
                 }
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Seeds")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         var dateText = o.Element("GermedOn").Value.ToString();
                         // Only an empty date is skipped. This branch has no try, so a value that
@@ -453,7 +453,7 @@ namespace HERB.IQ
                 // plant in any other phase is still counted.
                 if (o.Element("CurrentPhase").Value.ToString() == "Flowering")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         var dateText = o.Element("FloweredOn").Value.ToString();
                         if (dateText.Length > 0)
@@ -473,7 +473,7 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Clones")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         var dateText = o.Element("DateCloned").Value.ToString();
                         if (dateText.Length > 0)
@@ -493,7 +493,7 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Veg")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         // Veg relies on the catch instead of a length check. An empty, missing or
                         // unparsable VeggedOn produces no line.
@@ -515,7 +515,7 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Harvest")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         // Curing takes precedence. The drying line appears only when CuringOn is
                         // missing or cannot be parsed as a date.
