@@ -499,7 +499,7 @@ namespace HERB.IQ
                         // unparsable VeggedOn produces no line.
                         try
                         {
-                            HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("VeggedOn").Value.ToString())).ToString() + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been in veg \r\n";
+                            HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("VeggedOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been in veg \r\n";
                         }
                         catch { }
                     }

@@ -458,7 +458,7 @@ namespace HERB.IQ
                 {
                     foreach (XElement ce in p.Elements("ResEvents").Elements("ResEvent"))
                     {
-                        if (resEvent.ResHistoryInternalID.ToString() == ce.Element("ResHistoryInternalID").Value.ToString())
+                        if (resEvent.ResHistoryInternalID == ce.Element("ResHistoryInternalID").Value.ToString())
                         {
                             ce.Remove();
                         }

@@ -83,7 +83,7 @@ namespace HERB.IQ {
             Boolean DupeFound = false;
             IEnumerable<XElement> PlantNodes =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (string)el.Element("InternalID").Value.ToString() == iPlantInternalID
+                where el.Element("InternalID").Value.ToString() == iPlantInternalID
                 select el;
             foreach (XElement node in PlantNodes) {
                 foreach (XElement child in node.Elements("Events").Elements("event")) {
@@ -282,7 +282,7 @@ namespace HERB.IQ {
             // plant element must have both InternalID and CurrentPhase.
             IEnumerable<XElement> node =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (string)el.Element("InternalID").Value.ToString() == hInternalID
+                where el.Element("InternalID").Value.ToString() == hInternalID
                 select el;
             foreach (XElement el in node) {
                 el.Element("CurrentPhase").Value = hPhase;
@@ -332,7 +332,7 @@ namespace HERB.IQ {
                 }
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
-                    where (string)el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                     select el;
                 // ToList takes a snapshot before removing. Removing elements while the lazy query
                 // is still walking the tree would change the sequence being enumerated.
@@ -368,7 +368,7 @@ namespace HERB.IQ {
                 // numNodesFound stays 0. The record is then added as new with a fresh GUID.
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
-                    where (string)el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                     select el;
                 foreach (XElement el in node) {
                     numNodesFound = numNodesFound + 1;
@@ -456,7 +456,7 @@ namespace HERB.IQ {
                 }
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
-                    where (string)el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                     select el;
                 // Snapshot the matches before removing them, for the same reason as in the
                 // reservoir delete.
@@ -487,7 +487,7 @@ namespace HERB.IQ {
                 int numNodesFound = 0;
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
-                    where (string)el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                     select el;
                 foreach (XElement el in node) {
                     numNodesFound = numNodesFound + 1;

@@ -48,7 +48,7 @@ namespace HERB.IQ {
                 }
             } else {
                 IEnumerable<XElement> plants = HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString());
+                    .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text);
                 foreach (XElement plant in plants) {
                     foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
                         if (plantEvent.Element("InternalEventID").Value == EventInternalID.Text) {
@@ -160,7 +160,7 @@ namespace HERB.IQ {
                     .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text).ToList();
                 foreach (XElement plant in plants) {
                     foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
-                        if (selectedEvent.InternalEventID.ToString() == plantEvent.Element("InternalEventID").Value.ToString()) {
+                        if (selectedEvent.InternalEventID == plantEvent.Element("InternalEventID").Value.ToString()) {
                             plantEvent.Remove();
                         }
                     }
@@ -182,7 +182,7 @@ namespace HERB.IQ {
             ClearEventData();
             List<EventToAdd> events = new List<EventToAdd>();
             IEnumerable<XElement> plants = HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString());
+                .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text);
             foreach (XElement plant in plants) {
                 foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
                     try {
@@ -294,7 +294,7 @@ namespace HERB.IQ {
                 .Where(p => p.Element("InternalID").Value.ToString() == txtInternalID.Text);
             foreach (XElement plant in plants) {
                 foreach (XElement plantEvent in plant.Elements("Events").Elements("event")) {
-                    if (plantEvent.Element("InternalEventID").Value.ToString() == selectedEvent.InternalEventID.ToString()) {
+                    if (plantEvent.Element("InternalEventID").Value.ToString() == selectedEvent.InternalEventID) {
                         PlantsEventsNameComboBox.Text = plantEvent.Element("DisplayName").Value.ToString();
                         try {
                             PlantsEventsDateDatepicker.SelectedDate = Convert.ToDateTime(plantEvent.Element("Date").Value.ToString());

@@ -21,7 +21,7 @@ namespace HERB.IQ
 
                 IEnumerable<XElement> plants =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
                 foreach (XElement el in plants)

@@ -281,7 +281,7 @@ namespace HERB.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                port.PortName = SensorTestComPortDropDown.Text.ToString();
+                port.PortName = SensorTestComPortDropDown.Text;
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
                 port.BaudRate=9600;
@@ -364,7 +364,7 @@ namespace HERB.IQ
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
                 XDocument SensorXML;
-                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text.ToString(), readerSettings))
+                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text, readerSettings))
                 {
                     SensorXML = XDocument.Load(reader);
                 }
@@ -384,7 +384,7 @@ namespace HERB.IQ
 
             // The path is recorded even when the file was not found. It changes only the in-memory
             // document, since nothing is saved here.
-            HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text.ToString();
+            HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text;
 
         }
 
@@ -435,7 +435,7 @@ namespace HERB.IQ
             // Get the selected file name and display it or use it. 
             if (result == true)
             {
-                LastReadingTextBox.Text = dialog.FileName.ToString();
+                LastReadingTextBox.Text = dialog.FileName;
             }
             // The file dialog can change the current directory; the data file is saved by a relative name.
             System.Environment.CurrentDirectory = CurrentApplicationPath;

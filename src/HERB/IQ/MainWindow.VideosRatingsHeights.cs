@@ -403,7 +403,7 @@ namespace HERB.IQ
             else
             {
                 var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                        where p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                        where p.Element("InternalID").Value.ToString() == txtInternalID.Text
                         select p;
 
                 foreach (XElement plant in q)
@@ -451,7 +451,7 @@ namespace HERB.IQ
             List<HeightEventToAdd> hlist = new List<HeightEventToAdd>();
 
             var q = from p in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                    where p.Element("InternalID").Value.ToString() == txtInternalID.Text
                     select p;
             HeightEventToAdd HeightToAdd;
             foreach (XElement plant in q)
@@ -572,7 +572,7 @@ namespace HERB.IQ
                     {
                         foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                         {
-                            if (HeightEventToDel.InternalHeightID.ToString() == heightEvent.Element("InternalHeightID").Value.ToString())
+                            if (HeightEventToDel.InternalHeightID == heightEvent.Element("InternalHeightID").Value.ToString())
                             {
                                 heightEvent.Remove();
                             }
