@@ -28,7 +28,7 @@ namespace HERB.IQ
                     {
                         using (var zip = Ionic.Zip.ZipFile.Read(InDataZip))
                         {
-                            var e = zip["HERB.IQ.420"];
+                            var e = zip[InDataFile];
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath);
                         }
