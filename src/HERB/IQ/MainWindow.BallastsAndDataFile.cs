@@ -417,7 +417,6 @@ namespace HERB.IQ
 
         private void ImportDataFileButton_Click_1(object sender, RoutedEventArgs e)
         {
-            string filenameSaveAs = string.Empty;
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
             if (DataFileBackupEncryptCheckBox.IsChecked == true)
             {

@@ -160,8 +160,7 @@ namespace HERB.IQ
                 // empty strings.
                 try
                 {
-                    System.Windows.Controls.ListBoxItem comboBoxItemRoomAssignment = new System.Windows.Controls.ListBoxItem();
-                    comboBoxItemRoomAssignment = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
+                    System.Windows.Controls.ListBoxItem comboBoxItemRoomAssignment = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                     RoomName = comboBoxItemRoomAssignment.Content.ToString();
                     RoomID = comboBoxItemRoomAssignment.Tag.ToString();
                 }

@@ -274,8 +274,6 @@ namespace HERB.IQ
                 try
                 {
                     var LastChanged = Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastChanged;
                     // Text is appended, never cleared here. Container lines later go into the same
                     // box.
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
@@ -285,8 +283,6 @@ namespace HERB.IQ
                 try
                 {
                     var LastCleaned = Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastCleaned;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
                 }
                 catch { }
@@ -303,8 +299,6 @@ namespace HERB.IQ
                 try
                 {
                     var LastFlush = Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastFlush;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
                 }
                 catch { }
@@ -312,8 +306,6 @@ namespace HERB.IQ
                 try
                 {
                     var LastFeeding = Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastFeeding;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
                 }
                 catch { }

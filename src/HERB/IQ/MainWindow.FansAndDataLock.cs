@@ -432,9 +432,8 @@ namespace HERB.IQ
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string sec = ex.Message;
             }
             LoadResHistoryXML();
         }
@@ -610,10 +609,8 @@ namespace HERB.IQ
         {
             if (File.Exists("HERB.IQ.420"))
             {
-                XDocument LockXDoc = HERBIQXDoc;
-
                 IEnumerable<XElement> lockElements =
-                   from p in LockXDoc.Descendants("Data")
+                   from p in HERBIQXDoc.Descendants("Data")
                    select p;
 
                 foreach (XElement p in lockElements)

@@ -119,7 +119,6 @@ namespace HERB.IQ
         #region Options
         private void DecryptPictures()
         {
-            ZipEntry e;
             // The archive names are relative to the current directory, but entries are extracted
             // under CurrentApplicationPath.
             if (File.Exists("Pictures.zip"))
@@ -128,9 +127,8 @@ namespace HERB.IQ
                 {
                     using (ZipFile zip1 = ZipFile.Read("Pictures.zip"))
                     {
-                        foreach (ZipEntry ez in zip1)
+                        foreach (ZipEntry e in zip1)
                         {
-                            e = ez;
                             // Every entry is opened with the password now in the options box.
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath + "\\Pictures");
@@ -153,9 +151,8 @@ namespace HERB.IQ
                 {
                     using (ZipFile zip1 = ZipFile.Read("Videos.zip"))
                     {
-                        foreach (ZipEntry ez in zip1)
+                        foreach (ZipEntry e in zip1)
                         {
-                            e = ez;
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath + "\\Videos");
                         }

@@ -221,13 +221,10 @@ namespace HERB.IQ
             var querySensors = from p in HERBIQXDoc.Descendants("Data").Descendants("SENSORS").Descendants("SENSOR1")
                                select p;
 
-            int selectIndex;
-
             foreach (var x in querySensors)
             {
                 // add sensor
-                selectIndex = SensorInRoomIndex(x.Element("InRoomInternalID").Value.ToString());
-                SensorInRoom1.SelectedIndex = selectIndex;
+                SensorInRoom1.SelectedIndex = SensorInRoomIndex(x.Element("InRoomInternalID").Value.ToString());
                 SensorDataPathTextBox1.Text = x.Element("DataPath").Value;
                 SensorTypeCombo1.Text = x.Element("Type").Value;
 

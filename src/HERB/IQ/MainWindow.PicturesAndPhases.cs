@@ -216,7 +216,6 @@ namespace HERB.IQ {
                 // afterwards would give no file to delete.
                 string filePath = PicturePathTextBlock.Text;
                 int ListBoxIndex = PictureListBox.SelectedIndex;
-                string MyPicturePath = PicturePathTextBlock.Text;
                 PictureListBox.SelectedIndex = -1;
                 PictureBox.Source = null;
                 PicturePathTextBlock.Text = null;
@@ -246,10 +245,8 @@ namespace HERB.IQ {
             if (cmbPromotePhases.Text.Length > 1) {
 
                 System.Collections.IList ItemCollection = PlantsListBox.SelectedItems;
-                int ItemCollectionSize = ItemCollection.Count;
                 foreach (var LBItem in ItemCollection) {
                     ListBoxItem MyLBItem = (ListBoxItem)LBItem;
-                    String MyLBItemDisplayName = MyLBItem.Content.ToString();
                     // The tag carries the plant's InternalID, which ChangePhase matches on.
                     String MyLBItemInternalID = MyLBItem.Tag.ToString();
                     ChangePhase(MyLBItemInternalID, cmbPromotePhases.Text);

@@ -200,10 +200,9 @@ namespace HERB.IQ
             foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
-                XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
                 // Written in the current culture's date format. An unset picker stores
                 // DateTime.MinValue.
-                TmpAutoTrackStartDate.Value = (Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate)).ToString();
+                el.Element("AutoTrackStartDate").Value = (Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate)).ToString();
 
             }
 

@@ -191,8 +191,7 @@ namespace HERB.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)VideosListBox.SelectedItem;
-                    string display = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
-                    VideoPathTextBlock.Text = display;
+                    VideoPathTextBlock.Text = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
                 }
                 catch { MessageBox.Show("Error loading picture"); }
             }
