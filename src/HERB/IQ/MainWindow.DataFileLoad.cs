@@ -276,14 +276,14 @@ namespace HERB.IQ
                     var LastChanged = Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString());
                     // Text is appended, never cleared here. Container lines later go into the same
                     // box.
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastChanged) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
                 }
                 catch { }
 
                 try
                 {
                     var LastCleaned = Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString());
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastCleaned) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
                 }
                 catch { }
             }
@@ -299,14 +299,14 @@ namespace HERB.IQ
                 try
                 {
                     var LastFlush = Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString());
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastFlush) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
                 }
                 catch { }
 
                 try
                 {
                     var LastFeeding = Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString());
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastFeeding) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
                 }
                 catch { }
             }
