@@ -50,7 +50,7 @@ namespace HERB.IQ
                 // This fresh GUID is the clone's InternalID. It also names its Pictures and Videos
                 // folders and tags its list entry, so it must be made once per copy.
                 string myClonesUniqueID = System.Guid.NewGuid().ToString();   //clones UNIQUEID	string
-                System.Windows.Controls.ComboBoxItem comboBoxItem = new System.Windows.Controls.ComboBoxItem();
+                System.Windows.Controls.ComboBoxItem comboBoxItem;
                 string MotherPlantID;
                 string FatherPlantID;
                 // With no mother selected, SelectedItem is null and the cast gives null. The Tag

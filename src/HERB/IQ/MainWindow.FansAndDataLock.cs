@@ -47,14 +47,13 @@ namespace HERB.IQ
                 // record is added.
                 int fansUpdated = 0;
                 /* FAN update */
-                IEnumerable<XElement> fanElements;
                 // The query is lazy, so a missing selection (lbi null) throws inside the foreach.
                 // That lands in the empty catch with fansUpdated still 0, and the fan is then added
                 // as a new record below.
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                    fanElements =
+                    IEnumerable<XElement> fanElements =
                       from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                       where
                           p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()

@@ -273,7 +273,7 @@ namespace HERB.IQ
                     // A new record always gets a fresh GUID as its InternalID and never takes the
                     // id shown in the form. The same tag keys the list item and the events below.
                     string mytag = System.Guid.NewGuid().ToString();
-                    ComboBoxItem newMother = new ComboBoxItem();
+                    ComboBoxItem newMother;
                     string mother = "";
                     string father = "";
                     // If nothing is selected or the item has no Tag, the catch leaves the id
