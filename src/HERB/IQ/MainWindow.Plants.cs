@@ -42,8 +42,8 @@ namespace HERB.IQ
                     txtHashWeight.Text = el.Element("HashWeight").Value.ToString();
                     PhenoTypeTextBox.Text = el.Element("PhenoType").Value.ToString();
                     PlantTotalHoursTextBox.Text = el.Element("TotalHours").Value.ToString();
-                    PlantAutoAgeCheckBox.IsChecked = Convert.ToBoolean((el.Element("AutoTrack").Value));
-                    MaleCheckBox.IsChecked = Convert.ToBoolean((el.Element("Male").Value));
+                    PlantAutoAgeCheckBox.IsChecked = Convert.ToBoolean(el.Element("AutoTrack").Value);
+                    MaleCheckBox.IsChecked = Convert.ToBoolean(el.Element("Male").Value);
 
                     try
                     {
@@ -161,9 +161,9 @@ namespace HERB.IQ
                         dpPlantAcquired.SelectedDate = null;
                     }
 
-                    FemaleCheckBox.IsChecked = Convert.ToBoolean((el.Element("Female").Value.ToString()));
-                    FeminizedcheckBox.IsChecked = Convert.ToBoolean((el.Element("Feminized").Value.ToString()));
-                    AutoFloweringCheckBox.IsChecked = Convert.ToBoolean((el.Element("AutoFlower").Value.ToString()));
+                    FemaleCheckBox.IsChecked = Convert.ToBoolean(el.Element("Female").Value.ToString());
+                    FeminizedcheckBox.IsChecked = Convert.ToBoolean(el.Element("Feminized").Value.ToString());
+                    AutoFloweringCheckBox.IsChecked = Convert.ToBoolean(el.Element("AutoFlower").Value.ToString());
 
                     RatingQuestion1.Text = el.Element("RatingQuestion1").Value;
                     Rating1.Text = el.Element("Rating1").Value;

@@ -38,7 +38,7 @@ namespace HERB.IQ
 
                 foreach (XElement el in plants)
                 {
-                    if ((Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true))
+                    if (Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true)
                     {
                         double PlantHoursBefore = 0;
                         // A blank or non-numeric total starts from 0 rather than stopping the
@@ -53,12 +53,12 @@ namespace HERB.IQ
                         }
                         // Hours added are the tracking days times GetOnHours for the plant's room.
                         // For example, 3 days at 18 gives 54, which is added to the old total.
-                        double PlantRoomHoursPerDay = GetOnHours((el.Element("InRoomInternalId").Value.ToString()));
+                        double PlantRoomHoursPerDay = GetOnHours(el.Element("InRoomInternalId").Value.ToString());
                         double trackingDays = TsRoomTracking.TotalHours / 24;
                         double TmpPlantHoursInRoom = trackingDays * PlantRoomHoursPerDay;
                         TmpPlantHoursInRoom = TmpPlantHoursInRoom + PlantHoursBefore;
 
-                        el.Element("TotalHours").Value = (TmpPlantHoursInRoom).ToString();
+                        el.Element("TotalHours").Value = TmpPlantHoursInRoom.ToString();
                     }
                 }
 
@@ -70,7 +70,7 @@ namespace HERB.IQ
                 {
                     // Ballasts use BallastAutoAge, which is separate from the plants' AutoTrack
                     // flag.
-                    if ((Convert.ToBoolean(el.Element("BallastAutoAge").Value.ToString()) == true))
+                    if (Convert.ToBoolean(el.Element("BallastAutoAge").Value.ToString()) == true)
                     {
                         double BallastHoursBefore = 0;
 
@@ -83,12 +83,12 @@ namespace HERB.IQ
                             BallastHoursBefore = 0;
                         }
 
-                        double BallastRoomHoursPerDay = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
+                        double BallastRoomHoursPerDay = GetOnHours(el.Element("BallastInRoomInternalID").Value.ToString());
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
                         double BallastHoursAdded = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
                         double BallastHoursAfter = BallastHoursAdded + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (BallastHoursAfter).ToString();
+                        el.Element("BallastTotalHoursUsed").Value = BallastHoursAfter.ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -99,7 +99,7 @@ namespace HERB.IQ
 
                         foreach (XElement elb in bulbs)
                         {
-                            if ((Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true))
+                            if (Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true)
                             {
                                 string bulbBallastID = elb.Element("BulbInBallastInternalID").Value.ToString();
                                 string ballastID = el.Element("BallastInternalID").Value.ToString();
@@ -123,7 +123,7 @@ namespace HERB.IQ
                                     // 100 becomes 154.
                                     double TmpBulbHoursUsed = BallastHoursAdded + bulbBefore;
 
-                                    elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
+                                    elb.Element("BulbTotalHoursUsed").Value = TmpBulbHoursUsed.ToString();
                                 }
                             }
                         }
@@ -143,7 +143,7 @@ namespace HERB.IQ
                 foreach (var el in dataElements)
                 {
                     el.Element("AutoTrack").Value = "True";
-                    el.Element("AutoTrackStartDate").Value = ("");
+                    el.Element("AutoTrackStartDate").Value = "";
                 }
 
                 // All hours are already added in memory at this point. With the data-file check on
@@ -202,7 +202,7 @@ namespace HERB.IQ
                 el.Element("AutoTrack").Value = "True";
                 // Written in the current culture's date format. An unset picker stores
                 // DateTime.MinValue.
-                el.Element("AutoTrackStartDate").Value = (Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate)).ToString();
+                el.Element("AutoTrackStartDate").Value = Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate).ToString();
 
             }
 
