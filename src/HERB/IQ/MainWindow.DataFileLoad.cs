@@ -61,7 +61,7 @@ namespace HERB.IQ
             {
                 try
                 {
-                    if (CheckDataFileCheckBox.IsChecked.GetValueOrDefault() && CheckDataFileCheckBox.IsChecked.HasValue)
+                    if (CheckDataFileCheckBox.IsChecked == true)
                     {
                         // With the check box on, the document is saved only when DataLockIsCurrent
                         // returns true. Otherwise nothing is written on this pass.
@@ -107,7 +107,7 @@ namespace HERB.IQ
                 // remove plain file after zipping
                 System.IO.File.Delete(InDataFile);
 
-                if (EncryptPicturesTextBox.IsChecked.GetValueOrDefault() && EncryptPicturesTextBox.IsChecked.HasValue)
+                if (EncryptPicturesTextBox.IsChecked == true)
                 {
                     // Pictures
                     try
@@ -413,7 +413,7 @@ namespace HERB.IQ
                 // A checked box sets usePhaseDates to false, which sends every phase to its else
                 // branch and reports days until TargetDate. An unchecked or null box reports days
                 // since the phase's own start date.
-                if (UseTargetDateCheckBox.IsChecked.GetValueOrDefault() && UseTargetDateCheckBox.IsChecked.HasValue)
+                if (UseTargetDateCheckBox.IsChecked == true)
                 {
                     usePhaseDates = false;
                 }
