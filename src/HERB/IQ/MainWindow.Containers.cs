@@ -40,17 +40,17 @@ namespace HERB.IQ
                     // date is shown or saved for this one.
                     try
                     {
-                        ContainerLastFlushTextBox.SelectedDate = (Convert.ToDateTime(container.Element("ContainerLastFlush").Value.ToString()));
+                        ContainerLastFlushTextBox.SelectedDate = Convert.ToDateTime(container.Element("ContainerLastFlush").Value.ToString());
                     }
                     catch { ContainerLastFlushTextBox.SelectedDate = null; }
                     try
                     {
-                        ContainerLastFeedingTextBox.SelectedDate = (Convert.ToDateTime(container.Element("ContainerLastFeeding").Value.ToString()));
+                        ContainerLastFeedingTextBox.SelectedDate = Convert.ToDateTime(container.Element("ContainerLastFeeding").Value.ToString());
                     }
                     catch { ContainerLastFeedingTextBox.SelectedDate = null; }
                     // This parse is not guarded, so any text other than "true" or "false" (in any
                     // case) throws a FormatException.
-                    ContainerInUseCheckBox.IsChecked = (Convert.ToBoolean(container.Element("ContainerInUse").Value.ToString()));
+                    ContainerInUseCheckBox.IsChecked = Convert.ToBoolean(container.Element("ContainerInUse").Value.ToString());
 
 
                     ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(container.Element("ContainerContainsPlant").Value.ToString());

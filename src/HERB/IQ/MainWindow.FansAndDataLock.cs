@@ -360,7 +360,7 @@ namespace HERB.IQ
                 {
                     // Events go into the first existing ResEvents element. The else branch creates
                     // that container with this first event in it.
-                    if ((r.Elements("ResEvents").Count()) > 0)
+                    if (r.Elements("ResEvents").Count() > 0)
                     {
                         DateTime? UpdatedDate = ResDateDatePicker.SelectedDate;
 

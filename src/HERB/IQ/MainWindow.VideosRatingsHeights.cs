@@ -619,7 +619,7 @@ namespace HERB.IQ
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
                 TimeSpan span = DateTime.Now - EventDate;
-                days = (span).TotalMinutes / 60 / 24;
+                days = span.TotalMinutes / 60 / 24;
                 daysText = days.ToString();
                 if (daysText.Contains('.'))
                 {
@@ -645,7 +645,7 @@ namespace HERB.IQ
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
                 TimeSpan span = EventDate - DateTime.Now;
-                days = (span).TotalMinutes / 60 / 24;
+                days = span.TotalMinutes / 60 / 24;
                 daysText = days.ToString();
                 if (daysText.Contains('.'))
                 {
