@@ -174,13 +174,13 @@ namespace HERB.IQ
             bool HERBIQDataFileIsOld = false;
             Version curVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             string DataFileVersion = string.Empty;
-            var DataFileVersionBoxItems =
+            var dataElements =
             from p in HERBIQXDoc.Descendants("Data")
             select p;
 
             // If several Data elements exist, the last one's Version wins. Each Data element needs
             // a Version child, or .Value throws.
-            foreach (var item in DataFileVersionBoxItems)
+            foreach (var item in dataElements)
             {
                 DataFileVersion = item.Element("Version").Value.ToString();
             }
