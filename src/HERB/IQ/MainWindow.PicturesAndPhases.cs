@@ -16,7 +16,7 @@ namespace HERB.IQ {
     public partial class MainWindow : Window {
 
         private void LoadUserOptionsXML() {
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data")) {
                 String AutoTrack = child.Element("AutoTrack").Value.ToString();
                 // The match is case-sensitive, so only "True" turns tracking on. An unparsable
                 // start date leaves the picker as it was.
@@ -32,7 +32,7 @@ namespace HERB.IQ {
             // Every element on this path must exist, or this throws NullReferenceException.
             LastReadingTextBox.Text = HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value.ToString();
             // If several PlantsAutoEvents elements exist, the last one decides the checkbox.
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents")) {
                 if (child.Value.ToString() == "True") {
                     OptionsPlantsAutoEventsCheckBox.IsChecked = true;
                 }
@@ -40,7 +40,7 @@ namespace HERB.IQ {
                     OptionsPlantsAutoEventsCheckBox.IsChecked = false;
                 }
             }
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents")) {
                 if (child.Value.ToString() == "True") {
                     OptionsDefaultEventsCheckBox.IsChecked = true;
                 }
@@ -53,7 +53,7 @@ namespace HERB.IQ {
             // the type box. An entry without a colon throws on EntryParts[1], and the catch only
             // clears the text box. Any names and types added before the failure stay in the combo
             // boxes, including that entry's name.
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents")) {
                 try {
                     OptionsDefaultEventsTextBox.Text = child.Value.ToString();
                     String[] Entries = child.Value.ToString().Split(',');

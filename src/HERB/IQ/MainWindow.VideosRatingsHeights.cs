@@ -517,7 +517,7 @@ namespace HERB.IQ
 
                     // ToList takes a snapshot of the matches before elements are added, so the
                     // lazy query is not enumerated while the document changes.
-                    foreach (XElement plant in q.ToList<XElement>())
+                    foreach (XElement plant in q.ToList())
                     {
                         if (plant.Elements("HeightTracking").Count() > 0)
                         {
@@ -567,7 +567,7 @@ namespace HERB.IQ
                             where p.Element("InternalID").Value.ToString() == txtInternalID.Text
                             select p;
 
-                    foreach (XElement plant in q.ToList<XElement>())
+                    foreach (XElement plant in q.ToList())
                     {
                         foreach (XElement heightEvent in plant.Elements("HeightTracking").Elements("HeightEvent"))
                         {
