@@ -614,9 +614,8 @@ namespace HERB.IQ
 
                 foreach (XElement p in lockElements)
                 {
-                    string lockGuid = Guid.NewGuid().ToString();
-                    LastGuidLock = new Guid(lockGuid);
-                    p.Element("LastLock").Value = lockGuid;
+                    LastGuidLock = Guid.NewGuid();
+                    p.Element("LastLock").Value = LastGuidLock.ToString();
                 }
             }
         }
