@@ -29,9 +29,9 @@ namespace HERB.IQ
                     // Any failure here stores the bulb with empty ballast ids and leaves it
                     // unassigned. That includes no selection (SelectedItem is null, so reading
                     // Content throws) and a missing Tag.
-                    ListBoxItem bv = (ListBoxItem)BulbInBallastComboBox.SelectedItem;
-                    ballastVisibleid = bv.Content.ToString();
-                    ballastInternalId = bv.Tag.ToString();
+                    ListBoxItem ballastItem = (ListBoxItem)BulbInBallastComboBox.SelectedItem;
+                    ballastVisibleid = ballastItem.Content.ToString();
+                    ballastInternalId = ballastItem.Tag.ToString();
                 }
                 catch
                 {
@@ -50,9 +50,9 @@ namespace HERB.IQ
 
                     // Matching is on BulbInternalID against the selected list item's Tag. If the
                     // file holds duplicate ids, every copy is overwritten.
-                    var derp = from z in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") where z.Element("BulbInternalID").Value == lbi.Tag.ToString() select z;
+                    var selectedBulbs = from z in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") where z.Element("BulbInternalID").Value == lbi.Tag.ToString() select z;
 
-                    foreach (XElement r in derp)
+                    foreach (XElement r in selectedBulbs)
                     {
                         i++;
                         r.Element("BulbInUse").Value = BulbInUseCheckBox.IsChecked.ToString();
@@ -92,8 +92,8 @@ namespace HERB.IQ
                 // Insert path. It also runs if the update loop threw before incrementing i.
                 if (i < 1)
                 {
-                    XElement LastBulb = HERBIQXDoc.Element("Data").Element("BULBS");
-                    LastBulb.Add(new XElement("BULB", 
+                    XElement bulbs = HERBIQXDoc.Element("Data").Element("BULBS");
+                    bulbs.Add(new XElement("BULB", 
                         new XElement("BulbInUse", BulbInUseCheckBox.IsChecked.ToString()), 
                         new XElement ("BulbTotalHoursUsed", BulbHoursOfUseTextBox.Text),
                         new XElement ("BulbPurchasedDate", BulbDatePurchasedDatePicker.Text), 
@@ -158,9 +158,9 @@ namespace HERB.IQ
                 string listBoxSelectedItemInternalId = "";
                 try
                 {
-                    ListBoxItem bv = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-                    listBoxSelectedItemVisibleId = bv.Content.ToString();
-                    listBoxSelectedItemInternalId = bv.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)BallastInRoomListBox.SelectedItem;
+                    listBoxSelectedItemVisibleId = roomItem.Content.ToString();
+                    listBoxSelectedItemInternalId = roomItem.Tag.ToString();
                 }
                 catch
                 {
@@ -173,9 +173,9 @@ namespace HERB.IQ
                 {
                     ListBoxItem lbi = (ListBoxItem)BallastListBox.SelectedItem;
 
-                    var derp = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
+                    var selectedBallasts = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
 
-                    foreach (XElement r in derp)
+                    foreach (XElement r in selectedBallasts)
                     {
                         i++;
                         r.Element("BallastInUse").Value = BallastInUseCheckBox.IsChecked.ToString();
@@ -208,8 +208,8 @@ namespace HERB.IQ
                 }
                 if (i < 1)
                 {
-                    XElement LastBallast = HERBIQXDoc.Element("Data").Element("BALLASTS");
-                    LastBallast.Add(new XElement("BALLAST", 
+                    XElement ballasts = HERBIQXDoc.Element("Data").Element("BALLASTS");
+                    ballasts.Add(new XElement("BALLAST", 
                         new XElement("BallastInUse", BallastInUseCheckBox.IsChecked.ToString()), 
                         new XElement ("BallastTotalHoursUsed", BallastTotalHoursTextBox.Text),
                         new XElement ("BallastPurchasedDate", BallastDatePurchased.Text), 
@@ -267,11 +267,11 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)BallastListBox.SelectedItem;
 
-                var balallastsToDelete = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
+                var ballastsToDelete = from z in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") where z.Element("BallastInternalID").Value.ToString() == lbi.Tag.ToString() select z;
 
                 // ToList() runs the lazy query once before removing anything, so removal does not
                 // happen while the tree is being enumerated.
-                foreach (XElement r in balallastsToDelete.ToList()) r.Remove();
+                foreach (XElement r in ballastsToDelete.ToList()) r.Remove();
                 // The list item is removed even when the gated save below is skipped.
                 BallastListBox.Items.RemoveAt(BallastListBox.SelectedIndex);
                 if (CheckDataFileCheckBox.IsChecked == true)
@@ -417,20 +417,19 @@ namespace HERB.IQ
 
         private void ImportDataFileButton_Click_1(object sender, RoutedEventArgs e)
         {
-            string filenameSaveAs = string.Empty;
-            Microsoft.Win32.OpenFileDialog odd = new Microsoft.Win32.OpenFileDialog();
+            Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
             if (DataFileBackupEncryptCheckBox.IsChecked == true)
             {
-                odd.DefaultExt = ".ZIP";
-                odd.Filter = "HERB.iQ encrypted ZIP (.ZIP)|*.ZIP";
+                openFileDialog.DefaultExt = ".ZIP";
+                openFileDialog.Filter = "HERB.iQ encrypted ZIP (.ZIP)|*.ZIP";
             }
             else
             {
-                odd.DefaultExt = ".420";
-                odd.Filter = "HERB.iQ unencrypted XML (.420)|*.420";
+                openFileDialog.DefaultExt = ".420";
+                openFileDialog.Filter = "HERB.iQ unencrypted XML (.420)|*.420";
             }
 
-            if (odd.ShowDialog() == true)
+            if (openFileDialog.ShowDialog() == true)
             {
                 // An empty box means the program's folder, where the new instance loads the data file from.
                 if (InstallBaseDirectoryTextBox.Text.Length == 0) InstallBaseDirectoryTextBox.Text = CurrentApplicationPath;
@@ -461,7 +460,7 @@ namespace HERB.IQ
                     }
                     try
                     {
-                        File.Copy(odd.FileName, installBaseDirectory + @"\Data.zip");
+                        File.Copy(openFileDialog.FileName, installBaseDirectory + @"\Data.zip");
                     }
                     catch
                     {
@@ -494,7 +493,7 @@ namespace HERB.IQ
                     }
                     try
                     {
-                        File.Copy(odd.FileName, installBaseDirectory + @"\HERB.IQ.420");
+                        File.Copy(openFileDialog.FileName, installBaseDirectory + @"\HERB.IQ.420");
                     }
                     catch
                     {

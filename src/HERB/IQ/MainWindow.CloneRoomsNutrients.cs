@@ -50,7 +50,7 @@ namespace HERB.IQ
                 // This fresh GUID is the clone's InternalID. It also names its Pictures and Videos
                 // folders and tags its list entry, so it must be made once per copy.
                 string myClonesUniqueID = System.Guid.NewGuid().ToString();   //clones UNIQUEID	string
-                System.Windows.Controls.ComboBoxItem comboBoxItem = new System.Windows.Controls.ComboBoxItem();
+                System.Windows.Controls.ComboBoxItem comboBoxItem;
                 string MotherPlantID;
                 string FatherPlantID;
                 // With no mother selected, SelectedItem is null and the cast gives null. The Tag
@@ -155,20 +155,19 @@ namespace HERB.IQ
 
 
                 string RoomName;
-                string innerLightingID;
+                string RoomID;
                 // With no room selected, or an item without Tag, both room fields fall back to
                 // empty strings.
                 try
                 {
-                    System.Windows.Controls.ListBoxItem comboBoxItemRoomAssignment = new System.Windows.Controls.ListBoxItem();
-                    comboBoxItemRoomAssignment = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
+                    System.Windows.Controls.ListBoxItem comboBoxItemRoomAssignment = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                     RoomName = comboBoxItemRoomAssignment.Content.ToString();
-                    innerLightingID = comboBoxItemRoomAssignment.Tag.ToString();
+                    RoomID = comboBoxItemRoomAssignment.Tag.ToString();
                 }
                 catch
                 {
                     RoomName = "";
-                    innerLightingID = "";
+                    RoomID = "";
                 }
 
 
@@ -222,7 +221,7 @@ namespace HERB.IQ
                            #endregion
                            #region Inner Room
                                                  new XElement("InRoomVisibleID", RoomName),
-                                                 new XElement("InRoomInternalId", innerLightingID),
+                                                 new XElement("InRoomInternalId", RoomID),
                            #endregion
                            #region Ratings
                                                  new XElement("RatingQuestion1", RatingQuestion1.Text),
@@ -305,12 +304,12 @@ namespace HERB.IQ
                         var events = from g in xe.Elements("Events").Elements("event")
                                      select g;
 
-                        foreach (var evts in events)
+                        foreach (var plantEvent in events)
                         {
-                            String displayname = evts.Element("DisplayName").Value.ToString();
-                            String notes = evts.Element("Notes").Value.ToString();
-                            String datetimeoccured = evts.Element("Date").Value.ToString();
-                            String typeclassification = evts.Element("Type").Value.ToString();
+                            String displayname = plantEvent.Element("DisplayName").Value.ToString();
+                            String notes = plantEvent.Element("Notes").Value.ToString();
+                            String datetimeoccured = plantEvent.Element("Date").Value.ToString();
+                            String typeclassification = plantEvent.Element("Type").Value.ToString();
                             // Each copied event gets a new GUID, so no event ID is shared between
                             // the source and its clones.
                             PlantsAddEventsByPlantID(myClonesUniqueID, displayname, notes, datetimeoccured, System.Guid.NewGuid().ToString(), typeclassification);
@@ -394,11 +393,11 @@ namespace HERB.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)RoomListBox.SelectedItem;
-                    var gra = from p in HERBIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
+                    var selectedRooms = from p in HERBIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
                               where p.Element("RoomInternalID").Value == (string)lbi.Tag
                               select p;
 
-                    foreach (var xe in gra)
+                    foreach (var xe in selectedRooms)
                     {
                         // count is raised before the save, so an exception thrown while saving
                         // still counts as an update, prevents the append and is reported.
@@ -601,11 +600,11 @@ namespace HERB.IQ
                 NutrientsSaveButton.IsEnabled = true;
                 // Every nutrient with a matching InternalID is loaded in turn, so with duplicates
                 // the last one shows.
-                var ltest = from p in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                var nutrients = from p in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                             where p.Element("InternalID").Value == (string)lbi.Tag
                             select p;
 
-                foreach (var xe in ltest)
+                foreach (var xe in nutrients)
                 {
                     // A missing child element throws NullReferenceException here, and nothing
                     // catches it.

@@ -28,7 +28,7 @@ namespace HERB.IQ
                     {
                         using (var zip = Ionic.Zip.ZipFile.Read(InDataZip))
                         {
-                            var e = zip["HERB.IQ.420"];
+                            var e = zip[InDataFile];
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath);
                         }
@@ -61,7 +61,7 @@ namespace HERB.IQ
             {
                 try
                 {
-                    if (CheckDataFileCheckBox.IsChecked.GetValueOrDefault() && CheckDataFileCheckBox.IsChecked.HasValue)
+                    if (CheckDataFileCheckBox.IsChecked == true)
                     {
                         // With the check box on, the document is saved only when DataLockIsCurrent
                         // returns true. Otherwise nothing is written on this pass.
@@ -107,7 +107,7 @@ namespace HERB.IQ
                 // remove plain file after zipping
                 System.IO.File.Delete(InDataFile);
 
-                if (EncryptPicturesTextBox.IsChecked.GetValueOrDefault() && EncryptPicturesTextBox.IsChecked.HasValue)
+                if (EncryptPicturesTextBox.IsChecked == true)
                 {
                     // Pictures
                     try
@@ -187,10 +187,10 @@ namespace HERB.IQ
                         var parts = file.Split('\\');
                         display = parts[parts.Length - 1];
                     }
-                    var text = new System.Windows.Controls.ListBoxItem();
-                    text.Content = display;
-                    text.Tag = file;
-                    PictureListBox.Items.Add(text);
+                    var item = new System.Windows.Controls.ListBoxItem();
+                    item.Content = display;
+                    item.Tag = file;
+                    PictureListBox.Items.Add(item);
                 }
 
                 // VIDEOS
@@ -207,10 +207,10 @@ namespace HERB.IQ
                         var parts = file.Split('\\');
                         display = parts[parts.Length - 1];
                     }
-                    var text = new System.Windows.Controls.ListBoxItem();
-                    text.Content = display;
-                    text.Tag = file;
-                    VideosListBox.Items.Add(text);
+                    var item = new System.Windows.Controls.ListBoxItem();
+                    item.Content = display;
+                    item.Tag = file;
+                    VideosListBox.Items.Add(item);
                 }
             }
         }
@@ -234,7 +234,7 @@ namespace HERB.IQ
             LoadFANXML();
             LoadPatientsXML();
             PopulatePlantReport();
-            LoadEnvironementXML();
+            LoadEnvironmentXML();
             LoadContainerXML();
         }
 
@@ -274,20 +274,16 @@ namespace HERB.IQ
                 try
                 {
                     var LastChanged = Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastChanged;
                     // Text is appended, never cleared here. Container lines later go into the same
                     // box.
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastChanged").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastChanged) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
                 }
                 catch { }
 
                 try
                 {
                     var LastCleaned = Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastCleaned;
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateLastCleaned").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastCleaned) + " days since " + o.Element("DisplayName").Value.ToString() + " / " + o.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
                 }
                 catch { }
             }
@@ -303,18 +299,14 @@ namespace HERB.IQ
                 try
                 {
                     var LastFlush = Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastFlush;
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFlush").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastFlush) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
                 }
                 catch { }
 
                 try
                 {
                     var LastFeeding = Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString());
-                    TimeSpan t = default(TimeSpan);
-                    t = DateTime.Now - LastFeeding;
-                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("ContainerLastFeeding").Value.ToString())) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
+                    HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(LastFeeding) + " days since " + o.Element("ContainerDisplayName").Value.ToString() + " - " + o.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
                 }
                 catch { }
             }
@@ -417,31 +409,31 @@ namespace HERB.IQ
                 }
 
                 // Calculate Strain Data by Phase
-                var useTargetDate = true;
-                // A checked box sets useTargetDate to false, which sends every phase to its else
+                var usePhaseDates = true;
+                // A checked box sets usePhaseDates to false, which sends every phase to its else
                 // branch and reports days until TargetDate. An unchecked or null box reports days
                 // since the phase's own start date.
-                if (UseTargetDateCheckBox.IsChecked.GetValueOrDefault() && UseTargetDateCheckBox.IsChecked.HasValue)
+                if (UseTargetDateCheckBox.IsChecked == true)
                 {
-                    useTargetDate = false;
+                    usePhaseDates = false;
                 }
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Seeds")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
-                        var seedDate = o.Element("GermedOn").Value.ToString();
+                        var dateText = o.Element("GermedOn").Value.ToString();
                         // Only an empty date is skipped. This branch has no try, so a value that
                         // is not a date throws out of the whole method.
-                        if (seedDate.Length > 0)
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("GermedOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been germinated \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -453,18 +445,18 @@ namespace HERB.IQ
                 // plant in any other phase is still counted.
                 if (o.Element("CurrentPhase").Value.ToString() == "Flowering")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
-                        var seedDate = o.Element("FloweredOn").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("FloweredOn").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysSince(Convert.ToDateTime(o.Element("FloweredOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been flowering \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -473,18 +465,18 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Clones")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
-                        var seedDate = o.Element("DateCloned").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("DateCloned").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("DateCloned").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been cloned \r\n";
                         }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -493,20 +485,20 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Veg")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         // Veg relies on the catch instead of a length check. An empty, missing or
                         // unparsable VeggedOn produces no line.
                         try
                         {
-                            HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("VeggedOn").Value.ToString())).ToString() + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been in veg \r\n";
+                            HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(o.Element("VeggedOn").Value.ToString())) + " days since " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " has been in veg \r\n";
                         }
                         catch { }
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -515,7 +507,7 @@ namespace HERB.IQ
 
                 if (o.Element("CurrentPhase").Value.ToString() == "Harvest")
                 {
-                    if (useTargetDate)
+                    if (usePhaseDates)
                     {
                         // Curing takes precedence. The drying line appears only when CuringOn is
                         // missing or cannot be parsed as a date.
@@ -537,8 +529,8 @@ namespace HERB.IQ
                     }
                     else
                     {
-                        var seedDate = o.Element("TargetDate").Value.ToString();
-                        if (seedDate.Length > 0)
+                        var dateText = o.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEharvestTextBox.Text = HOMEharvestTextBox.Text + GetDaysUntil(Convert.ToDateTime(o.Element("TargetDate").Value.ToString())) + " days until " + o.Element("DisplayName").Value.ToString() + " - " + o.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }

@@ -225,7 +225,7 @@ namespace HERB.IQ
                     BallastDisplayName.Text = p.Element("BallastDisplayName").Value.ToString();
                     BallastVisibleIDTextBox.Text = p.Element("BallastVisibleID").Value.ToString();
                     BallastInternalID.Text = p.Element("BallastInternalID").Value.ToString();
-                    BallastInRoomListBox.SelectedIndex = IndexToSelect(p.Element("BallastInRoomInternalID").Value.ToString());
+                    BallastInRoomListBox.SelectedIndex = BallastInRoomIndex(p.Element("BallastInRoomInternalID").Value.ToString());
                     BallastTotalWattage.Text = p.Element("BallastWattage").Value.ToString();
                     BallastAutoAgeCheckBox.IsChecked = Convert.ToBoolean(p.Element("BallastAutoAge").Value.ToString());
                 }
@@ -374,16 +374,16 @@ namespace HERB.IQ
         #region Index lookups
 
         // Each returns the position of the item whose Tag holds internalID in its list, as
-        // GetSensorByInternalID1 does: the last match wins, and 0 when none matches.
-        private int IndexToSelect(string internalID) { return IndexOfTag(BallastInRoomListBox, internalID); }
+        // SensorInRoomIndex does: the last match wins, and 0 when none matches.
+        private int BallastInRoomIndex(string internalID) { return IndexOfTag(BallastInRoomListBox, internalID); }
 
-        private int IndexToSelect2(string internalID) { return IndexOfTag(InRoomResvoirCombo, internalID); }
+        private int ReservoirInRoomIndex(string internalID) { return IndexOfTag(InRoomResvoirCombo, internalID); }
 
-        private int IndexToSelect4(string internalID) { return IndexOfTag(PlantInRoomComboBox, internalID); }
+        private int PlantInRoomIndex(string internalID) { return IndexOfTag(PlantInRoomComboBox, internalID); }
 
-        private int IndexToSelect5(string internalID) { return IndexOfTag(FanInRoom, internalID); }
+        private int FanInRoomIndex(string internalID) { return IndexOfTag(FanInRoom, internalID); }
 
-        private int IndexToSelect6(string internalID) { return IndexOfTag(ContainerContainsPlantCombo, internalID); }
+        private int ContainerPlantIndex(string internalID) { return IndexOfTag(ContainerContainsPlantCombo, internalID); }
 
         private int IndexOfTag(ItemsControl list, string internalID)
         {
@@ -479,12 +479,12 @@ namespace HERB.IQ
             {
                 ListBoxItem lbi = (ListBoxItem)BulbListBox.SelectedItem;
 
-                IEnumerable<XElement> blb =
+                IEnumerable<XElement> bulbs =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
                     where el.Element("BulbInternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in blb.ToList())
+                foreach (XElement el in bulbs.ToList())
                 {
                     el.Remove();
                 }
@@ -528,7 +528,7 @@ namespace HERB.IQ
             LoggingDateDatePicker.SelectedDate = null;
         }
 
-        private void DisableEnvironementControls()
+        private void DisableEnvironmentControls()
         {
             ClearEnvironment();
             TempTextBox.IsEnabled = false;
@@ -582,15 +582,15 @@ namespace HERB.IQ
             {
                 LoggingDateDatePicker.SelectedDate = DateTime.Now;
             }
-            string TmpRoomId = "";
+            string roomInternalID = "";
             try
             {
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
-                TmpRoomId = lbi.Tag.ToString();
+                roomInternalID = lbi.Tag.ToString();
             }
             catch
             {
-                TmpRoomId = "";
+                roomInternalID = "";
             }
 
             int matches = 0;
@@ -612,7 +612,7 @@ namespace HERB.IQ
                     a.Element("EnvironmentPreassure").Value = preassureTextBox.Text;
                     a.Element("EnvironmentLoggingDate").Value = LoggingDateDatePicker.SelectedDate.ToString();
                     a.Element("EnvironmentInternalID").Value = EnvironmentInternalID.Text;
-                    a.Element("EnvironmentInRoomInternalID").Value = TmpRoomId;
+                    a.Element("EnvironmentInRoomInternalID").Value = roomInternalID;
 
                     if (CheckDataFileCheckBox.IsChecked == true)
                     {
@@ -642,7 +642,7 @@ namespace HERB.IQ
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
                                         new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
-                                        new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
+                                        new XElement("EnvironmentInRoomInternalID", roomInternalID)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
                 {
@@ -755,7 +755,7 @@ namespace HERB.IQ
             }
             else
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
         }
 
@@ -834,23 +834,23 @@ namespace HERB.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)ContainerListBox.SelectedItem;
-                    var xlist = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                    var containers = from p in HERBIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                                 where p.Element("ContainerInternalID").Value.ToString() == lbi.Tag.ToString()
                                 select p;
 
-                    foreach (var xp in xlist)
+                    foreach (var container in containers)
                     {
                         NumberUpdated = NumberUpdated + 1;
-                        xp.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
-                        xp.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
-                        xp.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
-                        xp.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
-                        xp.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
-                        xp.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
-                        xp.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
-                        xp.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
+                        container.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
+                        container.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
+                        container.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
+                        container.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
+                        container.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
+                        container.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
+                        container.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
+                        container.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
                         ListBoxItem lbi2 = (ListBoxItem)ContainerContainsPlantCombo.SelectedItem;
-                        xp.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
+                        container.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
 
                         if (CheckDataFileCheckBox.IsChecked == true)
                         {

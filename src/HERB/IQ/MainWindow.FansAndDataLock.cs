@@ -27,55 +27,54 @@ namespace HERB.IQ
                 if (FanInRoom.SelectedIndex == -1)
                     FanInRoom.SelectedIndex = 0;
 
-                string rin = "";
-                string rit = "";
+                string roomVisibleID = "";
+                string roomInternalID = "";
 
                 try
                 {
-                    ListBoxItem rmlbi = (ListBoxItem)FanInRoom.SelectedItem;
-                    rin = rmlbi.Content.ToString();
-                    rit = rmlbi.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)FanInRoom.SelectedItem;
+                    roomVisibleID = roomItem.Content.ToString();
+                    roomInternalID = roomItem.Tag.ToString();
                 }
                 catch
                 {
-                    rin = "";
-                    rit = "";
+                    roomVisibleID = "";
+                    roomInternalID = "";
                 }
 
                 // Counts the FAN records updated. Zero means nothing matched and a new FAN is
                 // appended. If an exception stops the loop after a record was counted, no new
                 // record is added.
-                int xselected = 0;
+                int fansUpdated = 0;
                 /* FAN update */
-                IEnumerable<XElement> fanElements5;
                 // The query is lazy, so a missing selection (lbi null) throws inside the foreach.
-                // That lands in the empty catch with xselected still 0, and the fan is then added
+                // That lands in the empty catch with fansUpdated still 0, and the fan is then added
                 // as a new record below.
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                    fanElements5 =
+                    IEnumerable<XElement> fanElements =
                       from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                       where
                           p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                       select p;
 
-                    foreach (XElement pp in fanElements5)
+                    foreach (XElement fan in fanElements)
                     {
-                        xselected++;
+                        fansUpdated++;
                         // IsChecked is a bool?, so this writes "True", "False", or an empty string
                         // when indeterminate. FanListBox_SelectionChanged reads it back with
                         // Convert.ToBoolean, which accepts only the first two.
-                        pp.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
-                        pp.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
-                        pp.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
-                        pp.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
-                        pp.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
-                        pp.Element("FanInRoomVisibleID").Value = rin;
-                        pp.Element("FanInRoomInternalID").Value = rit;
-                        pp.Element("FanCFM").Value = FanCFMTextBox.Text;
+                        fan.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
+                        fan.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
+                        fan.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
+                        fan.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
+                        fan.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
+                        fan.Element("FanInRoomVisibleID").Value = roomVisibleID;
+                        fan.Element("FanInRoomInternalID").Value = roomInternalID;
+                        fan.Element("FanCFM").Value = FanCFMTextBox.Text;
                         // Every save through this form resets FanAutoAge to False.
-                        pp.Element("FanAutoAge").Value = "False";
+                        fan.Element("FanAutoAge").Value = "False";
 
                         // Every handler here follows the same save rule. With the data file check
                         // on, it saves only if the lock is still current. With the check off, it
@@ -100,7 +99,7 @@ namespace HERB.IQ
                 {
                 }
 
-                if (xselected < 1)
+                if (fansUpdated < 1)
                 {
                     // FANS must already exist under the root Data element. Otherwise root is null
                     // and Add throws outside any catch here.
@@ -113,8 +112,8 @@ namespace HERB.IQ
                                 new XElement("FanDisplayName", FanDisplayNameTextBox.Text),
                                 new XElement("FanVisibleID", FanVisibleIDTextBox.Text),
                                 new XElement("FanInternalID", Guid.NewGuid()),
-                                new XElement("FanInRoomVisibleID", rin),
-                                new XElement("FanInRoomInternalID", rit),
+                                new XElement("FanInRoomVisibleID", roomVisibleID),
+                                new XElement("FanInRoomInternalID", roomInternalID),
                                 new XElement("FanCFM", FanCFMTextBox.Text),
                                 new XElement("FanAutoAge", "False")
                                 )
@@ -151,7 +150,7 @@ namespace HERB.IQ
             if (FanListBox.SelectedIndex >= 0)
             {
                 ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                IEnumerable<XElement> fanElements5 =
+                IEnumerable<XElement> fanElements =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
                     p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
@@ -159,7 +158,7 @@ namespace HERB.IQ
 
                 // ToList takes a snapshot before anything is removed, because removing nodes while
                 // a lazy XML query is still walking the tree would cut the walk short.
-                foreach (XElement p in fanElements5.ToList())
+                foreach (XElement p in fanElements.ToList())
                 {
                     p.Remove();
                 }
@@ -197,13 +196,13 @@ namespace HERB.IQ
                 FanSaveButton.IsEnabled = true;
 
                 ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem;
-                IEnumerable<XElement> fanElements5 =
+                IEnumerable<XElement> fanElements =
                 from p in HERBIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                 where
                     p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                 select p;
 
-                foreach (XElement p in fanElements5)
+                foreach (XElement p in fanElements)
                 {
                     FanInUseCheckBox.IsChecked = Convert.ToBoolean(p.Element("FanInUse").Value.ToString());
                     FanTotalHoursTextBox.Text = p.Element("FanTotalHoursUsed").Value.ToString();
@@ -212,13 +211,13 @@ namespace HERB.IQ
                     FanDatePurchasedDatePicker.Text = p.Element("FanPurchasedDate").Value.ToString();
                     FanInternalIDTextBox.Text = p.Element("FanInternalID").Value.ToString();
 
-                    FanInRoom.SelectedIndex = IndexToSelect5(p.Element("FanInRoomInternalID").Value.ToString());
+                    FanInRoom.SelectedIndex = FanInRoomIndex(p.Element("FanInRoomInternalID").Value.ToString());
                     FanCFMTextBox.Text = p.Element("FanCFM").Value.ToString();
                 }
             }
             else
             {
-                DisableeFanBoxes();
+                DisableFanBoxes();
             }
         }
 
@@ -361,7 +360,7 @@ namespace HERB.IQ
                 {
                     // Events go into the first existing ResEvents element. The else branch creates
                     // that container with this first event in it.
-                    if ((r.Elements("ResEvents").Count()) > 0)
+                    if (r.Elements("ResEvents").Count() > 0)
                     {
                         DateTime? UpdatedDate = ResDateDatePicker.SelectedDate;
 
@@ -432,9 +431,8 @@ namespace HERB.IQ
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string sec = ex.Message;
             }
             LoadResHistoryXML();
         }
@@ -458,7 +456,7 @@ namespace HERB.IQ
                 {
                     foreach (XElement ce in p.Elements("ResEvents").Elements("ResEvent"))
                     {
-                        if (resEvent.ResHistoryInternalID.ToString() == ce.Element("ResHistoryInternalID").Value.ToString())
+                        if (resEvent.ResHistoryInternalID == ce.Element("ResHistoryInternalID").Value.ToString())
                         {
                             ce.Remove();
                         }
@@ -610,17 +608,14 @@ namespace HERB.IQ
         {
             if (File.Exists("HERB.IQ.420"))
             {
-                XDocument LockXDoc = HERBIQXDoc;
-
                 IEnumerable<XElement> lockElements =
-                   from p in LockXDoc.Descendants("Data")
+                   from p in HERBIQXDoc.Descendants("Data")
                    select p;
 
                 foreach (XElement p in lockElements)
                 {
-                    string uguid = Guid.NewGuid().ToString();
-                    LastGuidLock = new Guid(uguid);
-                    p.Element("LastLock").Value = uguid;
+                    LastGuidLock = Guid.NewGuid();
+                    p.Element("LastLock").Value = LastGuidLock.ToString();
                 }
             }
         }

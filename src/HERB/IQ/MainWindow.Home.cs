@@ -119,7 +119,6 @@ namespace HERB.IQ
         #region Options
         private void DecryptPictures()
         {
-            ZipEntry e;
             // The archive names are relative to the current directory, but entries are extracted
             // under CurrentApplicationPath.
             if (File.Exists("Pictures.zip"))
@@ -128,9 +127,8 @@ namespace HERB.IQ
                 {
                     using (ZipFile zip1 = ZipFile.Read("Pictures.zip"))
                     {
-                        foreach (ZipEntry ez in zip1)
+                        foreach (ZipEntry e in zip1)
                         {
-                            e = ez;
                             // Every entry is opened with the password now in the options box.
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath + "\\Pictures");
@@ -153,9 +151,8 @@ namespace HERB.IQ
                 {
                     using (ZipFile zip1 = ZipFile.Read("Videos.zip"))
                     {
-                        foreach (ZipEntry ez in zip1)
+                        foreach (ZipEntry e in zip1)
                         {
-                            e = ez;
                             e.Password = OptionsPasswordTextBox.Password;
                             e.Extract(CurrentApplicationPath + "\\Videos");
                         }
@@ -177,13 +174,13 @@ namespace HERB.IQ
             bool HERBIQDataFileIsOld = false;
             Version curVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             string DataFileVersion = string.Empty;
-            var DataFileVersionBoxItems =
+            var dataElements =
             from p in HERBIQXDoc.Descendants("Data")
             select p;
 
             // If several Data elements exist, the last one's Version wins. Each Data element needs
             // a Version child, or .Value throws.
-            foreach (var item in DataFileVersionBoxItems)
+            foreach (var item in dataElements)
             {
                 DataFileVersion = item.Element("Version").Value.ToString();
             }
@@ -214,10 +211,10 @@ namespace HERB.IQ
         {
             // Removing "\n" and then splitting on '\r' turns CRLF text into lines. Lines must be
             // separated by '\r' to stay apart.
-            string HomeTwo = HOMEFloweringTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEFloweringTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -237,10 +234,10 @@ namespace HERB.IQ
 
         private void SortHomeHarvestBox()
         {
-            string HomeTwo = HOMEharvestTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEharvestTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -255,10 +252,10 @@ namespace HERB.IQ
 
         private void SortHomeNutrientBox()
         {
-            string HomeTwo = HOMEnutrientReservoirTextBox.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEnutrientReservoirTextBox.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }
@@ -273,10 +270,10 @@ namespace HERB.IQ
 
         private void SortHomePlantBox()
         {
-            string HomeTwo = HOMEPlantsTextBlock.Text.Replace("\n", "");
-            string[] HomeTwoSorted = HomeTwo.Split('\r');
+            string HomeText = HOMEPlantsTextBlock.Text.Replace("\n", "");
+            string[] HomeLines = HomeText.Split('\r');
             ArrayList list = new ArrayList();
-            foreach (string s in HomeTwoSorted)
+            foreach (string s in HomeLines)
             {
                 list.Add(s);
             }

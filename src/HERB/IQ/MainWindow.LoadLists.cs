@@ -50,7 +50,7 @@ namespace HERB.IQ
             ComboBoxItem comboPlantItem;
             // A plant missing DisplayName, Breeder, VisibleID, InternalID or CurrentPhase makes
             // Element return null, so .Value throws and the whole load stops.
-            string tmp;
+            string plantPhase;
             ListBoxItem plantItem;
 
             foreach (XElement x in queryPlants)
@@ -84,10 +84,10 @@ namespace HERB.IQ
                 }
 
                 // See look for phase to add
-                tmp = x.Element("CurrentPhase").Value.ToString();
+                plantPhase = x.Element("CurrentPhase").Value.ToString();
                 // The match is an ordinal string compare, so the phase must be spelled and cased
                 // exactly as it is stored.
-                if (tmp == phase)
+                if (plantPhase == phase)
                 {
                     plantItem = new ListBoxItem();
                     plantItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("VisibleID").Value.ToString();
@@ -162,30 +162,30 @@ namespace HERB.IQ
             ReservoirListBox.Items.Clear();
 
             // Read the data 
-            var queryNutrients = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+            var queryReservoirs = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                  orderby p.Element("DisplayName").ToString()
                                  select p;
 
             // Add each to the listbox
-            ListBoxItem nutrientItem;
+            ListBoxItem reservoirItem;
 
-            foreach (XElement x in queryNutrients)
+            foreach (XElement x in queryReservoirs)
             {
                 // add reservoirs
-                nutrientItem = new ListBoxItem();
+                reservoirItem = new ListBoxItem();
 
                 // An empty ResVisibleID drops the suffix: "Tank" rather than "Tank - ".
                 if (x.Element("ResVisibleID").Value.ToString().Length > 0)
                 {
-                    nutrientItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("ResVisibleID").Value.ToString();
+                    reservoirItem.Content = x.Element("DisplayName").Value.ToString() + " - " + x.Element("ResVisibleID").Value.ToString();
                 }
                 else
                 {
-                    nutrientItem.Content = x.Element("DisplayName").Value.ToString();
+                    reservoirItem.Content = x.Element("DisplayName").Value.ToString();
                 }
 
-                nutrientItem.Tag = x.Element("InternalID").Value.ToString();
-                ReservoirListBox.Items.Add(nutrientItem);
+                reservoirItem.Tag = x.Element("InternalID").Value.ToString();
+                ReservoirListBox.Items.Add(reservoirItem);
 
             }
         }
@@ -194,7 +194,7 @@ namespace HERB.IQ
         /// Returns the position of the room whose Tag equals internalID. If several match, the last
         /// one wins. If none match, it returns 0, which falls back to the first room.
         /// </summary>
-        private int GetSensorByInternalID1(string internalID)
+        private int SensorInRoomIndex(string internalID)
         {
             int index = 0;
             int count = 0;
@@ -221,13 +221,10 @@ namespace HERB.IQ
             var querySensors = from p in HERBIQXDoc.Descendants("Data").Descendants("SENSORS").Descendants("SENSOR1")
                                select p;
 
-            int selectIndex;
-
             foreach (var x in querySensors)
             {
                 // add sensor
-                selectIndex = GetSensorByInternalID1(x.Element("InRoomInternalID").Value.ToString());
-                SensorInRoom1.SelectedIndex = selectIndex;
+                SensorInRoom1.SelectedIndex = SensorInRoomIndex(x.Element("InRoomInternalID").Value.ToString());
                 SensorDataPathTextBox1.Text = x.Element("DataPath").Value;
                 SensorTypeCombo1.Text = x.Element("Type").Value;
 
@@ -245,7 +242,7 @@ namespace HERB.IQ
         /// With no rooms, SelectedItem stays null and lbi.Tag throws. The catch turns that into
         /// disabled environment controls.
         /// </summary>
-        private void LoadEnvironementXML()
+        private void LoadEnvironmentXML()
         {
             // Show first room environment on load
             EnvironmentInRoomCombo.SelectedIndex = 0;
@@ -258,7 +255,7 @@ namespace HERB.IQ
             }
             catch
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
         }
 
@@ -432,7 +429,7 @@ namespace HERB.IQ
                 // Keeps the room previously picked for the ballast. If nothing was selected, lbi
                 // is null and the empty catch leaves the selection unchanged.
                 ListBoxItem lbi = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-                BallastInRoomListBox.SelectedIndex = IndexToSelect(lbi.Tag.ToString());
+                BallastInRoomListBox.SelectedIndex = BallastInRoomIndex(lbi.Tag.ToString());
             }
             catch { }
         }
@@ -446,40 +443,40 @@ namespace HERB.IQ
             if (ReservoirListBox.SelectedIndex != -1)
             {
                 ListBoxItem lbi = (ListBoxItem)ReservoirListBox.SelectedItem;
-                List<ResevoirEventToAdd> aList = new List<ResevoirEventToAdd>();
+                List<ResevoirEventToAdd> reservoirEvents = new List<ResevoirEventToAdd>();
 
                 // If more than one reservoir shares this InternalID, their events are merged into
                 // one list.
-                var RecordsR1 = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir").Where(i => i.Element("InternalID").Value == lbi.Tag.ToString())
+                var reservoirs = from p in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir").Where(i => i.Element("InternalID").Value == lbi.Tag.ToString())
                                 select p;
 
-                foreach (var record in RecordsR1.ToList())
+                foreach (var record in reservoirs.ToList())
                 {
                     var queryRecords = from p in record.Elements("ResEvents").Elements("ResEvent")
                                        select p;
 
                     foreach (XElement x in queryRecords)
                     {
-                        ResevoirEventToAdd TESToAdd = new ResevoirEventToAdd();
+                        ResevoirEventToAdd reservoirEvent = new ResevoirEventToAdd();
 
-                        TESToAdd.ResHistoryEC = x.Element("ResHistoryEC").Value.ToString();
-                        TESToAdd.ResHistoryNotes = x.Element("ResHistoryNotes").Value.ToString();
-                        TESToAdd.ResHistoryPH = x.Element("ResHistoryPH").Value.ToString();
-                        TESToAdd.ResHistoryPPM = x.Element("ResHistoryPPM").Value.ToString();
-                        TESToAdd.ResHistoryTDS = x.Element("ResHistoryTDS").Value.ToString();
-                        TESToAdd.ResHistoryTEMP = x.Element("ResHistoryTEMP").Value.ToString();
-                        TESToAdd.ResHistoryInternalID = x.Element("ResHistoryInternalID").Value.ToString();
+                        reservoirEvent.ResHistoryEC = x.Element("ResHistoryEC").Value.ToString();
+                        reservoirEvent.ResHistoryNotes = x.Element("ResHistoryNotes").Value.ToString();
+                        reservoirEvent.ResHistoryPH = x.Element("ResHistoryPH").Value.ToString();
+                        reservoirEvent.ResHistoryPPM = x.Element("ResHistoryPPM").Value.ToString();
+                        reservoirEvent.ResHistoryTDS = x.Element("ResHistoryTDS").Value.ToString();
+                        reservoirEvent.ResHistoryTEMP = x.Element("ResHistoryTEMP").Value.ToString();
+                        reservoirEvent.ResHistoryInternalID = x.Element("ResHistoryInternalID").Value.ToString();
                         // The date is parsed with the current culture. An empty or unreadable date
                         // throws FormatException, which is not caught here.
-                        TESToAdd.ResHistoryDate = Convert.ToDateTime(x.Element("ResHistoryDate").Value.ToString());
+                        reservoirEvent.ResHistoryDate = Convert.ToDateTime(x.Element("ResHistoryDate").Value.ToString());
 
-                        aList.Add(TESToAdd);
+                        reservoirEvents.Add(reservoirEvent);
                     }
                 }
 
                 // A new list is assigned on every call, so the grid rebinds rather than updating
                 // in place.
-                ResHistoryGrid.ItemsSource = aList;
+                ResHistoryGrid.ItemsSource = reservoirEvents;
             }
         }
 
@@ -525,14 +522,14 @@ namespace HERB.IQ
             if (FanListBox.SelectedIndex >= 0)
                 EnableFanBoxes();
             else
-                DisableeFanBoxes();
+                DisableFanBoxes();
 
             // Reselect fan room
             try
             {
                 ListBoxItem lbi = (ListBoxItem)FanInRoom.SelectedItem;
                 // An empty selection throws inside the try, and the current choice is kept.
-                FanInRoom.SelectedIndex = IndexToSelect5(lbi.Tag.ToString());
+                FanInRoom.SelectedIndex = FanInRoomIndex(lbi.Tag.ToString());
             }
             catch { }
         }

@@ -16,7 +16,7 @@ namespace HERB.IQ {
     public partial class MainWindow : Window {
 
         private void LoadUserOptionsXML() {
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data")) {
                 String AutoTrack = child.Element("AutoTrack").Value.ToString();
                 // The match is case-sensitive, so only "True" turns tracking on. An unparsable
                 // start date leaves the picker as it was.
@@ -32,7 +32,7 @@ namespace HERB.IQ {
             // Every element on this path must exist, or this throws NullReferenceException.
             LastReadingTextBox.Text = HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value.ToString();
             // If several PlantsAutoEvents elements exist, the last one decides the checkbox.
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents")) {
                 if (child.Value.ToString() == "True") {
                     OptionsPlantsAutoEventsCheckBox.IsChecked = true;
                 }
@@ -40,7 +40,7 @@ namespace HERB.IQ {
                     OptionsPlantsAutoEventsCheckBox.IsChecked = false;
                 }
             }
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents")) {
                 if (child.Value.ToString() == "True") {
                     OptionsDefaultEventsCheckBox.IsChecked = true;
                 }
@@ -53,7 +53,7 @@ namespace HERB.IQ {
             // the type box. An entry without a colon throws on EntryParts[1], and the catch only
             // clears the text box. Any names and types added before the failure stay in the combo
             // boxes, including that entry's name.
-            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents").Select(p => p)) {
+            foreach (XElement child in HERBIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents")) {
                 try {
                     OptionsDefaultEventsTextBox.Text = child.Value.ToString();
                     String[] Entries = child.Value.ToString().Split(',');
@@ -83,7 +83,7 @@ namespace HERB.IQ {
             Boolean DupeFound = false;
             IEnumerable<XElement> PlantNodes =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (string)el.Element("InternalID").Value.ToString() == iPlantInternalID
+                where el.Element("InternalID").Value.ToString() == iPlantInternalID
                 select el;
             foreach (XElement node in PlantNodes) {
                 foreach (XElement child in node.Elements("Events").Elements("event")) {
@@ -216,7 +216,6 @@ namespace HERB.IQ {
                 // afterwards would give no file to delete.
                 string filePath = PicturePathTextBlock.Text;
                 int ListBoxIndex = PictureListBox.SelectedIndex;
-                string MyPicturePath = PicturePathTextBlock.Text;
                 PictureListBox.SelectedIndex = -1;
                 PictureBox.Source = null;
                 PicturePathTextBlock.Text = null;
@@ -246,10 +245,8 @@ namespace HERB.IQ {
             if (cmbPromotePhases.Text.Length > 1) {
 
                 System.Collections.IList ItemCollection = PlantsListBox.SelectedItems;
-                int ItemCollectionSize = ItemCollection.Count;
                 foreach (var LBItem in ItemCollection) {
                     ListBoxItem MyLBItem = (ListBoxItem)LBItem;
-                    String MyLBItemDisplayName = MyLBItem.Content.ToString();
                     // The tag carries the plant's InternalID, which ChangePhase matches on.
                     String MyLBItemInternalID = MyLBItem.Tag.ToString();
                     ChangePhase(MyLBItemInternalID, cmbPromotePhases.Text);
@@ -282,7 +279,7 @@ namespace HERB.IQ {
             // plant element must have both InternalID and CurrentPhase.
             IEnumerable<XElement> node =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (string)el.Element("InternalID").Value.ToString() == hInternalID
+                where el.Element("InternalID").Value.ToString() == hInternalID
                 select el;
             foreach (XElement el in node) {
                 el.Element("CurrentPhase").Value = hPhase;
@@ -332,7 +329,7 @@ namespace HERB.IQ {
                 }
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
-                    where (string)el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                     select el;
                 // ToList takes a snapshot before removing. Removing elements while the lazy query
                 // is still walking the tree would change the sequence being enumerated.
@@ -360,7 +357,7 @@ namespace HERB.IQ {
         private void ReservoirSaveButton_Click(object sender, RoutedEventArgs e) {
             //Update this Reservoir
             if (ReservoirNameTextBox.Text.Length > 0) {
-                // Defaults to the first room so that howItDoin below has an item to read Content
+                // Defaults to the first room so that roomItem below has an item to read Content
                 // and Tag from.
                 if (InRoomResvoirCombo.SelectedIndex == -1) InRoomResvoirCombo.SelectedIndex = 0;
                 int numNodesFound = 0;
@@ -368,7 +365,7 @@ namespace HERB.IQ {
                 // numNodesFound stays 0. The record is then added as new with a fresh GUID.
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
-                    where (string)el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                     select el;
                 foreach (XElement el in node) {
                     numNodesFound = numNodesFound + 1;
@@ -382,9 +379,9 @@ namespace HERB.IQ {
                     el.Element("DateLastCleaned").Value = ReservoirDateLastCleanedDatePicker.SelectedDate.ToString();
                     el.Element("DateLastChanged").Value = ReservoirDateLastChangedDatePicker.SelectedDate.ToString();
                     el.Element("ResVisibleID").Value = ResevoirVisibleID.Text;
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
-                    el.Element("ResevoirInRoomVisibleID").Value = howItDoin.Content.ToString();
-                    el.Element("ResevoirInRoomInternalID").Value = howItDoin.Tag.ToString();
+                    ListBoxItem roomItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
+                    el.Element("ResevoirInRoomVisibleID").Value = roomItem.Content.ToString();
+                    el.Element("ResevoirInRoomInternalID").Value = roomItem.Tag.ToString();
                     // This writes back the same ID the node was matched on, so the ID never
                     // changes on update.
                     el.Element("InternalID").Value = ReservoirInternalIDTextBox.Text;
@@ -405,15 +402,15 @@ namespace HERB.IQ {
                 else {
                     //This is a new reservoir being added
                     String myGUID = Guid.NewGuid().ToString(); //generate a permanent internal ID for this reservoir (which never changes when updating data)
-                    ListBoxItem howItDoin = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
+                    ListBoxItem roomItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
                     HERBIQXDoc.Element("Data").Element("Reservoirs").Add(new XElement("reservoir",
                           new XElement("DisplayName", ReservoirNameTextBox.Text),
                           new XElement("Brand", ReservoirBrandTextBox.Text),
                           new XElement("TotalCapacity", ReservoirTotalCapacityTextBox.Text),
                           new XElement("CurrentCapacity", ReservoirCurrentCapacityTextBox.Text),
                           new XElement("CurrentContents", ReservoirCurrentContentsTextBox.Text),
-                          new XElement("ResevoirInRoomVisibleID", howItDoin.Content.ToString()),
-                          new XElement("ResevoirInRoomInternalID", howItDoin.Tag.ToString()),
+                          new XElement("ResevoirInRoomVisibleID", roomItem.Content.ToString()),
+                          new XElement("ResevoirInRoomInternalID", roomItem.Tag.ToString()),
                           new XElement("ResVisibleID", ResevoirVisibleID.Text),
                           new XElement("DateLastCleaned", ReservoirDateLastCleanedDatePicker.SelectedDate.ToString()),
                           new XElement("DateLastChanged", ReservoirDateLastChangedDatePicker.SelectedDate.ToString()),
@@ -456,7 +453,7 @@ namespace HERB.IQ {
                 }
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
-                    where (string)el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                     select el;
                 // Snapshot the matches before removing them, for the same reason as in the
                 // reservoir delete.
@@ -487,7 +484,7 @@ namespace HERB.IQ {
                 int numNodesFound = 0;
                 IEnumerable<XElement> node =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
-                    where (string)el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
+                    where el.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                     select el;
                 foreach (XElement el in node) {
                     numNodesFound = numNodesFound + 1;
@@ -535,20 +532,20 @@ namespace HERB.IQ {
                             // The new entry is added and selected only after a successful save. If
                             // the lock check fails, the nutrient stays in memory without a list
                             // entry.
-                            ListBoxItem myInternalList = new ListBoxItem();
-                            myInternalList.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
-                            myInternalList.Tag = myGUID;
-                            NutrientsListBox.Items.Add(myInternalList);
-                            NutrientsListBox.SelectedItem = myInternalList;
+                            ListBoxItem nutrientItem = new ListBoxItem();
+                            nutrientItem.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
+                            nutrientItem.Tag = myGUID;
+                            NutrientsListBox.Items.Add(nutrientItem);
+                            NutrientsListBox.SelectedItem = nutrientItem;
                         }
                     }
                     else {
                         HERBIQXDoc.Save("HERB.IQ.420");
-                        ListBoxItem myInternalList = new ListBoxItem();
-                        myInternalList.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
-                        myInternalList.Tag = myGUID;
-                        NutrientsListBox.Items.Add(myInternalList);
-                        NutrientsListBox.SelectedItem = myInternalList;
+                        ListBoxItem nutrientItem = new ListBoxItem();
+                        nutrientItem.Content = NutrientNameTextBox.Text + " - " + NutrientIDTextBox.Text;
+                        nutrientItem.Tag = myGUID;
+                        NutrientsListBox.Items.Add(nutrientItem);
+                        NutrientsListBox.SelectedItem = nutrientItem;
                     }
                 }
                 // Runs whether or not the save happened.

@@ -19,12 +19,12 @@ namespace HERB.IQ
 
                 ListBoxItem lbi = (ListBoxItem)PlantsListBox.SelectedItem;
 
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     txtQuantity.Text = el.Element("Quantity").Value.ToString();
                     PlantsStrainDisplayNameComboBox.Text = el.Element("DisplayName").Value.ToString();
@@ -42,8 +42,8 @@ namespace HERB.IQ
                     txtHashWeight.Text = el.Element("HashWeight").Value.ToString();
                     PhenoTypeTextBox.Text = el.Element("PhenoType").Value.ToString();
                     PlantTotalHoursTextBox.Text = el.Element("TotalHours").Value.ToString();
-                    PlantAutoAgeCheckBox.IsChecked = Convert.ToBoolean((el.Element("AutoTrack").Value));
-                    MaleCheckBox.IsChecked = Convert.ToBoolean((el.Element("Male").Value));
+                    PlantAutoAgeCheckBox.IsChecked = Convert.ToBoolean(el.Element("AutoTrack").Value);
+                    MaleCheckBox.IsChecked = Convert.ToBoolean(el.Element("Male").Value);
 
                     try
                     {
@@ -54,7 +54,7 @@ namespace HERB.IQ
                         SeedStoredSinceDatePicker.SelectedDate = null;
                     }
 
-                    PlantInRoomComboBox.SelectedIndex = IndexToSelect4(el.Element("InRoomInternalId").Value.ToString());
+                    PlantInRoomComboBox.SelectedIndex = PlantInRoomIndex(el.Element("InRoomInternalId").Value.ToString());
 
                     try
                     {
@@ -161,9 +161,9 @@ namespace HERB.IQ
                         dpPlantAcquired.SelectedDate = null;
                     }
 
-                    FemaleCheckBox.IsChecked = Convert.ToBoolean((el.Element("Female").Value.ToString()));
-                    FeminizedcheckBox.IsChecked = Convert.ToBoolean((el.Element("Feminized").Value.ToString()));
-                    AutoFloweringCheckBox.IsChecked = Convert.ToBoolean((el.Element("AutoFlower").Value.ToString()));
+                    FemaleCheckBox.IsChecked = Convert.ToBoolean(el.Element("Female").Value.ToString());
+                    FeminizedcheckBox.IsChecked = Convert.ToBoolean(el.Element("Feminized").Value.ToString());
+                    AutoFloweringCheckBox.IsChecked = Convert.ToBoolean(el.Element("AutoFlower").Value.ToString());
 
                     RatingQuestion1.Text = el.Element("RatingQuestion1").Value;
                     Rating1.Text = el.Element("Rating1").Value;
@@ -315,14 +315,14 @@ namespace HERB.IQ
         {
             if (PlantReportPlantCombo.SelectedIndex != -1)
             {
-                ListBoxItem OplantChoice = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
+                ListBoxItem selectedPlant = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
 
-                IEnumerable<XElement> preports =
+                IEnumerable<XElement> plants =
                     from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where el.Element("InternalID").Value.ToString() == OplantChoice.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == selectedPlant.Tag.ToString()
                     select el;
 
-                foreach (XElement el in preports)
+                foreach (XElement el in plants)
                 {
                     PlantReportInternalID.Text = el.Element("InternalID").Value.ToString();
                     PlantReportStartedFloweringTextblock.Text = GetPlantReportDate(el, "FloweredOn");

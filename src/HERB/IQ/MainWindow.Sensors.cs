@@ -32,13 +32,13 @@ namespace HERB.IQ
             // adds 18 hours.
             if (TsRoomTracking.TotalHours >= 24)
             {
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                 select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
-                    if ((Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true))
+                    if (Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true)
                     {
                         double PlantHoursBefore = 0;
                         // A blank or non-numeric total starts from 0 rather than stopping the
@@ -53,24 +53,24 @@ namespace HERB.IQ
                         }
                         // Hours added are the tracking days times GetOnHours for the plant's room.
                         // For example, 3 days at 18 gives 54, which is added to the old total.
-                        double PlantRoomHoursPerDay = GetOnHours((el.Element("InRoomInternalId").Value.ToString()));
+                        double PlantRoomHoursPerDay = GetOnHours(el.Element("InRoomInternalId").Value.ToString());
                         double trackingDays = TsRoomTracking.TotalHours / 24;
                         double TmpPlantHoursInRoom = trackingDays * PlantRoomHoursPerDay;
                         TmpPlantHoursInRoom = TmpPlantHoursInRoom + PlantHoursBefore;
 
-                        el.Element("TotalHours").Value = (TmpPlantHoursInRoom).ToString();
+                        el.Element("TotalHours").Value = TmpPlantHoursInRoom.ToString();
                     }
                 }
 
-                IEnumerable<XElement> bals =
+                IEnumerable<XElement> ballasts =
                 from el in HERBIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                 select el;
 
-                foreach (XElement el in bals)
+                foreach (XElement el in ballasts)
                 {
                     // Ballasts use BallastAutoAge, which is separate from the plants' AutoTrack
                     // flag.
-                    if ((Convert.ToBoolean(el.Element("BallastAutoAge").Value.ToString()) == true))
+                    if (Convert.ToBoolean(el.Element("BallastAutoAge").Value.ToString()) == true)
                     {
                         double BallastHoursBefore = 0;
 
@@ -83,12 +83,12 @@ namespace HERB.IQ
                             BallastHoursBefore = 0;
                         }
 
-                        double Ballasthours = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
+                        double BallastRoomHoursPerDay = GetOnHours(el.Element("BallastInRoomInternalID").Value.ToString());
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
-                        double TmpBalastHoursUsed = TrackingDays * Ballasthours;
+                        double BallastHoursAdded = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
-                        double BallastInRoomInternalID = TmpBalastHoursUsed + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (BallastInRoomInternalID).ToString();
+                        double BallastHoursAfter = BallastHoursAdded + BallastHoursBefore;
+                        el.Element("BallastTotalHoursUsed").Value = BallastHoursAfter.ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -99,12 +99,12 @@ namespace HERB.IQ
 
                         foreach (XElement elb in bulbs)
                         {
-                            if ((Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true))
+                            if (Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true)
                             {
-                                string bs = elb.Element("BulbInBallastInternalID").Value.ToString();
-                                string el2 = el.Element("BallastInternalID").Value.ToString();
+                                string bulbBallastID = elb.Element("BulbInBallastInternalID").Value.ToString();
+                                string ballastID = el.Element("BallastInternalID").Value.ToString();
 
-                                if (bs == el2)
+                                if (bulbBallastID == ballastID)
                                 {
                                     double bulbBefore = 0;
 
@@ -121,9 +121,9 @@ namespace HERB.IQ
                                     // added to the bulb's own previous total; the ballast's old
                                     // total does not carry over. With 54 hours added, a bulb at
                                     // 100 becomes 154.
-                                    double TmpBulbHoursUsed = TmpBalastHoursUsed + bulbBefore;
+                                    double TmpBulbHoursUsed = BallastHoursAdded + bulbBefore;
 
-                                    elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
+                                    elb.Element("BulbTotalHoursUsed").Value = TmpBulbHoursUsed.ToString();
                                 }
                             }
                         }
@@ -133,17 +133,17 @@ namespace HERB.IQ
                 }
 
 
-                IEnumerable<XElement> allPlantRooms =
+                IEnumerable<XElement> dataElements =
                   from el in HERBIQXDoc.Descendants("Data")
                   select el;
 
                 // Runs on the Data element itself: AutoTrack becomes "True" and the stored start
                 // date is emptied. A Data element without either child throws
                 // NullReferenceException here.
-                foreach (var el in allPlantRooms)
+                foreach (var el in dataElements)
                 {
                     el.Element("AutoTrack").Value = "True";
-                    el.Element("AutoTrackStartDate").Value = ("");
+                    el.Element("AutoTrackStartDate").Value = "";
                 }
 
                 // All hours are already added in memory at this point. With the data-file check on
@@ -193,17 +193,16 @@ namespace HERB.IQ
         private void SaveStartDateButton_Click(object sender, RoutedEventArgs e)
         {
             // this is for when you start the automatic tracking and have previous recorded data.
-            IEnumerable<XElement> plntrms =
+            IEnumerable<XElement> dataElements =
             from el in HERBIQXDoc.Descendants("Data")
             select el;
 
-            foreach (XElement el in plntrms)
+            foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
-                XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
                 // Written in the current culture's date format. An unset picker stores
                 // DateTime.MinValue.
-                TmpAutoTrackStartDate.Value = (Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate)).ToString();
+                el.Element("AutoTrackStartDate").Value = Convert.ToDateTime(RoomStartTrackingDatePicker.SelectedDate).ToString();
 
             }
 
@@ -281,7 +280,7 @@ namespace HERB.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                port.PortName = SensorTestComPortDropDown.Text.ToString();
+                port.PortName = SensorTestComPortDropDown.Text;
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
                 port.BaudRate=9600;
@@ -364,7 +363,7 @@ namespace HERB.IQ
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
                 XDocument SensorXML;
-                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text.ToString(), readerSettings))
+                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text, readerSettings))
                 {
                     SensorXML = XDocument.Load(reader);
                 }
@@ -384,7 +383,7 @@ namespace HERB.IQ
 
             // The path is recorded even when the file was not found. It changes only the in-memory
             // document, since nothing is saved here.
-            HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text.ToString();
+            HERBIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text;
 
         }
 
@@ -435,7 +434,7 @@ namespace HERB.IQ
             // Get the selected file name and display it or use it. 
             if (result == true)
             {
-                LastReadingTextBox.Text = dialog.FileName.ToString();
+                LastReadingTextBox.Text = dialog.FileName;
             }
             // The file dialog can change the current directory; the data file is saved by a relative name.
             System.Environment.CurrentDirectory = CurrentApplicationPath;
