@@ -314,7 +314,7 @@ namespace PLANT.IQ
                     // Expects the "True" or "False" text that bool?.ToString wrote on save.
                     ContainerInUseCheckBox.IsChecked = Convert.ToBoolean(xp.Element("ContainerInUse").Value.ToString());
 
-                    ContainerContainsPlantCombo.SelectedIndex = IndexToSelect6(xp.Element("ContainerContainsPlant").Value.ToString());
+                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(xp.Element("ContainerContainsPlant").Value.ToString());
 
 
                 }

@@ -118,7 +118,7 @@ namespace PLANT.IQ
             LoadFANXML();
             LoadPatientsXML();
             PopulatePlantReport();
-            LoadEnvironementXML();
+            LoadEnvironmentXML();
             LoadContainerXML();
             LoadHOMEPageSensorHistoryXML();
         }
@@ -663,7 +663,7 @@ namespace PLANT.IQ
         /// with "a" give 2. Every item must be a ListBoxItem with a non-null Tag, or the loop
         /// throws.
         /// </summary>
-        private int GetSensorByInternalID1(string internalID)
+        private int SensorInRoomIndex(string internalID)
         {
             int ret = 0;
             int count = 0;

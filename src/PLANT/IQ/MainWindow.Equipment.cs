@@ -224,7 +224,7 @@ namespace PLANT.IQ
                     BallastDisplayName.Text = p.Element("BallastDisplayName").Value.ToString();
                     BallastVisibleIDTextBox.Text = p.Element("BallastVisibleID").Value.ToString();
                     BallastInternalID.Text = p.Element("BallastInternalID").Value.ToString();
-                    BallastInRoomListBox.SelectedIndex = IndexToSelect(p.Element("BallastInRoomInternalID").Value.ToString());
+                    BallastInRoomListBox.SelectedIndex = BallastInRoomIndex(p.Element("BallastInRoomInternalID").Value.ToString());
                     BallastTotalWattage.Text = p.Element("BallastWattage").Value.ToString();
                     BallastAutoAgeCheckBox.IsChecked = Convert.ToBoolean(p.Element("BallastAutoAge").Value.ToString());
                 }
@@ -373,16 +373,16 @@ namespace PLANT.IQ
         #region Index lookups
 
         // Each returns the position of the item whose Tag holds internalID in its list, as
-        // GetSensorByInternalID1 does: the last match wins, and 0 when none matches.
-        private int IndexToSelect(string internalID) { return IndexOfTag(BallastInRoomListBox, internalID); }
+        // SensorInRoomIndex does: the last match wins, and 0 when none matches.
+        private int BallastInRoomIndex(string internalID) { return IndexOfTag(BallastInRoomListBox, internalID); }
 
-        private int IndexToSelect2(string internalID) { return IndexOfTag(InRoomResvoirCombo, internalID); }
+        private int ReservoirInRoomIndex(string internalID) { return IndexOfTag(InRoomResvoirCombo, internalID); }
 
-        private int IndexToSelect4(string internalID) { return IndexOfTag(PlantInRoomComboBox, internalID); }
+        private int PlantInRoomIndex(string internalID) { return IndexOfTag(PlantInRoomComboBox, internalID); }
 
-        private int IndexToSelect5(string internalID) { return IndexOfTag(FanInRoom, internalID); }
+        private int FanInRoomIndex(string internalID) { return IndexOfTag(FanInRoom, internalID); }
 
-        private int IndexToSelect6(string internalID) { return IndexOfTag(ContainerContainsPlantCombo, internalID); }
+        private int ContainerPlantIndex(string internalID) { return IndexOfTag(ContainerContainsPlantCombo, internalID); }
 
         private int IndexOfTag(ItemsControl list, string internalID)
         {

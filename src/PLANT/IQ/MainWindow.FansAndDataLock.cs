@@ -216,14 +216,14 @@ namespace PLANT.IQ
                     FanVisibleIDTextBox.Text = plant.Element("FanVisibleID").Value.ToString();
                     FanDatePurchasedDatePicker.Text = plant.Element("FanPurchasedDate").Value.ToString();
                     FanInternalIDTextBox.Text = plant.Element("FanInternalID").Value.ToString();
-                    FanInRoom.SelectedIndex = (IndexToSelect5(plant.Element("FanInRoomInternalID").Value.ToString()));
+                    FanInRoom.SelectedIndex = (FanInRoomIndex(plant.Element("FanInRoomInternalID").Value.ToString()));
                     FanCFMTextBox.Text = plant.Element("FanCFM").Value.ToString();
                   
                 }
             }
             else
             {
-                DisableeFanBoxes();
+                DisableFanBoxes();
             }
         }
 

@@ -30,7 +30,7 @@ namespace PLANT.IQ {
             foreach (var piece in comments)
             {
                 
-                _index = GetSensorByInternalID1(piece.Element("InRoomInternalID").Value.ToString());
+                _index = SensorInRoomIndex(piece.Element("InRoomInternalID").Value.ToString());
                 SensorInRoom1.SelectedIndex = _index;
                 SensorDataPathTextBox1.Text = piece.Element("DataPath").Value;
                 // Text that matches no combo entry leaves SelectedIndex at -1, and the checks
@@ -52,7 +52,7 @@ namespace PLANT.IQ {
             
         }
 
-        private void LoadEnvironementXML() {
+        private void LoadEnvironmentXML() {
 
             // With no rooms in the combo, SelectedItem is null and reading its Tag throws; the
             // catch then disables the environment controls.
@@ -65,7 +65,7 @@ namespace PLANT.IQ {
             }
             catch
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
 
             
@@ -73,7 +73,7 @@ namespace PLANT.IQ {
             // disables the controls.
             if (EnvironmentListBox.Items.Count == 0)
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
 
         }
@@ -244,10 +244,10 @@ namespace PLANT.IQ {
 
              try
             {
-            // Reselects the current room by its Tag through IndexToSelect. With nothing selected,
+            // Reselects the current room by its Tag through BallastInRoomIndex. With nothing selected,
             // Tag access throws and the catch leaves the selection as it was.
             ListBoxItem lbi1 = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-            BallastInRoomListBox.SelectedIndex = IndexToSelect(lbi1.Tag.ToString());
+            BallastInRoomListBox.SelectedIndex = BallastInRoomIndex(lbi1.Tag.ToString());
             }
              catch
              {
@@ -401,7 +401,7 @@ namespace PLANT.IQ {
             }
             else
             {
-                DisableeFanBoxes();
+                DisableFanBoxes();
             }
 
             try
@@ -409,7 +409,7 @@ namespace PLANT.IQ {
                 // The same reselect-by-Tag pattern as for ballasts; an empty selection is
                 // swallowed.
                 ListBoxItem lbi1 = (ListBoxItem)FanInRoom.SelectedItem;
-                FanInRoom.SelectedIndex = IndexToSelect5(lbi1.Tag.ToString());
+                FanInRoom.SelectedIndex = FanInRoomIndex(lbi1.Tag.ToString());
             }
             catch
             {

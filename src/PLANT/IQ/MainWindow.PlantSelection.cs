@@ -82,7 +82,7 @@ namespace PLANT.IQ
                     }
 
 
-                    PlantInRoomComboBox.SelectedIndex = IndexToSelect4(el.Element("InRoomInternalId").Value.ToString());
+                    PlantInRoomComboBox.SelectedIndex = PlantInRoomIndex(el.Element("InRoomInternalId").Value.ToString());
 
                     // The loop has no break, so the last item whose Tag equals MotherPlantID wins.
                     // When no item matches, nothing stays selected. A null Tag or a missing

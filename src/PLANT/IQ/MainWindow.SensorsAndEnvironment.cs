@@ -313,7 +313,7 @@ namespace PLANT.IQ
             LoggingDateDatePicker.SelectedDate = null;
         }
 
-        private void DisableEnvironementControls()
+        private void DisableEnvironmentControls()
         {
             ClearEnvironment();
             TempTextBox.IsEnabled = false;
@@ -590,7 +590,7 @@ namespace PLANT.IQ
             }
             else
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
         }
 

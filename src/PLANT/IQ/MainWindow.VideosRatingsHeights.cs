@@ -74,7 +74,7 @@ namespace PLANT.IQ
                     catch { ResevoirVisibleID.Text = ""; }
                     try
                     {
-                        InRoomResvoirCombo.SelectedIndex = IndexToSelect2(XE.Element("ResevoirInRoomInternalID").Value.ToString());
+                        InRoomResvoirCombo.SelectedIndex = ReservoirInRoomIndex(XE.Element("ResevoirInRoomInternalID").Value.ToString());
                     }
                     catch { InRoomResvoirCombo.SelectedIndex = -1; }
                     try
@@ -758,7 +758,7 @@ namespace PLANT.IQ
             FanVisibleIDTextBox.IsEnabled = true;
         }
 
-        private void DisableeFanBoxes()
+        private void DisableFanBoxes()
         {
             FanDisplayNameTextBox.IsEnabled = false;
             FanDatePurchasedDatePicker.IsEnabled = false;
