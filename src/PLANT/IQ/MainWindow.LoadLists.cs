@@ -22,20 +22,20 @@ namespace PLANT.IQ {
 
             // Every SENSOR1 element is applied in turn, so when there are several, the last one
             // decides the controls.
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("SENSORS").Descendants("SENSOR1")
+            var sensors = from p in PLANTIQXDoc.Descendants("Data").Descendants("SENSORS").Descendants("SENSOR1")
                            select p;
 
             Int32 _index;
             
-            foreach (var piece in comments)
+            foreach (var sensor in sensors)
             {
                 
-                _index = SensorInRoomIndex(piece.Element("InRoomInternalID").Value.ToString());
+                _index = SensorInRoomIndex(sensor.Element("InRoomInternalID").Value.ToString());
                 SensorInRoom1.SelectedIndex = _index;
-                SensorDataPathTextBox1.Text = piece.Element("DataPath").Value;
+                SensorDataPathTextBox1.Text = sensor.Element("DataPath").Value;
                 // Text that matches no combo entry leaves SelectedIndex at -1, and the checks
                 // below fall back to the first entry.
-                SensorTypeCombo1.Text = piece.Element("Type").Value;
+                SensorTypeCombo1.Text = sensor.Element("Type").Value;
 
                  if (SensorTypeCombo1.SelectedIndex == -1)
                     {
@@ -84,22 +84,22 @@ namespace PLANT.IQ {
 
             ContainerListBox.Items.Clear();
 
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+            var containers = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var container in containers)
             {
                 ListBoxItem lbi = new ListBoxItem();
                 // The visible id is appended only when it is non-empty, giving "Name - ID" or just
                 // "Name".
-                if (piece.Element("ContainerVisibleID").Value.ToString().Length > 0)
-                    lbi.Content = piece.Element("ContainerDisplayName").Value.ToString() + " - " + piece.Element("ContainerVisibleID").Value.ToString();
+                if (container.Element("ContainerVisibleID").Value.ToString().Length > 0)
+                    lbi.Content = container.Element("ContainerDisplayName").Value.ToString() + " - " + container.Element("ContainerVisibleID").Value.ToString();
                 else
-                    lbi.Content = piece.Element("ContainerDisplayName").Value.ToString();
+                    lbi.Content = container.Element("ContainerDisplayName").Value.ToString();
 
                 // The Tag holds the internal id that the other screens use to find this container
                 // again.
-                lbi.Tag = piece.Element("ContainerInternalID").Value.ToString();
+                lbi.Tag = container.Element("ContainerInternalID").Value.ToString();
                 ContainerListBox.Items.Add(lbi);
                 _i++;
             }
@@ -134,22 +134,22 @@ namespace PLANT.IQ {
             // "<RoomDisplayName>Veg</RoomDisplayName>", not its value. All keys share the same tag
             // prefix, so the order follows the name, with escaped characters like "&" compared as
             // their entity text.
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
+            var rooms = from p in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
                             orderby p.Element("RoomDisplayName").ToString()
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var room in rooms)
             {
                 _i++;
                
                 ListBoxItem lbi = new ListBoxItem();
-                if (piece.Element("RoomVisibleID").Value.ToString().Length > 0)
+                if (room.Element("RoomVisibleID").Value.ToString().Length > 0)
                     
-                    lbi.Content = piece.Element("RoomDisplayName").Value.ToString() + " - " + piece.Element("RoomVisibleID").Value.ToString();
+                    lbi.Content = room.Element("RoomDisplayName").Value.ToString() + " - " + room.Element("RoomVisibleID").Value.ToString();
                 else
-                    lbi.Content = piece.Element("RoomDisplayName").Value.ToString();
+                    lbi.Content = room.Element("RoomDisplayName").Value.ToString();
 
-                  lbi.Tag = piece.Element("RoomInternalID").Value.ToString();
+                  lbi.Tag = room.Element("RoomInternalID").Value.ToString();
                   RoomListBox.Items.Add(lbi);
            
                   // A WPF element can sit in only one items control at a time, so each room gets
@@ -204,20 +204,20 @@ namespace PLANT.IQ {
 
             BallastListBox.Items.Clear();
 
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
+            var ballasts = from p in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                             orderby p.Element("BallastDisplayName").ToString()
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var ballast in ballasts)
             {
                 _i++;
                 ListBoxItem lbi = new ListBoxItem();
-                if (piece.Element("BallastVisibleID").Value.ToString().Length > 0)
-                    lbi.Content = piece.Element("BallastDisplayName").Value.ToString() + " - " + piece.Element("BallastVisibleID").Value.ToString();
+                if (ballast.Element("BallastVisibleID").Value.ToString().Length > 0)
+                    lbi.Content = ballast.Element("BallastDisplayName").Value.ToString() + " - " + ballast.Element("BallastVisibleID").Value.ToString();
                 else
-                    lbi.Content = piece.Element("BallastDisplayName").Value.ToString();
+                    lbi.Content = ballast.Element("BallastDisplayName").Value.ToString();
 
-                lbi.Tag = piece.Element("BallastInternalID").Value.ToString();
+                lbi.Tag = ballast.Element("BallastInternalID").Value.ToString();
                 BallastListBox.Items.Add(lbi);
             }
 
@@ -276,13 +276,13 @@ namespace PLANT.IQ {
                 {
                     xDoc = XDocument.Load(_reader);
                 }
-                var comments = from p in xDoc.Descendants("Data").Descendants("Reading")
+                var readings = from p in xDoc.Descendants("Data").Descendants("Reading")
                                select p;
 
                 // Only the last Reading element in the file is kept; earlier ones are overwritten.
-                foreach (var piece in comments)
+                foreach (var reading in readings)
                 {
-                    _lastLine = piece.Value.ToString();
+                    _lastLine = reading.Value.ToString();
                 }
                 // '$' and '#' become spaces and only the outer ends are trimmed, so spaces inside
                 // fields stay. For example, "$55,21.5,0,0,0,340#" gives humidity "55", temperature
@@ -327,27 +327,27 @@ namespace PLANT.IQ {
 
                  // Only the reservoir whose InternalID equals the selected item's Tag contributes
                  // events.
-                 var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                 var reservoirs = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                 where p.Element("InternalID").Value.ToString() == _lbi.Tag.ToString()
                               select p;
 
-                 foreach (var p in comments.ToList())
+                 foreach (var p in reservoirs.ToList())
                  {
-                     foreach (var piece in p.Elements("ResEvents").Elements("ResEvent"))
+                     foreach (var resEvent in p.Elements("ResEvents").Elements("ResEvent"))
                      {
 
                          ResevoirEventToAdd _res = new ResevoirEventToAdd();
 
-                         _res.ResHistoryEC = (piece.Element("ResHistoryEC").Value.ToString());
-                         _res.ResHistoryNotes = (piece.Element("ResHistoryNotes").Value.ToString());
-                         _res.ResHistoryPH = (piece.Element("ResHistoryPH").Value.ToString());
-                         _res.ResHistoryPPM = (piece.Element("ResHistoryPPM").Value.ToString());
-                         _res.ResHistoryTDS = (piece.Element("ResHistoryTDS").Value.ToString());
-                         _res.ResHistoryTEMP = (piece.Element("ResHistoryTEMP").Value.ToString());
-                         _res.ResHistoryInternalID = (piece.Element("ResHistoryInternalID").Value.ToString());
+                         _res.ResHistoryEC = (resEvent.Element("ResHistoryEC").Value.ToString());
+                         _res.ResHistoryNotes = (resEvent.Element("ResHistoryNotes").Value.ToString());
+                         _res.ResHistoryPH = (resEvent.Element("ResHistoryPH").Value.ToString());
+                         _res.ResHistoryPPM = (resEvent.Element("ResHistoryPPM").Value.ToString());
+                         _res.ResHistoryTDS = (resEvent.Element("ResHistoryTDS").Value.ToString());
+                         _res.ResHistoryTEMP = (resEvent.Element("ResHistoryTEMP").Value.ToString());
+                         _res.ResHistoryInternalID = (resEvent.Element("ResHistoryInternalID").Value.ToString());
                          // Convert.ToDateTime parses with the current culture. A date it cannot
                          // read throws out of this method, since there is no try here.
-                         _res.ResHistoryDate = Convert.ToDateTime(piece.Element("ResHistoryDate").Value.ToString());
+                         _res.ResHistoryDate = Convert.ToDateTime(resEvent.Element("ResHistoryDate").Value.ToString());
 
                          _list.Add(_res);
 
@@ -370,20 +370,20 @@ namespace PLANT.IQ {
 
             FanListBox.Items.Clear();
 
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+            var fans = from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                            orderby p.Element("FanDisplayName").ToString()
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var fan in fans)
             {
                 _i++;
                 ListBoxItem lbi = new ListBoxItem();
-                if (piece.Element("FanVisibleID").Value.ToString().Length > 0)
-                    lbi.Content = piece.Element("FanDisplayName").Value.ToString() + " - " + piece.Element("FanVisibleID").Value.ToString();
+                if (fan.Element("FanVisibleID").Value.ToString().Length > 0)
+                    lbi.Content = fan.Element("FanDisplayName").Value.ToString() + " - " + fan.Element("FanVisibleID").Value.ToString();
                 else
-                    lbi.Content = piece.Element("FanDisplayName").Value.ToString();
+                    lbi.Content = fan.Element("FanDisplayName").Value.ToString();
 
-                lbi.Tag = piece.Element("FanInternalID").Value.ToString();
+                lbi.Tag = fan.Element("FanInternalID").Value.ToString();
                 FanListBox.Items.Add(lbi);
             }
 
@@ -427,20 +427,20 @@ namespace PLANT.IQ {
 
                 ExpenseListBox.Items.Clear();
 
-                var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("EXPENSES").Descendants("EXPENSE")
+                var expenses = from p in PLANTIQXDoc.Descendants("Data").Descendants("EXPENSES").Descendants("EXPENSE")
                                orderby p.Element("ExpenseDisplayName").ToString()
                                select p;
 
-                foreach (var piece in comments)
+                foreach (var expense in expenses)
                 {
                     _i++;
                     ListBoxItem lbi = new ListBoxItem();
-                    if (piece.Element("ExpenseVisibleID").Value.ToString().Length > 0)
-                        lbi.Content = piece.Element("ExpenseDisplayName").Value.ToString() + " - " + piece.Element("ExpenseVisibleID").Value.ToString();
+                    if (expense.Element("ExpenseVisibleID").Value.ToString().Length > 0)
+                        lbi.Content = expense.Element("ExpenseDisplayName").Value.ToString() + " - " + expense.Element("ExpenseVisibleID").Value.ToString();
                     else
-                        lbi.Content = piece.Element("ExpenseDisplayName").Value.ToString();
+                        lbi.Content = expense.Element("ExpenseDisplayName").Value.ToString();
 
-                    lbi.Tag = piece.Element("InternalID").Value.ToString();
+                    lbi.Tag = expense.Element("InternalID").Value.ToString();
                     ExpenseListBox.Items.Add(lbi);
                 }
 
@@ -477,20 +477,20 @@ namespace PLANT.IQ {
 
                 IncomeListBox.Items.Clear();
 
-                var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME")
+                var incomes = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME")
                                orderby p.Element("IncomeDisplayName").ToString()
                                select p;
 
-                foreach (var piece in comments)
+                foreach (var income in incomes)
                 {
                     _i++;
                     ListBoxItem lbi = new ListBoxItem();
-                    if (piece.Element("IncomeVisibleID").Value.ToString().Length > 0)
-                        lbi.Content = piece.Element("IncomeDisplayName").Value.ToString() + " - " + piece.Element("IncomeVisibleID").Value.ToString();
+                    if (income.Element("IncomeVisibleID").Value.ToString().Length > 0)
+                        lbi.Content = income.Element("IncomeDisplayName").Value.ToString() + " - " + income.Element("IncomeVisibleID").Value.ToString();
                     else
-                        lbi.Content = piece.Element("IncomeDisplayName").Value.ToString();
+                        lbi.Content = income.Element("IncomeDisplayName").Value.ToString();
 
-                    lbi.Tag = piece.Element("InternalID").Value.ToString();
+                    lbi.Tag = income.Element("InternalID").Value.ToString();
                     IncomeListBox.Items.Add(lbi);
                 }
 
@@ -527,20 +527,20 @@ namespace PLANT.IQ {
 
                 NotesListBox.Items.Clear();
 
-                var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("NOTES").Descendants("NOTE")
+                var notes = from p in PLANTIQXDoc.Descendants("Data").Descendants("NOTES").Descendants("NOTE")
                                orderby p.Element("NoteDisplayName").ToString()
                                select p;
 
-                foreach (var piece in comments)
+                foreach (var note in notes)
                 {
                     _i++;
                     ListBoxItem lbi = new ListBoxItem();
-                    if (piece.Element("NoteVisibleID").Value.ToString().Length > 0)
-                        lbi.Content = piece.Element("NoteDisplayName").Value.ToString() + " - " + piece.Element("NoteVisibleID").Value.ToString();
+                    if (note.Element("NoteVisibleID").Value.ToString().Length > 0)
+                        lbi.Content = note.Element("NoteDisplayName").Value.ToString() + " - " + note.Element("NoteVisibleID").Value.ToString();
                     else
-                        lbi.Content = piece.Element("NoteDisplayName").Value.ToString();
+                        lbi.Content = note.Element("NoteDisplayName").Value.ToString();
 
-                    lbi.Tag = piece.Element("InternalID").Value.ToString();
+                    lbi.Tag = note.Element("InternalID").Value.ToString();
                     NotesListBox.Items.Add(lbi);
                 }
 
@@ -575,20 +575,20 @@ namespace PLANT.IQ {
 
             BulbListBox.Items.Clear();
 
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
+            var bulbs = from p in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
                             orderby p.Element("BulbDisplayName").ToString()
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var bulb in bulbs)
             {
                 _i++;
                 ListBoxItem lbi = new ListBoxItem();
-                if (piece.Element("BulbVisibleID").Value.ToString().Length > 0)
-                    lbi.Content = piece.Element("BulbDisplayName").Value.ToString() + " - " + piece.Element("BulbVisibleID").Value.ToString();
+                if (bulb.Element("BulbVisibleID").Value.ToString().Length > 0)
+                    lbi.Content = bulb.Element("BulbDisplayName").Value.ToString() + " - " + bulb.Element("BulbVisibleID").Value.ToString();
                 else
-                    lbi.Content = piece.Element("BulbDisplayName").Value.ToString();
+                    lbi.Content = bulb.Element("BulbDisplayName").Value.ToString();
 
-                lbi.Tag = piece.Element("BulbInternalID").Value.ToString();
+                lbi.Tag = bulb.Element("BulbInternalID").Value.ToString();
                 BulbListBox.Items.Add(lbi);
             }
 
@@ -609,19 +609,19 @@ namespace PLANT.IQ {
         void LoadUserOptionsXML()
         {
 
-            var comments = from p in PLANTIQXDoc.Descendants("Data")
+            var dataElements = from p in PLANTIQXDoc.Descendants("Data")
                            select p;
 
-            foreach (var piece in comments)
+            foreach (var data in dataElements)
             {
-                string _val = piece.Element("AutoTrack").Value.ToString();
+                string _val = data.Element("AutoTrack").Value.ToString();
                 // This is a case-sensitive match on "True", unlike the Convert.ToBoolean reads of
                 // the other options. A start date that fails to parse leaves the picker unchanged.
                 if (_val == "True")
                 {
                     try
                     {
-                        RoomStartTrackingDatePicker.SelectedDate = Convert.ToDateTime(piece.Element("AutoTrackStartDate").Value.ToString());
+                        RoomStartTrackingDatePicker.SelectedDate = Convert.ToDateTime(data.Element("AutoTrackStartDate").Value.ToString());
                     }
                     catch
                     {
@@ -634,13 +634,13 @@ namespace PLANT.IQ {
             LastReadingTextBox.Text = PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value.ToString();
             GraphDataPathTextBox.Text = PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastGraphSensorLoad").Value.ToString();
 
-            var comments2 = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents")
+            var plantsAutoEvents = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PlantsAutoEvents")
                             select p;
 
-            foreach (var piece in comments2)
+            foreach (var option in plantsAutoEvents)
             {
                 // Anything other than exactly "True" clears the box.
-                if (piece.Value.ToString() == "True")
+                if (option.Value.ToString() == "True")
                 {
                     OptionsPlantsAutoEventsCheckBox.IsChecked = true;
                 }
@@ -651,12 +651,12 @@ namespace PLANT.IQ {
 
             }
 
-            var comments3 = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents")
+            var populateDefaultEvents = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("PopulateDefaultEvents")
                             select p;
 
-            foreach (var piece in comments3)
+            foreach (var option in populateDefaultEvents)
             {
-                if (piece.Value.ToString() == "True")
+                if (option.Value.ToString() == "True")
                 {
                     OptionsDefaultEventsCheckBox.IsChecked = true;
                 }
@@ -667,17 +667,17 @@ namespace PLANT.IQ {
 
             }
 
-            var comments4 = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents")
+            var defaultEvents = from p in PLANTIQXDoc.Descendants("Data").Descendants("UserOptions").Descendants("DefaultEvents")
                             select p;
 
-            foreach (var piece in comments4)
+            foreach (var option in defaultEvents)
             {
 
                 try
                 {
 
-                    OptionsDefaultEventsTextBox.Text = piece.Value.ToString();
-                    string input = piece.Value.ToString();
+                    OptionsDefaultEventsTextBox.Text = option.Value.ToString();
+                    string input = option.Value.ToString();
                     // Default events are stored as "name:type" pairs separated by commas. For
                     // example, "Water:Feed,Flip:Light" adds the names Water and Flip and the types
                     // Feed and Light. Pieces are not trimmed, so "A:B, C:D" adds " C".
@@ -711,17 +711,17 @@ namespace PLANT.IQ {
             bool isDupe = false;
 
             // The plant is the one the event is for, matched on its InternalID.
-            var comments = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
+            var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                            where p.Element("InternalID").Value.ToString() == iPlantInternalID
                            select p;
-            foreach (var p in comments)
+            foreach (var p in plants)
             {
-                foreach (var piece in p.Elements("Events").Elements("event"))
+                foreach (var ev in p.Elements("Events").Elements("event"))
                 {
                     // Name and date are compared as exact strings, so the same day written in a
                     // different format does not count as a duplicate. Any single match makes the
                     // result true.
-                    if (piece.Element("DisplayName").Value.ToString() == iDisplayName && piece.Element("Date").Value.ToString() == iDate)
+                    if (ev.Element("DisplayName").Value.ToString() == iDisplayName && ev.Element("Date").Value.ToString() == iDate)
                     {
                         isDupe = true;
                     }
