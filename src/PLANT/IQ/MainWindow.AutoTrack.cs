@@ -96,12 +96,12 @@ namespace PLANT.IQ
                             BallastHoursBefore = 0;
                         }
 
-                        double Ballasthours = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
+                        double BallastRoomHoursPerDay = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
-                        double TmpBalastHoursUsed = TrackingDays * Ballasthours;
+                        double TmpBallastHoursUsed = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
-                        double BallastInRoomInternalID = TmpBalastHoursUsed + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (BallastInRoomInternalID).ToString();
+                        double NewBallastHoursUsed = TmpBallastHoursUsed + BallastHoursBefore;
+                        el.Element("BallastTotalHoursUsed").Value = (NewBallastHoursUsed).ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -114,10 +114,10 @@ namespace PLANT.IQ
                         {
                             if ((Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true))
                             {
-                                string bs = elb.Element("BulbInBallastInternalID").Value.ToString();
-                                string el2 = el.Element("BallastInternalID").Value.ToString();
+                                string bulbBallastID = elb.Element("BulbInBallastInternalID").Value.ToString();
+                                string ballastID = el.Element("BallastInternalID").Value.ToString();
 
-                                if (bs == el2)
+                                if (bulbBallastID == ballastID)
                                 {
                                     double bulbBefore = 0;
 
@@ -134,7 +134,7 @@ namespace PLANT.IQ
                                     // added to the bulb's own previous total; the ballast's old
                                     // total does not carry over. With 54 hours added, a bulb at
                                     // 100 becomes 154.
-                                    double TmpBulbHoursUsed = TmpBalastHoursUsed + bulbBefore;
+                                    double TmpBulbHoursUsed = TmpBallastHoursUsed + bulbBefore;
 
                                     elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
                                 }
@@ -146,14 +146,14 @@ namespace PLANT.IQ
                 }
 
 
-                IEnumerable<XElement> allPlantRooms =
+                IEnumerable<XElement> dataElements =
                   from el in PLANTIQXDoc.Descendants("Data")
                   select el;
 
                 // Runs on the Data element itself: AutoTrack becomes "True" and the stored start
                 // date is emptied. A Data element without either child throws
                 // NullReferenceException here.
-                foreach (var el in allPlantRooms)
+                foreach (var el in dataElements)
                 {
                     el.Element("AutoTrack").Value = "True";
                     el.Element("AutoTrackStartDate").Value = ("");
@@ -206,11 +206,11 @@ namespace PLANT.IQ
         private void SaveStartDateButton_Click(object sender, RoutedEventArgs e)
         {
             // this is for when you start the automatic tracking and have previous recorded data.
-            IEnumerable<XElement> plntrms =
+            IEnumerable<XElement> dataElements =
             from el in PLANTIQXDoc.Descendants("Data")
             select el;
 
-            foreach (XElement el in plntrms)
+            foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
                 XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");

@@ -24,8 +24,8 @@ namespace PLANT.IQ
         {
             if (BulbDisplayNameTextBox.Text.Length > 0)
             {
-                string BIBVID = "";
-                string BIBIID = "";
+                string bulbBallastVisibleID = "";
+                string bulbBallastInternalID = "";
 
                 ListBoxItem lbi;
 
@@ -34,13 +34,13 @@ namespace PLANT.IQ
                     // A null or non-ListBoxItem selection throws here, and the bulb is stored with
                     // no ballast (empty IDs).
                     lbi = (ListBoxItem)BulbInBallastComboBox.SelectedItem;
-                    BIBVID = lbi.Content.ToString();
-                    BIBIID = lbi.Tag.ToString();
+                    bulbBallastVisibleID = lbi.Content.ToString();
+                    bulbBallastInternalID = lbi.Tag.ToString();
                 }
                 catch
                 {
-                    BIBVID = "";
-                    BIBIID = "";
+                    bulbBallastVisibleID = "";
+                    bulbBallastInternalID = "";
                 }
                 int recordsaffected = 0;
                 try
@@ -66,8 +66,8 @@ namespace PLANT.IQ
                         // The key is overwritten from the form, so later lookups match on
                         // BulbInternalID.Text rather than the old list item's Tag.
                         Record.Element("BulbInternalID").Value = BulbInternalID.Text;
-                        Record.Element("BulbInBallastVisibleID").Value = BIBVID;
-                        Record.Element("BulbInBallastInternalID").Value = BIBIID;
+                        Record.Element("BulbInBallastVisibleID").Value = bulbBallastVisibleID;
+                        Record.Element("BulbInBallastInternalID").Value = bulbBallastInternalID;
                         Record.Element("BulbWattage").Value = BulbWattage.Text;
                         Record.Element("BulbAutoAge").Value = BulbAutoAge.IsChecked.ToString();
                         // When the data-file check is on and the lock is not current, the edit
@@ -103,8 +103,8 @@ namespace PLANT.IQ
                         new XElement("BulbPurchasedDate", BulbDatePurchasedDatePicker.Text),
                         new XElement("BulbDisplayName", BulbDisplayNameTextBox.Text),
                         new XElement("BulbVisibleID", BulbVisibleIDTextBox.Text),
-                        new XElement("BulbInBallastVisibleID", BIBVID),
-                        new XElement("BulbInBallastInternalID", BIBIID),
+                        new XElement("BulbInBallastVisibleID", bulbBallastVisibleID),
+                        new XElement("BulbInBallastInternalID", bulbBallastInternalID),
                         new XElement("BulbInternalID", BulbInternalID.Text),
                         new XElement("BulbWattage", BulbWattage.Text),
                         new XElement("BulbAutoAge", BulbAutoAge.IsChecked.ToString())));
@@ -159,8 +159,8 @@ namespace PLANT.IQ
                 {
                     BallastInRoomListBox.SelectedIndex = 0;
                 }
-                string BIRVID = "";
-                string BIRIID = "";
+                string ballastRoomVisibleID = "";
+                string ballastRoomInternalID = "";
 
                 ListBoxItem lbi;
 
@@ -169,13 +169,13 @@ namespace PLANT.IQ
                     // If there is still no usable room item, the ballast is saved with empty room
                     // IDs.
                     lbi = (ListBoxItem)BallastInRoomListBox.SelectedItem;
-                    BIRVID = lbi.Content.ToString();
-                    BIRIID = lbi.Tag.ToString();
+                    ballastRoomVisibleID = lbi.Content.ToString();
+                    ballastRoomInternalID = lbi.Tag.ToString();
                 }
                 catch
                 {
-                    BIRVID = "";
-                    BIRIID = "";
+                    ballastRoomVisibleID = "";
+                    ballastRoomInternalID = "";
                 }
                 int recordsaffected = 0;
                 try
@@ -196,8 +196,8 @@ namespace PLANT.IQ
                         Record.Element("BallastPurchasedDate").Value = BallastDatePurchased.Text;
                         Record.Element("BallastDisplayName").Value = BallastDisplayName.Text;
                         Record.Element("BallastVisibleID").Value = BallastVisibleIDTextBox.Text;
-                        Record.Element("BallastInRoomVisibleID").Value = BIRVID;
-                        Record.Element("BallastInRoomInternalID").Value = BIRIID;
+                        Record.Element("BallastInRoomVisibleID").Value = ballastRoomVisibleID;
+                        Record.Element("BallastInRoomInternalID").Value = ballastRoomInternalID;
                         Record.Element("BallastWattage").Value = BallastTotalWattage.Text;
                         Record.Element("BallastAutoAge").Value = BallastAutoAgeCheckBox.IsChecked.ToString();
                         if (CheckDataFileCheckBox.IsChecked == true)
@@ -230,8 +230,8 @@ namespace PLANT.IQ
                         new XElement("BallastDisplayName", BallastDisplayName.Text),
                         new XElement("BallastVisibleID", BallastVisibleIDTextBox.Text),
                         new XElement("BallastInternalID", Guid.NewGuid()),
-                        new XElement("BallastInRoomVisibleID", BIRVID),
-                        new XElement("BallastInRoomInternalID", BIRIID),
+                        new XElement("BallastInRoomVisibleID", ballastRoomVisibleID),
+                        new XElement("BallastInRoomInternalID", ballastRoomInternalID),
                         new XElement("BallastWattage", BallastTotalWattage.Text),
                         new XElement("BallastAutoAge", BallastAutoAgeCheckBox.IsChecked.ToString())));
 
@@ -374,8 +374,8 @@ namespace PLANT.IQ
                 {
                     // A trailing backslash is trimmed so the file path gets a single separator.
                     // For example, "X:\Base\" becomes "X:\Base\PLANT.IQ.XML".
-                    string lastik = idir.Substring(idir.Length - 1, 1);
-                    if (lastik == "\\")
+                    string lastChar = idir.Substring(idir.Length - 1, 1);
+                    if (lastChar == "\\")
                     {
                         idir = idir.Substring(0, idir.Length - 1);
                     }

@@ -43,22 +43,22 @@ namespace PLANT.IQ
 					Guid PlantGuid = Guid.NewGuid();
 					String CloneInternalIDValue = PlantGuid.ToString();
 					ComboBoxItem mycomboboxitem = new ComboBoxItem();
-					String SelectedMotherPlantInteralId;
+					String SelectedMotherPlantInternalId;
 					// When nothing is selected, SelectedItem is null and reading Tag throws. The
 					// catch turns that into "" for "no mother". Father and room below follow the
 					// same pattern.
 					try {
 					    mycomboboxitem = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
-                        SelectedMotherPlantInteralId = mycomboboxitem.Tag.ToString();
+                        SelectedMotherPlantInternalId = mycomboboxitem.Tag.ToString();
 					} catch {
-					    SelectedMotherPlantInteralId = "";
+					    SelectedMotherPlantInternalId = "";
 					}
-					String SelectedFatherPlantInteralId;
+					String SelectedFatherPlantInternalId;
 					try {
                     	mycomboboxitem = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                        SelectedFatherPlantInteralId = mycomboboxitem.Tag.ToString();
+                        SelectedFatherPlantInternalId = mycomboboxitem.Tag.ToString();
 					} catch {
-					    SelectedFatherPlantInteralId = "";
+					    SelectedFatherPlantInternalId = "";
 					}
 					// Quantity is "1" unless grouping is ticked. In that case the group text box
 					// is stored as typed, without checking it.
@@ -132,8 +132,8 @@ namespace PLANT.IQ
                     new XElement("AdvertisedHeight", txtAdvertisedHeight.Text),
                     new XElement("AdvertisedFloweringTime", txtAdvertisedFloweringTime.Text),
                     new XElement("IndicaSativa", txtIndicaSativa.Text),
-                    new XElement("MotherPlantID", SelectedMotherPlantInteralId),
-                    new XElement("FatherPlantID", SelectedFatherPlantInteralId),
+                    new XElement("MotherPlantID", SelectedMotherPlantInternalId),
+                    new XElement("FatherPlantID", SelectedFatherPlantInternalId),
                     new XElement("Quantity", NumberOfGroups),
                     new XElement("CurrentPhase", CopyPhaseComboBox.Text),
                     new XElement("Female", FemaleCheckBox.IsChecked.ToString()),
@@ -230,7 +230,7 @@ namespace PLANT.IQ
 							String GetDisplayName;
 							String GetEventNotes;
 							String GetDate;
-							String GetType;
+							String GetEventType;
 							foreach (XElement el in plantlist)
 							{
 								geteventlist = from g in el.Elements("Events").Elements("event") select g;
@@ -243,15 +243,15 @@ namespace PLANT.IQ
 									GetDisplayName = elem.Element("DisplayName").Value.ToString();
 									GetEventNotes = elem.Element("Notes").Value.ToString();
 									GetDate = elem.Element("Date").Value.ToString();
-									GetType = elem.Element("Type").Value.ToString();
+									GetEventType = elem.Element("Type").Value.ToString();
 									String CloneIntlID = CloneInternalIDValue.ToString();
 									String CloneDisplayName = GetDisplayName.ToString();
-									String CloneEvntNotes = GetEventNotes.ToString();
+									String CloneEventNotes = GetEventNotes.ToString();
 									String CloneDate = GetDate.ToString();
 									Guid CloneGuid = Guid.NewGuid();
 									String CloneEventInternalID = CloneGuid.ToString();
-									String CloneType = GetType;
-									PlantsAddEventsByPlantID(CloneIntlID, CloneDisplayName, CloneEvntNotes, CloneDate, CloneEventInternalID, CloneType);
+									String CloneType = GetEventType;
+									PlantsAddEventsByPlantID(CloneIntlID, CloneDisplayName, CloneEventNotes, CloneDate, CloneEventInternalID, CloneType);
 								}
 							}
 						}

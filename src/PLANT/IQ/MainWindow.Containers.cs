@@ -47,25 +47,25 @@ namespace PLANT.IQ
                         ListBoxItem lbi = (ListBoxItem)ContainerListBox.SelectedItem;
 
 
-                        var xlist = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                        var containers = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                                     where p.Element("ContainerInternalID").Value.ToString() == lbi.Tag.ToString()
                                     select p;
 
                         // Container IDs are GUIDs, so at most one element is expected; each match
                         // would trigger its own save.
-                        foreach (var xp in xlist)
+                        foreach (var container in containers)
                         {
                             NumberUpdated = NumberUpdated + 1;
-                            xp.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
-                            xp.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
-                            xp.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
-                            xp.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
-                            xp.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
-                            xp.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
-                            xp.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
-                            xp.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
+                            container.Element("ContainerDisplayName").Value = ContainerDisplayNameTextBox.Text;
+                            container.Element("ContainerContainerSize").Value = ContainerSizeTextBox.Text;
+                            container.Element("ContainerMediumType").Value = ContainerMediumTypeCombo.Text;
+                            container.Element("ContainerVisibleID").Value = ContainerVisibleIDTextBox.Text;
+                            container.Element("ContainerQuantity").Value = ContainerQuantityTextBox.Text;
+                            container.Element("ContainerLastFlush").Value = ContainerLastFlushTextBox.SelectedDate.ToString();
+                            container.Element("ContainerLastFeeding").Value = ContainerLastFeedingTextBox.SelectedDate.ToString();
+                            container.Element("ContainerInUse").Value = ContainerInUseCheckBox.IsChecked.ToString();
                             ListBoxItem lbi2 = (ListBoxItem)ContainerContainsPlantCombo.SelectedItem;
-                            xp.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
+                            container.Element("ContainerContainsPlant").Value = lbi2.Tag.ToString();
 
 
                             // When syncing is on and the lock is no longer ours, neither file is
@@ -274,23 +274,23 @@ namespace PLANT.IQ
                 ContainerDeleteButton.IsEnabled = true;
                 ContainerSaveButton.IsEnabled = true;
 
-                var xlist = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
+                var containers = from p in PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                             where p.Element("ContainerInternalID").Value.ToString() == lbi.Tag.ToString()
                             select p;
-                foreach (var xp in xlist)
+                foreach (var container in containers)
                 {
-                    ContainerInternalIDTextBox.Text = xp.Element("ContainerInternalID").Value;
-                    ContainerDisplayNameTextBox.Text = xp.Element("ContainerDisplayName").Value;
-                    ContainerSizeTextBox.Text = xp.Element("ContainerContainerSize").Value;
-                    ContainerMediumTypeCombo.Text = xp.Element("ContainerMediumType").Value;
-                    ContainerVisibleIDTextBox.Text = xp.Element("ContainerVisibleID").Value;
-                    ContainerQuantityTextBox.Text = xp.Element("ContainerQuantity").Value;
+                    ContainerInternalIDTextBox.Text = container.Element("ContainerInternalID").Value;
+                    ContainerDisplayNameTextBox.Text = container.Element("ContainerDisplayName").Value;
+                    ContainerSizeTextBox.Text = container.Element("ContainerContainerSize").Value;
+                    ContainerMediumTypeCombo.Text = container.Element("ContainerMediumType").Value;
+                    ContainerVisibleIDTextBox.Text = container.Element("ContainerVisibleID").Value;
+                    ContainerQuantityTextBox.Text = container.Element("ContainerQuantity").Value;
 
                     try
                     {
                         // An empty or unparsable stored date throws, and the picker is left
                         // blank rather than keeping the previous container's date.
-                        ContainerLastFlushTextBox.SelectedDate = Convert.ToDateTime(xp.Element("ContainerLastFlush").Value.ToString());
+                        ContainerLastFlushTextBox.SelectedDate = Convert.ToDateTime(container.Element("ContainerLastFlush").Value.ToString());
                     }
                     catch
                     {
@@ -299,7 +299,7 @@ namespace PLANT.IQ
 
                     try
                     {
-                        ContainerLastFeedingTextBox.SelectedDate = Convert.ToDateTime(xp.Element("ContainerLastFeeding").Value.ToString());
+                        ContainerLastFeedingTextBox.SelectedDate = Convert.ToDateTime(container.Element("ContainerLastFeeding").Value.ToString());
                     }
                     catch
                     {
@@ -312,9 +312,9 @@ namespace PLANT.IQ
 
 
                     // Expects the "True" or "False" text that bool?.ToString wrote on save.
-                    ContainerInUseCheckBox.IsChecked = Convert.ToBoolean(xp.Element("ContainerInUse").Value.ToString());
+                    ContainerInUseCheckBox.IsChecked = Convert.ToBoolean(container.Element("ContainerInUse").Value.ToString());
 
-                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(xp.Element("ContainerContainsPlant").Value.ToString());
+                    ContainerContainsPlantCombo.SelectedIndex = ContainerPlantIndex(container.Element("ContainerContainsPlant").Value.ToString());
 
 
                 }
@@ -349,12 +349,12 @@ namespace PLANT.IQ
             string ReturnValue = string.Empty;
 
 
-            var xlist = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
+            var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                         where p.Element("InternalID").Value.ToString() == internalID
                         select p;
-            foreach (var xp in xlist)
+            foreach (var plant in plants)
             {
-                ReturnValue = xp.Element("DisplayName").Value.ToString() + " - " + xp.Element("VisibleID").Value.ToString();
+                ReturnValue = plant.Element("DisplayName").Value.ToString() + " - " + plant.Element("VisibleID").Value.ToString();
             }
 
 

@@ -45,7 +45,7 @@ namespace PLANT.IQ
                 foreach (string file in files)
                 {
                     {
-                        var dontuse = file;
+                        var fileName = file;
                         if (file.Contains('\\'))
                         {
                             string[] stringSeparators = new string[] { "\\" };
@@ -54,11 +54,11 @@ namespace PLANT.IQ
                             // relative path for opening the file later.
                             string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
                             int num = nametemp.Length;
-                            dontuse = nametemp[num - 1];
+                            fileName = nametemp[num - 1];
                         }
 
                         ListBoxItem LBI = new ListBoxItem();
-                        LBI.Content = dontuse;
+                        LBI.Content = fileName;
                         LBI.Tag = file;
                         PictureListBox.Items.Add(LBI);
                     }
@@ -74,17 +74,17 @@ namespace PLANT.IQ
                     foreach (var file in vfiles)
                     {
                         {
-                            var dontuse = file;
+                            var fileName = file;
                             if (file.Contains('\\'))
                             {
                                 string[] stringSeparators = new string[] { "\\" };
                                 string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
                                 int num = nametemp.Length;
-                                dontuse = nametemp[num - 1];
+                                fileName = nametemp[num - 1];
                             }
 
                             ListBoxItem LBI = new ListBoxItem();
-                            LBI.Content = dontuse;
+                            LBI.Content = fileName;
                             LBI.Tag = file;
                             VideosListBox.Items.Add(LBI);
                         }
@@ -140,29 +140,29 @@ namespace PLANT.IQ
                     // Two separate items are built with the same content and tag because a WPF
                     // element can belong to only one parent. One ListBoxItem cannot sit in both
                     // combos.
-                    var withBlock = new ListBoxItem();
-                    withBlock.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
-                    withBlock.Tag = p.Element("InternalID").Value.ToString();
-                    PlantReportPlantCombo.Items.Add(withBlock);
+                    var item = new ListBoxItem();
+                    item.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
+                    item.Tag = p.Element("InternalID").Value.ToString();
+                    PlantReportPlantCombo.Items.Add(item);
                 }
 
                 {
-                    var withBlock = new ListBoxItem();
-                    withBlock.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
-                    withBlock.Tag = p.Element("InternalID").Value.ToString();
-                    ContainerContainsPlantCombo.Items.Add(withBlock);
+                    var item = new ListBoxItem();
+                    item.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
+                    item.Tag = p.Element("InternalID").Value.ToString();
+                    ContainerContainsPlantCombo.Items.Add(item);
                 }
             }
         }
 
         private void LoadHOMEResevoirXML()
         {
-            var plant =
+            var reservoirs =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in reservoirs)
             {
                 try
                 {
@@ -191,12 +191,12 @@ namespace PLANT.IQ
 
         private void LoadHOMEContainerXML()
         {
-            var plant =
+            var containers =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in containers)
             {
                 try
                 {
@@ -358,31 +358,31 @@ namespace PLANT.IQ
                     }
                 }
 
-                bool dDate = true;
+                bool daysSince = true;
                 // Only an explicit check switches to days-until-target. Unchecked or indeterminate
                 // keeps days-since.
                 if (UseTargetDateCheckBox.IsChecked == true)
                 {
-                    dDate = false;
+                    daysSince = false;
                 }
 
                 // Seeds, Clones and Veg all write to HOMEPlantsTextBlock. Flowering and Harvest
                 // have their own boxes. Each block appends to the existing text.
                 if (p.Element("CurrentPhase").Value.ToString() == "Seeds")
                 {
-                    if (dDate == true)
+                    if (daysSince == true)
                     {
-                        string ver = p.Element("GermedOn").Value.ToString();
+                        string date = p.Element("GermedOn").Value.ToString();
                         // An empty date skips the line for this plant.
-                        if (ver.Length > 0)
+                        if (date.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("GermedOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been germinated \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("TargetDate").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -403,18 +403,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Flowering")
                 {
-                    if (dDate == true)
+                    if (daysSince == true)
                     {
-                        string ver = p.Element("FloweredOn").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("FloweredOn").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("FloweredOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been flowering \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("TargetDate").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -423,18 +423,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Clones")
                 {
-                    if (dDate == true)
+                    if (daysSince == true)
                     {
-                        string ver = p.Element("DateCloned").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("DateCloned").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateCloned").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been cloned \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("TargetDate").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -443,7 +443,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Veg")
                 {
-                    if (dDate == true)
+                    if (daysSince == true)
                     {
                         // Veg has no length check. A missing or unparsable VeggedOn is swallowed
                         // here and no line is written.
@@ -457,8 +457,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("TargetDate").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -467,7 +467,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Harvest")
                 {
-                    if (dDate == true)
+                    if (daysSince == true)
                     {
                         // The curing date wins when it yields a line. If CuringOn is missing,
                         // empty or unparsable, the plant is reported as drying from HarvestedOn
@@ -495,8 +495,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string date = p.Element("TargetDate").Value.ToString();
+                        if (date.Length > 0)
                         {
                             HOMEharvestTextBox.Text = HOMEharvestTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -612,13 +612,13 @@ namespace PLANT.IQ
         private void LoadNutrientsXML()
         {
             NutrientsListBox.Items.Clear();
-            var plant =
+            var nutrients =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                 orderby p.Element("DisplayName").ToString()
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in nutrients)
             {
                 var LBI = new ListBoxItem();
                 // The visible suffix comes from ID, while the tag uses InternalID. These are two
@@ -632,13 +632,13 @@ namespace PLANT.IQ
         private void LoadReservoirXML()
         {
             ReservoirListBox.Items.Clear();
-            var plant =
+            var reservoirs =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                 orderby p.Element("DisplayName").ToString()
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in reservoirs)
             {
                 var LBI = new ListBoxItem();
                 // The " - " suffix is left off when ResVisibleID is empty, so a reservoir without

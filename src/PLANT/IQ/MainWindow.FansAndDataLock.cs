@@ -62,23 +62,23 @@ namespace PLANT.IQ
 
                     // The document is saved once per matching FAN. Internal IDs are expected to be
                     // unique, so normally this happens once.
-                    foreach (var myPlant in from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+                    foreach (var fan in from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                                             where p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                                             select p)
                     {
                         foundit++;
-                        myPlant.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
-                        myPlant.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
+                        fan.Element("FanInUse").Value = FanInUseCheckBox.IsChecked.ToString();
+                        fan.Element("FanTotalHoursUsed").Value = FanTotalHoursTextBox.Text;
                         // The date is stored as the picker's display text, so its format follows
                         // the picker's format and culture.
-                        myPlant.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
-                        myPlant.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
-                        myPlant.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
-                        myPlant.Element("FanInRoomVisibleID").Value = RoomVisibleID;
-                        myPlant.Element("FanInRoomInternalID").Value = RoomInternalID;
-                        myPlant.Element("FanCFM").Value = FanCFMTextBox.Text;
+                        fan.Element("FanPurchasedDate").Value = FanDatePurchasedDatePicker.Text;
+                        fan.Element("FanDisplayName").Value = FanDisplayNameTextBox.Text;
+                        fan.Element("FanVisibleID").Value = FanVisibleIDTextBox.Text;
+                        fan.Element("FanInRoomVisibleID").Value = RoomVisibleID;
+                        fan.Element("FanInRoomInternalID").Value = RoomInternalID;
+                        fan.Element("FanCFM").Value = FanCFMTextBox.Text;
                         // Saving always turns FanAutoAge off for this fan.
-                        myPlant.Element("FanAutoAge").Value = "False";
+                        fan.Element("FanAutoAge").Value = "False";
 
                         if (CheckDataFileCheckBox.IsChecked == true)
                         {
@@ -158,11 +158,11 @@ namespace PLANT.IQ
 
                 // ToList collects the matches first, so Remove does not disturb the query being
                 // enumerated.
-                foreach (var plant in (from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+                foreach (var fan in (from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                                       where p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                                       select p).ToList())
                 {
-                    plant.Remove();
+                    fan.Remove();
                 }
 
                 // The row and the XML element are removed before the lock check. If the check
@@ -204,20 +204,20 @@ namespace PLANT.IQ
 
                 ListBoxItem lbi = (ListBoxItem)FanListBox.SelectedItem; ;
                 // If several FAN elements share the ID, the last one's values stay in the boxes.
-                foreach (var plant in from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
+                foreach (var fan in from p in PLANTIQXDoc.Descendants("Data").Descendants("FANS").Descendants("FAN")
                                       where p.Element("FanInternalID").Value.ToString() == lbi.Tag.ToString()
                                       select p)
                 {
                     // Convert.ToBoolean accepts only "True" or "False", ignoring case and
                     // surrounding spaces. An empty FanInUse value throws here.
-                    FanInUseCheckBox.IsChecked = Convert.ToBoolean(plant.Element("FanInUse").Value.ToString());
-                    FanTotalHoursTextBox.Text = plant.Element("FanTotalHoursUsed").Value.ToString();
-                    FanDisplayNameTextBox.Text = plant.Element("FanDisplayName").Value.ToString();
-                    FanVisibleIDTextBox.Text = plant.Element("FanVisibleID").Value.ToString();
-                    FanDatePurchasedDatePicker.Text = plant.Element("FanPurchasedDate").Value.ToString();
-                    FanInternalIDTextBox.Text = plant.Element("FanInternalID").Value.ToString();
-                    FanInRoom.SelectedIndex = (FanInRoomIndex(plant.Element("FanInRoomInternalID").Value.ToString()));
-                    FanCFMTextBox.Text = plant.Element("FanCFM").Value.ToString();
+                    FanInUseCheckBox.IsChecked = Convert.ToBoolean(fan.Element("FanInUse").Value.ToString());
+                    FanTotalHoursTextBox.Text = fan.Element("FanTotalHoursUsed").Value.ToString();
+                    FanDisplayNameTextBox.Text = fan.Element("FanDisplayName").Value.ToString();
+                    FanVisibleIDTextBox.Text = fan.Element("FanVisibleID").Value.ToString();
+                    FanDatePurchasedDatePicker.Text = fan.Element("FanPurchasedDate").Value.ToString();
+                    FanInternalIDTextBox.Text = fan.Element("FanInternalID").Value.ToString();
+                    FanInRoom.SelectedIndex = (FanInRoomIndex(fan.Element("FanInRoomInternalID").Value.ToString()));
+                    FanCFMTextBox.Text = fan.Element("FanCFM").Value.ToString();
                   
                 }
             }
@@ -350,13 +350,13 @@ namespace PLANT.IQ
                 ListBoxItem lbi = (ListBoxItem)ReservoirListBox.SelectedItem;
                 // With no reservoir selected, lbi is null and the query throws. The catch tells
                 // that the reading was not saved, and LoadResHistoryXML below still runs.
-                foreach (var data in from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                foreach (var reservoir in from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                      where p.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                                        select p)
                 {
                     // The first reading creates the ResEvents container. Later readings are
                     // appended to the first existing ResEvents.
-                    if (data.Elements("ResEvents").Count() != 0)
+                    if (reservoir.Elements("ResEvents").Count() != 0)
                     {
                         // An empty picker stores the current time.
                         DateTime? date = ResDateDatePicker.SelectedDate;
@@ -367,7 +367,7 @@ namespace PLANT.IQ
                         // XElement writes the DateTime in XML round-trip form, unlike the culture
                         // display text used for fan purchase dates. Each reading gets its own new
                         // GUID here.
-                        data.Element("ResEvents").Add(new XElement("ResEvent",
+                        reservoir.Element("ResEvents").Add(new XElement("ResEvent",
                             new XElement("ResHistoryTEMP", ResTempTextBox.Text),
                             new XElement("ResHistoryEC", ResEcTextBox.Text),
                             new XElement("ResHistoryTDS", ResTdsTextBox.Text),
@@ -397,7 +397,7 @@ namespace PLANT.IQ
                         {
                             date = DateTime.Now;
                         }
-                        data.Add(new XElement("ResEvents", new XElement("ResEvent", new XElement("ResHistoryTEMP", ResTempTextBox.Text),
+                        reservoir.Add(new XElement("ResEvents", new XElement("ResEvent", new XElement("ResHistoryTEMP", ResTempTextBox.Text),
                         new XElement("ResHistoryEC", ResEcTextBox.Text),
                         new XElement("ResHistoryTDS", ResTdsTextBox.Text),
                         new XElement("ResHistoryNotes", ResHistoryNotes.Text),
@@ -437,11 +437,11 @@ namespace PLANT.IQ
                 ResevoirEventToAdd o = (ResevoirEventToAdd)ResHistoryGrid.SelectedValue;
                 // The reservoir is matched by ReservoirInternalIDTextBox, not by
                 // ReservoirListBox's selection. The list index only gates entry.
-                foreach (var data in (from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                foreach (var reservoir in (from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                      where p.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                                      select p).ToList())
                 {
-                    foreach (var resEv in (data.Elements("ResEvents")).Elements("ResEvent"))
+                    foreach (var resEv in (reservoir.Elements("ResEvents")).Elements("ResEvent"))
                     {
                         if (o.ResHistoryInternalID.ToString() == resEv.Element("ResHistoryInternalID").Value.ToString())
                         {

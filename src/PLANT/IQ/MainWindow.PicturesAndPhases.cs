@@ -114,20 +114,20 @@ namespace PLANT.IQ {
                         Environment.CurrentDirectory = CurrentApplicationPath;
                         // Keeps the last segment as the file name, e.g. "C:\photos\a.jpg" gives
                         // "a.jpg".
-                        string[] temppath = file.Split('\\');
+                        string[] pathParts = file.Split('\\');
                         string destFile;
-                        string temppath2 = temppath[temppath.Length - 1];
-                        destFile = CurrentApplicationPath + @"\Pictures\" + (txtInternalID.Text) + @"\" + temppath2;
+                        string fileName = pathParts[pathParts.Length - 1];
+                        destFile = CurrentApplicationPath + @"\Pictures\" + (txtInternalID.Text) + @"\" + fileName;
                         // File.Copy does not overwrite, so a name already in this plant's folder
                         // throws, as does a missing Pictures\<InternalID> folder. The catch tells
                         // the user and skips that file, and no list item is added for it.
                         System.IO.File.Copy(file, destFile);
 
                         ListBoxItem TempListBoxItem = new ListBoxItem();
-                        TempListBoxItem.Content = temppath2;
+                        TempListBoxItem.Content = fileName;
                         // Stored relative, unlike destFile, so the entry still resolves if the
                         // application folder moves.
-                        TempListBoxItem.Tag = @"Pictures\" + txtInternalID.Text + "\\" + temppath2;
+                        TempListBoxItem.Tag = @"Pictures\" + txtInternalID.Text + "\\" + fileName;
 
                         PictureListBox.Items.Add(TempListBoxItem);
                     }
@@ -183,11 +183,11 @@ namespace PLANT.IQ {
             // nothing and saves nothing.
             if (this.cmbPromotePhases.Text.Length > 1)
             {
-                System.Collections.IList z = PlantsListBox.SelectedItems;
+                System.Collections.IList selectedItems = PlantsListBox.SelectedItems;
 
-                foreach (Object itms in z)
+                foreach (Object item in selectedItems)
                 {
-                    ListBoxItem lstItem = (ListBoxItem)itms;
+                    ListBoxItem lstItem = (ListBoxItem)item;
                     string hInternalID = lstItem.Tag.ToString();
 
                     ChangePhase(hInternalID, this.cmbPromotePhases.Text);
@@ -222,11 +222,11 @@ namespace PLANT.IQ {
         /// </summary>
         private void ChangePhase(string hInternalID, string hPhase)
         {
-            IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
+            IEnumerable<XElement> plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                                               where p.Element("InternalID").Value.ToString() == hInternalID
                                               select p;
 
-            foreach (XElement p in theResult)
+            foreach (XElement p in plants)
                 p.Element("CurrentPhase").Value = hPhase;
 
         }
@@ -283,13 +283,13 @@ namespace PLANT.IQ {
                     ReservoirDeleteButton.IsEnabled = false;
                 }
 
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                IEnumerable<XElement> reservoirs = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                                   where p.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                                                   select p;
 
                 // Materialized before removing, so Remove does not alter the tree while the lazy
                 // query is still walking it.
-                foreach (XElement p in theResult.ToList<XElement>())
+                foreach (XElement p in reservoirs.ToList<XElement>())
                     p.Remove();
 
                 // The list entry and XML element are removed even when the lock check below blocks
@@ -327,13 +327,13 @@ namespace PLANT.IQ {
                     InRoomResvoirCombo.SelectedIndex = 0;
 
                 Int32 itemcounter = 0;
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                IEnumerable<XElement> reservoirs = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                                   where p.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                                                   select p;
 
                 // Zero matches means the form holds a new reservoir, handled in the else branch
                 // with a fresh GUID.
-                foreach (XElement p in theResult)
+                foreach (XElement p in reservoirs)
                 {
                     itemcounter++;
                     p.Element("DisplayName").Value = ReservoirNameTextBox.Text;
@@ -437,11 +437,11 @@ namespace PLANT.IQ {
                     NutrientsDeleteButton.IsEnabled = false;
                 }
 
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                IEnumerable<XElement> nutrients = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                                                   where p.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                                                   select p;
 
-                foreach (XElement p in theResult.ToList<XElement>())
+                foreach (XElement p in nutrients.ToList<XElement>())
                     p.Remove();
 
                 NutrientsListBox.Items.RemoveAt(NutrientsListBox.SelectedIndex);
@@ -468,13 +468,13 @@ namespace PLANT.IQ {
             if (NutrientNameTextBox.Text.Length > 0)
             {
                 Int32 itemcounter = 0;
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                IEnumerable<XElement> nutrients = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                                                   where p.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                                                   select p;
 
                 // Unlike the reservoir update, InternalID is not rewritten here; it stays as
                 // matched.
-                foreach (XElement p in theResult)
+                foreach (XElement p in nutrients)
                 {
                     itemcounter++;
                     p.Element("DisplayName").Value = NutrientNameTextBox.Text;

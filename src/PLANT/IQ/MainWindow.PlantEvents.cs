@@ -62,11 +62,11 @@ namespace PLANT.IQ
                         string PlantsEventsDateDatepickerText = PlantsEventsDateDatepicker.SelectedDate.ToString();
                         string txtInternalIDText = txtInternalID.Text;
                         string PlantsEventsTypeComboBoxText = PlantsEventsTypeComboBox.Text;
-                        // A room must be selected; with none, pir is null and reading its Tag
+                        // A room must be selected; with none, roomItem is null and reading its Tag
                         // throws when the query is enumerated.
-                        ListBoxItem pir = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
+                        ListBoxItem roomItem = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                         var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                                     where p.Element("InRoomInternalId").Value.ToString() == pir.Tag.ToString()
+                                     where p.Element("InRoomInternalId").Value.ToString() == roomItem.Tag.ToString()
                                      select p;
                         foreach (XElement plant in plants)
                         {
@@ -559,17 +559,17 @@ namespace PLANT.IQ
                         ListBoxItem lbi = (ListBoxItem)PictureListBox.SelectedItem;
                         // The item's Tag holds the picture path relative to
                         // CurrentApplicationPath.
-                        string pickinpath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
+                        string picturePath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
                         System.Windows.Media.Imaging.BitmapImage source = new System.Windows.Media.Imaging.BitmapImage();
                         source.BeginInit();
                         // OnLoad decodes the whole image at EndInit and releases the file, so the
                         // picture is not held open while shown and its folder can still be
                         // deleted.
                         source.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
-                        source.UriSource = new Uri(pickinpath, UriKind.RelativeOrAbsolute);
+                        source.UriSource = new Uri(picturePath, UriKind.RelativeOrAbsolute);
                         source.EndInit();
                         PictureBox.Source = source;
-                        PicturePathTextBlock.Text = pickinpath;
+                        PicturePathTextBlock.Text = picturePath;
                     }
                     catch
                     {

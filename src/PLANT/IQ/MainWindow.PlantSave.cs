@@ -42,9 +42,9 @@ namespace PLANT.IQ
             // end here. The room name and ID are then saved as empty strings.
             try
             {
-                ListBoxItem or = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
-                inRoomName = or.Content.ToString();
-                inRoomID = or.Tag.ToString();
+                ListBoxItem roomItem = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
+                inRoomName = roomItem.Content.ToString();
+                inRoomID = roomItem.Tag.ToString();
             }
             catch
             {
@@ -79,27 +79,27 @@ namespace PLANT.IQ
                     // The parent IDs stored before the writes below, for the auto-event checks.
                     string oldMotherID = (string)plant.Element("MotherPlantID") ?? "";
                     string oldFatherID = (string)plant.Element("FatherPlantID") ?? "";
-                    ComboBoxItem motherID = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
-                    if(motherID!=null)
+                    ComboBoxItem motherItem = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
+                    if(motherItem!=null)
                     {
                         // Setting Value on a missing element throws NullReferenceException. The
                         // catch then appends the element, so records without MotherPlantID gain it
                         // on their first save.
                         try {
-                            plant.Element("MotherPlantID").Value = motherID.Tag.ToString();
+                            plant.Element("MotherPlantID").Value = motherItem.Tag.ToString();
                         }
                         catch {
-                            plant.Add(new XElement("MotherPlantID", motherID.Tag.ToString()));
+                            plant.Add(new XElement("MotherPlantID", motherItem.Tag.ToString()));
                         }     
                     }
-                    ComboBoxItem fatherID = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                    if (fatherID != null)
+                    ComboBoxItem fatherItem = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
+                    if (fatherItem != null)
                     {
                         try {
-                            plant.Element("FatherPlantID").Value = fatherID.Tag.ToString();
+                            plant.Element("FatherPlantID").Value = fatherItem.Tag.ToString();
                         }
                         catch {
-                            plant.Add(new XElement("FatherPlantID", fatherID.Tag.ToString()));
+                            plant.Add(new XElement("FatherPlantID", fatherItem.Tag.ToString()));
                         }     
                     }
                     // These comparisons read the stored values before the assignments further down
@@ -177,7 +177,7 @@ namespace PLANT.IQ
                             }
                         }
                         m = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                        if (fatherID != null)
+                        if (fatherItem != null)
                         {
                             try
                             {
@@ -326,8 +326,8 @@ namespace PLANT.IQ
                     // linking the list entry to the record.
                     Guid g = Guid.NewGuid();
                     string id = g.ToString();
-                    ComboBoxItem motherplantid = new ComboBoxItem();
-                    ComboBoxItem fatherplantid = new ComboBoxItem();
+                    ComboBoxItem motherItem = new ComboBoxItem();
+                    ComboBoxItem fatherItem = new ComboBoxItem();
                     string motherTag;
                     string fatherTag;
 
@@ -335,15 +335,15 @@ namespace PLANT.IQ
                     // throws. The parent is then stored as an empty string, so the new record
                     // always has both parent elements.
                     try {
-                        motherplantid = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
-                        motherTag = motherplantid.Tag.ToString();
+                        motherItem = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
+                        motherTag = motherItem.Tag.ToString();
                     }
                     catch {
                         motherTag = "";
                     }
                     try {
-                        fatherplantid = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                        fatherTag = fatherplantid.Tag.ToString();
+                        fatherItem = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
+                        fatherTag = fatherItem.Tag.ToString();
                     }
                     catch {
                         fatherTag = "";
@@ -537,7 +537,7 @@ namespace PLANT.IQ
                             { }
                         }
                         m = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                        if (fatherplantid != null)
+                        if (fatherItem != null)
                         {
                             try
                             {             

@@ -348,11 +348,11 @@ namespace PLANT.IQ
         /// </summary>
         private void CrashButton_Click(object sender, RoutedEventArgs e)
         {
-            IEnumerable<XElement> rms =
+            IEnumerable<XElement> rooms =
             from rs in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
             select rs;
 
-            foreach (var el in rms)
+            foreach (var el in rooms)
             {
                 el.Element("IWannaDie").Value.ToString();
             }

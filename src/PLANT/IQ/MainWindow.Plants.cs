@@ -61,14 +61,14 @@ namespace PLANT.IQ
         {
             if (PlantReportPlantCombo.SelectedIndex != -1)
             {
-                ListBoxItem OplantChoice = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
+                ListBoxItem selectedPlant = (ListBoxItem)PlantReportPlantCombo.SelectedItem;
 
-                IEnumerable<XElement> preports =
+                IEnumerable<XElement> plants =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where el.Element("InternalID").Value.ToString() == OplantChoice.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == selectedPlant.Tag.ToString()
                     select el;
 
-                foreach (XElement el in preports)
+                foreach (XElement el in plants)
                 {
                     PlantReportInternalID.Text = el.Element("InternalID").Value.ToString();
                     PlantReportStartedFloweringTextblock.Text = GetPlantReportDate(el, "FloweredOn");

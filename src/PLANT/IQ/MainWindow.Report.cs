@@ -33,21 +33,21 @@ namespace PLANT.IQ
 
                 // The combo's items are expected to be ListBoxItems whose Tag holds the plant's
                 // InternalID and whose Content is the name shown in the report title.
-                ListBoxItem OplantChoice = (ListBoxItem)this.PlantReportPlantCombo.SelectedItem;
+                ListBoxItem selectedPlant = (ListBoxItem)this.PlantReportPlantCombo.SelectedItem;
 
                 List<KeyValuePair<DateTime, decimal>> PlantPoints = new List<KeyValuePair<DateTime, decimal>>();
 
                 // Plants are matched on InternalID against the Tag of the chosen item. Each
                 // matching plant gets its own document and its own save dialog. If no plant
                 // matches, the click does nothing.
-                IEnumerable<XElement> preports =
+                IEnumerable<XElement> plants =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where el.Element("InternalID").Value.ToString() == OplantChoice.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == selectedPlant.Tag.ToString()
                     select el;
 
                 // Every field read below with Element(...).Value requires that child to be present
                 // on the plant. A missing one throws and ends the export for this plant.
-                foreach (XElement el in preports)
+                foreach (XElement el in plants)
                 {
                     // Step 1: create the document
                     Document mydoc = new Document();
@@ -56,7 +56,7 @@ namespace PLANT.IQ
 
                     // Add a paragraph with some text.
                     Paragraph para1 = mysection.AddParagraph();
-                    para1.AddFormattedText("PLANT.IQ REPORT\r\n" + "\r\n" + "For Plant: " + OplantChoice.Content.ToString() + "\r\n");
+                    para1.AddFormattedText("PLANT.IQ REPORT\r\n" + "\r\n" + "For Plant: " + selectedPlant.Content.ToString() + "\r\n");
 
                     // Step 2: create the content of the document
                     Paragraph para2 = mysection.AddParagraph();

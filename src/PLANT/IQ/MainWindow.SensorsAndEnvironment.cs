@@ -42,11 +42,11 @@ namespace PLANT.IQ
 
                 // Rows are matched by the ID text box, not by the selected list item. Every INCOME
                 // carrying that ID is removed.
-                var QuearyIncome = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
+                var QueryIncome = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
 
                 // ToList takes a snapshot first, so removing elements does not disturb the lazy
                 // query over the same tree.
-                foreach (var a in QuearyIncome.ToList())
+                foreach (var a in QueryIncome.ToList())
                 {
                     a.Remove();
                 }

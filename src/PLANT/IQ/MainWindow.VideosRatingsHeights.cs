@@ -518,10 +518,10 @@ namespace PLANT.IQ
 
 
         /// <summary>
-        /// Matches the plant by its InternalID. The parameter iDisplayName is compared with the
+        /// Matches the plant by its InternalID. The parameter iHeight is compared with the
         /// Height element. A duplicate means the same height text and the same date text.
         /// </summary>
-        private bool isHeightEventDupe(string iDisplayName, string iDate, string iPlantInternalID)
+        private bool isHeightEventDupe(string iHeight, string iDate, string iPlantInternalID)
         {
             bool retVal = false;
             var plantQuery =
@@ -533,7 +533,7 @@ namespace PLANT.IQ
             {
                 foreach (XElement HE in plant.Elements("HeightTracking").Elements("HeightEvent"))
                 {
-                    if ((HE.Element("Height").Value.ToString() == iDisplayName) && (HE.Element("Date").Value.ToString() == iDate))
+                    if ((HE.Element("Height").Value.ToString() == iHeight) && (HE.Element("Date").Value.ToString() == iDate))
                     {
                         retVal = true;
                     }
@@ -674,8 +674,8 @@ namespace PLANT.IQ
             string returnString = string.Empty;
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
-                TimeSpan tsSinceHeightEvent = DateTime.Now - EventDate;
-                t_daysSince = (tsSinceHeightEvent.TotalMinutes / 60) / 24;
+                TimeSpan tsSinceEvent = DateTime.Now - EventDate;
+                t_daysSince = (tsSinceEvent.TotalMinutes / 60) / 24;
                 returnString = t_daysSince.ToString();
                 if (returnString.Contains('.'))
                 {
@@ -699,13 +699,13 @@ namespace PLANT.IQ
         /// </summary>
         private string GetDaysUntil(DateTime EventDate)
         {
-            double t_daysSince = 0;
+            double t_daysUntil = 0;
             string returnString = string.Empty;
             if (EventDate.ToString() != Convert.ToDateTime("01/01/1901 12:00:00 AM").ToString())
             {
-                TimeSpan tsSinceHeightEvent = EventDate - DateTime.Now;
-                t_daysSince = (tsSinceHeightEvent.TotalMinutes / 60) / 24;
-                returnString = t_daysSince.ToString();
+                TimeSpan tsUntilEvent = EventDate - DateTime.Now;
+                t_daysUntil = (tsUntilEvent.TotalMinutes / 60) / 24;
+                returnString = t_daysUntil.ToString();
                 if (returnString.Contains('.'))
                 {
                     string[] returnString2 = returnString.Split('.');

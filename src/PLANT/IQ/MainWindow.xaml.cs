@@ -127,23 +127,23 @@ namespace PLANT.IQ
         /// </summary>
         private bool DataFileUpgradeRequired()
         {
-            var Return = false;
+            var upgradeRequired = false;
             var Version = Assembly.GetExecutingAssembly().GetName().Version;
             var XMLVersion = string.Empty;
-            var Home = from C in PLANTIQXDoc.Descendants("Data") select C;
+            var dataElements = from C in PLANTIQXDoc.Descendants("Data") select C;
             // If several Data elements exist, the last one's Version wins. A Data element without
             // Version throws NullReferenceException.
-            foreach (var Row in Home)
+            foreach (var data in dataElements)
             {
 
-                XMLVersion = Row.Element("Version").Value.ToString();
+                XMLVersion = data.Element("Version").Value.ToString();
 
             }
             if (XMLVersion != Version.Major + "." + Version.Minor + "." + Version.Build)
             {
-                Return = true;
+                upgradeRequired = true;
             }
-            return Return;
+            return upgradeRequired;
         }
         #endregion
 

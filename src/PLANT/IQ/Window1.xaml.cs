@@ -42,7 +42,7 @@ namespace PLANT.IQ
         /// </summary>
         private void ConvertButton_Click(object sender, RoutedEventArgs e)
         {
-            bool SmokeErr = false;
+            bool backupFailed = false;
 
             // IsChecked is a nullable bool, so an indeterminate box counts as unchecked and no
             // backup is made.
@@ -65,12 +65,12 @@ namespace PLANT.IQ
                     System.Windows.MessageBox.Show("Backup failed!\r\n\r\nBackup manually and then start again");
                     // Close does not leave this handler, so this flag is what stops the conversion
                     // from running after a failed backup.
-                    SmokeErr = true;
+                    backupFailed = true;
                     this.Close();
                 }
             }
 
-            if (SmokeErr == false)
+            if (backupFailed == false)
             {
                 // If the data file is absent, nothing is converted or saved and this window stays
                 // open.
@@ -83,50 +83,50 @@ namespace PLANT.IQ
                     // If several Data elements exist, the Version of the last one wins. With no
                     // Data element xVersion stays empty, no step below matches, and the file is
                     // saved back unchanged.
-                    foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                    foreach (var data in from p in xDoc.Descendants("Data") select p)
                     {
                         // Every Data element must have a Version child. Element returns null when
                         // it is missing, and reading Value then throws.
-                        xVersion = xlr.Element("Version").Value.ToString();
+                        xVersion = data.Element("Version").Value.ToString();
                     }
 
                     if (xVersion.StartsWith("0.1"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             // Updating xVersion as well as the Version element lets the 0.2 step
                             // below run in the same click, so a 0.1 file passes through both steps
                             // in one conversion.
                             xVersion = "0.2.0";
-                            xlr.Element("Version").Value = "0.2.0";
+                            data.Element("Version").Value = "0.2.0";
 
                             // These sections start empty. Passing null content produces a bare
                             // element with no children.
-                            xlr.Add(new XElement("GROWROOM", null));
-                            xlr.Add(new XElement("BULBS", null));
-                            xlr.Add(new XElement("BALLASTS", null));
+                            data.Add(new XElement("GROWROOM", null));
+                            data.Add(new XElement("BULBS", null));
+                            data.Add(new XElement("BALLASTS", null));
                         }
 
                         // Descendants also matches plant elements nested at any depth under
                         // Plants, not only direct children.
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
+                        foreach (var plant in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
                         {
-                            xlr.Add(new XElement("MotherPlantID", null));
-                            xlr.Add(new XElement("FatherPlantID", null));
+                            plant.Add(new XElement("MotherPlantID", null));
+                            plant.Add(new XElement("FatherPlantID", null));
 
                             String xDate = "";
                             // Every plant must have DateCloned and GermedOn children, otherwise
                             // Element returns null and this line throws.
-                            if (xlr.Element("DateCloned").Value.ToString().Length > 0)
+                            if (plant.Element("DateCloned").Value.ToString().Length > 0)
                             {
-                                xDate = xlr.Element("DateCloned").Value.ToString();
+                                xDate = plant.Element("DateCloned").Value.ToString();
                             }
 
                             // GermedOn is checked second, so when both dates are filled it
                             // overrides DateCloned as the VeggedOn value.
-                            if (xlr.Element("GermedOn").Value.ToString().Length > 0)
+                            if (plant.Element("GermedOn").Value.ToString().Length > 0)
                             {
-                                xDate = xlr.Element("GermedOn").Value.ToString();
+                                xDate = plant.Element("GermedOn").Value.ToString();
                             }
 
                             // Turning an empty date into null writes VeggedOn as an empty element
@@ -134,14 +134,14 @@ namespace PLANT.IQ
                             if (xDate == "")
                             { xDate = null; }
 
-                            xlr.Add(new XElement("VeggedOn", xDate));
+                            plant.Add(new XElement("VeggedOn", xDate));
                         }
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir") select p)
+                        foreach (var reservoir in from p in xDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir") select p)
                         {
-                            xlr.Add(new XElement("ResVisibleID", null));
-                            xlr.Add(new XElement("ResevoirInRoomVisibleID", null));
-                            xlr.Add(new XElement("ResevoirInRoomInternalID", null));
+                            reservoir.Add(new XElement("ResVisibleID", null));
+                            reservoir.Add(new XElement("ResevoirInRoomVisibleID", null));
+                            reservoir.Add(new XElement("ResevoirInRoomInternalID", null));
                         }
 
                     }
@@ -151,121 +151,121 @@ namespace PLANT.IQ
                     // is current.
                     if (xVersion.StartsWith("0.2"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.3.0";
-                            xlr.Element("Version").Value = "0.3.0";
-                            xlr.Add(new XElement("AutoTrack", "False"));
-                            xlr.Add(new XElement("AutoTrackStartDate", null));
+                            data.Element("Version").Value = "0.3.0";
+                            data.Add(new XElement("AutoTrack", "False"));
+                            data.Add(new XElement("AutoTrackStartDate", null));
                         }
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
+                        foreach (var plant in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
                         {
                             // Flags and counters are stored as the strings "False" and "0". Later
                             // readers must parse text, not XML types.
-                            xlr.Add(new XElement("PhenoType", null));
-                            xlr.Add(new XElement("TotalHours", "0"));
-                            xlr.Add(new XElement("AutoTrack", "False"));
-                            xlr.Add(new XElement("Male", "False"));
-                            xlr.Add(new XElement("SeedsStoredSince", null));
-                            xlr.Add(new XElement("InRoomVisibleID", null));
-                            xlr.Add(new XElement("InRoomInternalId", null));
+                            plant.Add(new XElement("PhenoType", null));
+                            plant.Add(new XElement("TotalHours", "0"));
+                            plant.Add(new XElement("AutoTrack", "False"));
+                            plant.Add(new XElement("Male", "False"));
+                            plant.Add(new XElement("SeedsStoredSince", null));
+                            plant.Add(new XElement("InRoomVisibleID", null));
+                            plant.Add(new XElement("InRoomInternalId", null));
                         }
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") select p)
+                        foreach (var ballast in from p in xDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST") select p)
                         {
-                            xlr.Add(new XElement("BallastWattage", "0"));
-                            xlr.Add(new XElement("BallastAutoAge", "False"));
+                            ballast.Add(new XElement("BallastWattage", "0"));
+                            ballast.Add(new XElement("BallastAutoAge", "False"));
                         }
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") select p)
+                        foreach (var bulb in from p in xDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB") select p)
                         {
-                            xlr.Add(new XElement("BulbWattage", "0"));
-                            xlr.Add(new XElement("BulbAutoAge", "False"));
+                            bulb.Add(new XElement("BulbWattage", "0"));
+                            bulb.Add(new XElement("BulbAutoAge", "False"));
                         }
 
                     }
 
                     if (xVersion.StartsWith("0.3"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.4.0";
-                            xlr.Element("Version").Value = "0.4.0";
+                            data.Element("Version").Value = "0.4.0";
 
-                            xlr.Add(new XElement("FANS", null));
+                            data.Add(new XElement("FANS", null));
                         }
 
                         // xOnce makes the notice appear once per step, not once per repaired
                         // plant.
                         Boolean xOnce = false;
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
+                        foreach (var plant in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
                         {
                             // An empty CurrentPhase is replaced with "Dead". The same repair is
                             // repeated in the 0.4 and 0.5.4 steps, and each step counts only the
                             // plants it changes itself.
-                            if (xlr.Element("CurrentPhase").Value.ToString() == "")
+                            if (plant.Element("CurrentPhase").Value.ToString() == "")
                             {
-                                xlr.Element("CurrentPhase").Value = "Dead";
+                                plant.Element("CurrentPhase").Value = "Dead";
                                 xOnce = true;
                             }
 
                             // Questions 1 to 14 get default wording. Slots 15 to 27 are created
                             // empty, and every Rating starts empty.
-                            xlr.Add(new XElement("RatingQuestion1", "Germ to veg vigor"));
-                            xlr.Add(new XElement("Rating1", null));
-                            xlr.Add(new XElement("RatingQuestion2", "Veg vigor"));
-                            xlr.Add(new XElement("Rating2", null));
-                            xlr.Add(new XElement("RatingQuestion3", "Veg Smell"));
-                            xlr.Add(new XElement("Rating3", null));
-                            xlr.Add(new XElement("RatingQuestion4", "Veg node spacing"));
-                            xlr.Add(new XElement("Rating4", null));
-                            xlr.Add(new XElement("RatingQuestion5", "Ideal veg height"));
-                            xlr.Add(new XElement("Rating5", null));
-                            xlr.Add(new XElement("RatingQuestion6", "Flower vigor"));
-                            xlr.Add(new XElement("Rating6", null));
-                            xlr.Add(new XElement("RatingQuestion7", "Flower smell"));
-                            xlr.Add(new XElement("Rating7", null));
-                            xlr.Add(new XElement("RatingQuestion8", "Flower node spacing"));
-                            xlr.Add(new XElement("Rating8", null));
-                            xlr.Add(new XElement("RatingQuestion9", "Flower color"));
-                            xlr.Add(new XElement("Rating9", null));
-                            xlr.Add(new XElement("RatingQuestion10", "Time to harvest"));
-                            xlr.Add(new XElement("Rating10", null));
-                            xlr.Add(new XElement("RatingQuestion11", "Harvest Yield"));
-                            xlr.Add(new XElement("Rating11", null));
-                            xlr.Add(new XElement("RatingQuestion12", "Harvest potency"));
-                            xlr.Add(new XElement("Rating12", null));
-                            xlr.Add(new XElement("RatingQuestion13", "Harvest trichomes"));
-                            xlr.Add(new XElement("Rating13", null));
-                            xlr.Add(new XElement("RatingQuestion14", "Harvest bag appeal"));
-                            xlr.Add(new XElement("Rating14", null));
-                            xlr.Add(new XElement("RatingQuestion15", null));
-                            xlr.Add(new XElement("Rating15", null));
-                            xlr.Add(new XElement("RatingQuestion16", null));
-                            xlr.Add(new XElement("Rating16", null));
-                            xlr.Add(new XElement("RatingQuestion17", null));
-                            xlr.Add(new XElement("Rating17", null));
-                            xlr.Add(new XElement("RatingQuestion18", null));
-                            xlr.Add(new XElement("Rating18", null));
-                            xlr.Add(new XElement("RatingQuestion19", null));
-                            xlr.Add(new XElement("Rating19", null));
-                            xlr.Add(new XElement("RatingQuestion20", null));
-                            xlr.Add(new XElement("Rating20", null));
-                            xlr.Add(new XElement("RatingQuestion21", null));
-                            xlr.Add(new XElement("Rating21", null));
-                            xlr.Add(new XElement("RatingQuestion22", null));
-                            xlr.Add(new XElement("Rating22", null));
-                            xlr.Add(new XElement("RatingQuestion23", null));
-                            xlr.Add(new XElement("Rating23", null));
-                            xlr.Add(new XElement("RatingQuestion24", null));
-                            xlr.Add(new XElement("Rating24", null));
-                            xlr.Add(new XElement("RatingQuestion25", null));
-                            xlr.Add(new XElement("Rating25", null));
-                            xlr.Add(new XElement("RatingQuestion26", null));
-                            xlr.Add(new XElement("Rating26", null));
-                            xlr.Add(new XElement("RatingQuestion27", null));
-                            xlr.Add(new XElement("Rating27", null));
+                            plant.Add(new XElement("RatingQuestion1", "Germ to veg vigor"));
+                            plant.Add(new XElement("Rating1", null));
+                            plant.Add(new XElement("RatingQuestion2", "Veg vigor"));
+                            plant.Add(new XElement("Rating2", null));
+                            plant.Add(new XElement("RatingQuestion3", "Veg Smell"));
+                            plant.Add(new XElement("Rating3", null));
+                            plant.Add(new XElement("RatingQuestion4", "Veg node spacing"));
+                            plant.Add(new XElement("Rating4", null));
+                            plant.Add(new XElement("RatingQuestion5", "Ideal veg height"));
+                            plant.Add(new XElement("Rating5", null));
+                            plant.Add(new XElement("RatingQuestion6", "Flower vigor"));
+                            plant.Add(new XElement("Rating6", null));
+                            plant.Add(new XElement("RatingQuestion7", "Flower smell"));
+                            plant.Add(new XElement("Rating7", null));
+                            plant.Add(new XElement("RatingQuestion8", "Flower node spacing"));
+                            plant.Add(new XElement("Rating8", null));
+                            plant.Add(new XElement("RatingQuestion9", "Flower color"));
+                            plant.Add(new XElement("Rating9", null));
+                            plant.Add(new XElement("RatingQuestion10", "Time to harvest"));
+                            plant.Add(new XElement("Rating10", null));
+                            plant.Add(new XElement("RatingQuestion11", "Harvest Yield"));
+                            plant.Add(new XElement("Rating11", null));
+                            plant.Add(new XElement("RatingQuestion12", "Harvest potency"));
+                            plant.Add(new XElement("Rating12", null));
+                            plant.Add(new XElement("RatingQuestion13", "Harvest trichomes"));
+                            plant.Add(new XElement("Rating13", null));
+                            plant.Add(new XElement("RatingQuestion14", "Harvest bag appeal"));
+                            plant.Add(new XElement("Rating14", null));
+                            plant.Add(new XElement("RatingQuestion15", null));
+                            plant.Add(new XElement("Rating15", null));
+                            plant.Add(new XElement("RatingQuestion16", null));
+                            plant.Add(new XElement("Rating16", null));
+                            plant.Add(new XElement("RatingQuestion17", null));
+                            plant.Add(new XElement("Rating17", null));
+                            plant.Add(new XElement("RatingQuestion18", null));
+                            plant.Add(new XElement("Rating18", null));
+                            plant.Add(new XElement("RatingQuestion19", null));
+                            plant.Add(new XElement("Rating19", null));
+                            plant.Add(new XElement("RatingQuestion20", null));
+                            plant.Add(new XElement("Rating20", null));
+                            plant.Add(new XElement("RatingQuestion21", null));
+                            plant.Add(new XElement("Rating21", null));
+                            plant.Add(new XElement("RatingQuestion22", null));
+                            plant.Add(new XElement("Rating22", null));
+                            plant.Add(new XElement("RatingQuestion23", null));
+                            plant.Add(new XElement("Rating23", null));
+                            plant.Add(new XElement("RatingQuestion24", null));
+                            plant.Add(new XElement("Rating24", null));
+                            plant.Add(new XElement("RatingQuestion25", null));
+                            plant.Add(new XElement("Rating25", null));
+                            plant.Add(new XElement("RatingQuestion26", null));
+                            plant.Add(new XElement("Rating26", null));
+                            plant.Add(new XElement("RatingQuestion27", null));
+                            plant.Add(new XElement("Rating27", null));
                         }
 
                         // The message is shown only when at least one plant was changed in this
@@ -280,24 +280,24 @@ namespace PLANT.IQ
                     {
                         Boolean xOnce = false;
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.5.0";
-                            xlr.Element("Version").Value = "0.5.0";
+                            data.Element("Version").Value = "0.5.0";
                             // LastLock gets a fresh GUID on every conversion, so it never carries
                             // a value over from an earlier file.
-                            xlr.Add(new XElement("LastLock", System.Guid.NewGuid().ToString()));
-                            xlr.Add(new XElement("SortHomeMode", "1"));
-                            xlr.Add(new XElement("PATIENTS", null));
+                            data.Add(new XElement("LastLock", System.Guid.NewGuid().ToString()));
+                            data.Add(new XElement("SortHomeMode", "1"));
+                            data.Add(new XElement("PATIENTS", null));
                         }
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
+                        foreach (var plant in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
                         {
-                            if (xlr.Element("CurrentPhase").Value.ToString() == "")
+                            if (plant.Element("CurrentPhase").Value.ToString() == "")
                             {
-                                xlr.Element("CurrentPhase").Value = "Dead";
+                                plant.Element("CurrentPhase").Value = "Dead";
                                 xOnce = true;
                             }
-                            xlr.Add(new XElement("TargetDate", null));
+                            plant.Add(new XElement("TargetDate", null));
                         }
                         if (xOnce == true)
                         {
@@ -309,20 +309,20 @@ namespace PLANT.IQ
                     // only files saved at exactly that version.
                     if (xVersion.StartsWith("0.5.0"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.5.1";
-                            xlr.Element("Version").Value = "0.5.1";
-                            xlr.Add(new XElement("DataFileLock", "0"));
+                            data.Element("Version").Value = "0.5.1";
+                            data.Add(new XElement("DataFileLock", "0"));
                         }
                     }
 
                     if (xVersion.StartsWith("0.5.1"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.5.2";
-                            xlr.Element("Version").Value = "0.5.2";
+                            data.Element("Version").Value = "0.5.2";
                         }
 
                         // Element("Data") only looks at the document root, while the Descendants
@@ -342,19 +342,19 @@ namespace PLANT.IQ
                     // saved by builds that added no new fields.
                     if (xVersion.StartsWith("0.5.2"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.5.3";
-                            xlr.Element("Version").Value = "0.5.3";
+                            data.Element("Version").Value = "0.5.3";
                         }
                     }
 
                     if (xVersion.StartsWith("0.5.3"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.5.4";
-                            xlr.Element("Version").Value = "0.5.4";
+                            data.Element("Version").Value = "0.5.4";
                         }
                     }
 
@@ -375,17 +375,17 @@ namespace PLANT.IQ
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("Top", Top.ToString()));
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("Left", Left.ToString()));
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.0";
-                            xlr.Element("Version").Value = "0.6.0";
+                            data.Element("Version").Value = "0.6.0";
                         }
 
-                        foreach (var xlr in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
+                        foreach (var plant in from p in xDoc.Descendants("Data").Descendants("Plants").Descendants("plant") select p)
                         {
-                            if (xlr.Element("CurrentPhase").Value.ToString() == "")
+                            if (plant.Element("CurrentPhase").Value.ToString() == "")
                             {
-                                xlr.Element("CurrentPhase").Value = "Dead";
+                                plant.Element("CurrentPhase").Value = "Dead";
                                 xOnce = true;
                             }
                         }
@@ -397,10 +397,10 @@ namespace PLANT.IQ
 
                     if (xVersion.StartsWith("0.6.0"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.1";
-                            xlr.Element("Version").Value = "0.6.1";
+                            data.Element("Version").Value = "0.6.1";
                         }
                         // This default path is stored as text only and is not checked for
                         // existence here.
@@ -445,65 +445,65 @@ namespace PLANT.IQ
 
                     if (xVersion.StartsWith("0.6.1"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.2";
-                            xlr.Element("Version").Value = "0.6.2";
+                            data.Element("Version").Value = "0.6.2";
                         }
                     }
 
                     if (xVersion.StartsWith("0.6.2"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.3";
-                            xlr.Element("Version").Value = "0.6.3";
+                            data.Element("Version").Value = "0.6.3";
                         }
                     }
 
                     if (xVersion.StartsWith("0.6.3"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.4";
-                            xlr.Element("Version").Value = "0.6.4";
+                            data.Element("Version").Value = "0.6.4";
                         }
                     }
 
                     if (xVersion.StartsWith("0.6.4"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.5";
-                            xlr.Element("Version").Value = "0.6.5";
+                            data.Element("Version").Value = "0.6.5";
                         }
                     }
 
                     if (xVersion.StartsWith("0.6.5"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.6";
-                            xlr.Element("Version").Value = "0.6.6";
+                            data.Element("Version").Value = "0.6.6";
                         }
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("LoadSensorOnRefresh", "False"));
                     }
 
                     if (xVersion.StartsWith("0.6.6"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
                             xVersion = "0.6.7";
-                            xlr.Element("Version").Value = "0.6.7";
+                            data.Element("Version").Value = "0.6.7";
                         }
                         xDoc.Element("Data").Element("UserOptions").Add(new XElement("LastGraphSensorLoad", @"C:\Program Files\PLANT.IQ\Sensors\Sensor1\last.xml"));
                     }
 
                     if (xVersion.StartsWith("0.6.7"))
                     {
-                        foreach (var xlr in from p in xDoc.Descendants("Data") select p)
+                        foreach (var data in from p in xDoc.Descendants("Data") select p)
                         {
-                            xlr.Element("Version").Value = "0.6.8";
+                            data.Element("Version").Value = "0.6.8";
                         }
                     }
 
