@@ -45,11 +45,11 @@ namespace PLANT.IQ
             // adds 18 hours.
             if (RoomStartTrackingDatePicker.SelectedDate != null && TsRoomTracking.TotalHours >= 24)
             {
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                 from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                 select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     if ((Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true))
                     {
@@ -75,11 +75,11 @@ namespace PLANT.IQ
                     }
                 }
 
-                IEnumerable<XElement> bals =
+                IEnumerable<XElement> ballasts =
                 from el in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                 select el;
 
-                foreach (XElement el in bals)
+                foreach (XElement el in ballasts)
                 {
                     // Ballasts use BallastAutoAge, which is separate from the plants' AutoTrack
                     // flag.
@@ -98,10 +98,10 @@ namespace PLANT.IQ
 
                         double BallastRoomHoursPerDay = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
-                        double TmpBallastHoursUsed = TrackingDays * BallastRoomHoursPerDay;
+                        double BallastHoursAdded = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
-                        double NewBallastHoursUsed = TmpBallastHoursUsed + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (NewBallastHoursUsed).ToString();
+                        double BallastHoursAfter = BallastHoursAdded + BallastHoursBefore;
+                        el.Element("BallastTotalHoursUsed").Value = (BallastHoursAfter).ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -134,7 +134,7 @@ namespace PLANT.IQ
                                     // added to the bulb's own previous total; the ballast's old
                                     // total does not carry over. With 54 hours added, a bulb at
                                     // 100 becomes 154.
-                                    double TmpBulbHoursUsed = TmpBallastHoursUsed + bulbBefore;
+                                    double TmpBulbHoursUsed = BallastHoursAdded + bulbBefore;
 
                                     elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
                                 }
@@ -253,14 +253,14 @@ namespace PLANT.IQ
 
                 ListBoxItem lbi = (ListBoxItem)BulbListBox.SelectedItem;
 
-                IEnumerable<XElement> blb =
+                IEnumerable<XElement> bulbs =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
                     where ((string)el.Element("BulbInternalID").Value).ToString() == lbi.Tag.ToString()
                     select el;
 
                 // ToList takes the matches first. Removing nodes while the lazy query is still
                 // walking the tree can skip matches.
-                foreach (XElement el in blb.ToList())
+                foreach (XElement el in bulbs.ToList())
                 {
                     el.Remove();
                 }

@@ -358,31 +358,31 @@ namespace PLANT.IQ
                     }
                 }
 
-                bool daysSince = true;
+                bool usePhaseDates = true;
                 // Only an explicit check switches to days-until-target. Unchecked or indeterminate
                 // keeps days-since.
                 if (UseTargetDateCheckBox.IsChecked == true)
                 {
-                    daysSince = false;
+                    usePhaseDates = false;
                 }
 
                 // Seeds, Clones and Veg all write to HOMEPlantsTextBlock. Flowering and Harvest
                 // have their own boxes. Each block appends to the existing text.
                 if (p.Element("CurrentPhase").Value.ToString() == "Seeds")
                 {
-                    if (daysSince == true)
+                    if (usePhaseDates == true)
                     {
-                        string date = p.Element("GermedOn").Value.ToString();
+                        string dateText = p.Element("GermedOn").Value.ToString();
                         // An empty date skips the line for this plant.
-                        if (date.Length > 0)
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("GermedOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been germinated \r\n";
                         }
                     }
                     else
                     {
-                        string date = p.Element("TargetDate").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -403,18 +403,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Flowering")
                 {
-                    if (daysSince == true)
+                    if (usePhaseDates == true)
                     {
-                        string date = p.Element("FloweredOn").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("FloweredOn").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("FloweredOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been flowering \r\n";
                         }
                     }
                     else
                     {
-                        string date = p.Element("TargetDate").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -423,18 +423,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Clones")
                 {
-                    if (daysSince == true)
+                    if (usePhaseDates == true)
                     {
-                        string date = p.Element("DateCloned").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("DateCloned").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateCloned").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been cloned \r\n";
                         }
                     }
                     else
                     {
-                        string date = p.Element("TargetDate").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -443,7 +443,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Veg")
                 {
-                    if (daysSince == true)
+                    if (usePhaseDates == true)
                     {
                         // Veg has no length check. A missing or unparsable VeggedOn is swallowed
                         // here and no line is written.
@@ -457,8 +457,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string date = p.Element("TargetDate").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -467,7 +467,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Harvest")
                 {
-                    if (daysSince == true)
+                    if (usePhaseDates == true)
                     {
                         // The curing date wins when it yields a line. If CuringOn is missing,
                         // empty or unparsable, the plant is reported as drying from HarvestedOn
@@ -495,8 +495,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string date = p.Element("TargetDate").Value.ToString();
-                        if (date.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEharvestTextBox.Text = HOMEharvestTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }

@@ -37,12 +37,12 @@ namespace PLANT.IQ
                 // Matches as text against Tag. If no plant matches, the loop body never runs and
                 // the fields keep the previous plant's values, while the tab is still enabled
                 // below. If several match, the last one's values stay on screen.
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                     where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     // Each Element call here must find its child. A missing child gives null, and
                     // .Value then throws NullReferenceException, which nothing around these lines

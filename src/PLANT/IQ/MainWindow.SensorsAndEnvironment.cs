@@ -374,18 +374,18 @@ namespace PLANT.IQ
             {
                 LoggingDateDatePicker.SelectedDate = DateTime.Now;
             }
-            string TmpRoomId = "";
+            string roomInternalID = "";
             try
             {
                 // With no room selected, the cast or Tag access throws and the room ID stays
                 // empty. Such a record is listed only under a room whose Tag is an empty string.
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
                 string RoomName = lbi.Content.ToString();
-                TmpRoomId = lbi.Tag.ToString();
+                roomInternalID = lbi.Tag.ToString();
             }
             catch
             {
-                TmpRoomId = "";
+                roomInternalID = "";
             }
            
             int matches = 0;
@@ -413,7 +413,7 @@ namespace PLANT.IQ
                     // under another culture may fail to parse.
                     a.Element("EnvironmentLoggingDate").Value = LoggingDateDatePicker.SelectedDate.ToString();
                     a.Element("EnvironmentInternalID").Value = EnvironmentInternalID.Text;
-                    a.Element("EnvironmentInRoomInternalID").Value = TmpRoomId;
+                    a.Element("EnvironmentInRoomInternalID").Value = roomInternalID;
 
                     // The save runs inside the loop, once per matched element.
                     if (CheckDataFileCheckBox.IsChecked == true)
@@ -453,7 +453,7 @@ namespace PLANT.IQ
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
                                         new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
-                                        new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
+                                        new XElement("EnvironmentInRoomInternalID", roomInternalID)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
                 {
