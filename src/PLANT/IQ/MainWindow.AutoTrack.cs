@@ -255,7 +255,7 @@ namespace PLANT.IQ
 
                 IEnumerable<XElement> bulbs =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
-                    where ((string)el.Element("BulbInternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("BulbInternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
                 // ToList takes the matches first. Removing nodes while the lazy query is still
@@ -316,7 +316,7 @@ namespace PLANT.IQ
                     if (CheckIfRoomInUse(lbi.Tag.ToString()) == false)
                     {
                         rm = from el in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
-                             where ((string)el.Element("RoomInternalID").Value).ToString() == lbi.Tag.ToString()
+                             where el.Element("RoomInternalID").Value.ToString() == lbi.Tag.ToString()
                              select el;
 
                         // ToList takes all matches before removal, as in the bulb delete.

@@ -203,14 +203,14 @@ namespace PLANT.IQ {
                         this.DoDataFileWork();
                         // Relative file name, written to the current directory.
                         this.PLANTIQXDoc.Save("PLANT.IQ.XML");
-                        this.LoadXML((string)this.cmbPhase.Text);
+                        this.LoadXML(this.cmbPhase.Text);
 
                     }
                 }
                 else
                 {
                     this.PLANTIQXDoc.Save("PLANT.IQ.XML");
-                    this.LoadXML((string)this.cmbPhase.Text);
+                    this.LoadXML(this.cmbPhase.Text);
                 }
             }
         }

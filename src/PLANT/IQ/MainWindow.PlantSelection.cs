@@ -39,7 +39,7 @@ namespace PLANT.IQ
                 // below. If several match, the last one's values stay on screen.
                 IEnumerable<XElement> plants =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
                 foreach (XElement el in plants)
