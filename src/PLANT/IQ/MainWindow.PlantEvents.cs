@@ -105,7 +105,7 @@ namespace PLANT.IQ
             {
                 ///Update Plant Event
                 var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                             where p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                             where p.Element("InternalID").Value.ToString() == txtInternalID.Text
                              select p;
                 foreach (XElement plant in plants)
                 {
@@ -335,7 +335,7 @@ namespace PLANT.IQ
             ClearEventData();
             List<EventToAdd> EventsToAdd = new List<EventToAdd>();
             var EventsPlants = from ep in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                               where ep.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                               where ep.Element("InternalID").Value.ToString() == txtInternalID.Text
                                select ep;
             foreach (XElement p in EventsPlants)
             {

@@ -139,7 +139,7 @@ namespace PLANT.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                port.PortName = SensorTestComPortDropDown.Text.ToString();
+                port.PortName = SensorTestComPortDropDown.Text;
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
                 port.BaudRate=9600;
@@ -222,7 +222,7 @@ namespace PLANT.IQ
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
                 XDocument SensorXML;
-                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text.ToString(), readerSettings))
+                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text, readerSettings))
                 {
                     SensorXML = XDocument.Load(reader);
                 }
@@ -242,7 +242,7 @@ namespace PLANT.IQ
 
             // The path is recorded even when the file was not found. It changes only the in-memory
             // document, since nothing is saved here.
-            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text.ToString();
+            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text;
 
         }
 
@@ -293,7 +293,7 @@ namespace PLANT.IQ
             // Get the selected file name and display it or use it. 
             if (result == true)
             {
-                LastReadingTextBox.Text = dialog.FileName.ToString();
+                LastReadingTextBox.Text = dialog.FileName;
             }
             // The file dialog can change the current directory; the data file is saved by a relative name.
             System.Environment.CurrentDirectory = CurrentApplicationPath;

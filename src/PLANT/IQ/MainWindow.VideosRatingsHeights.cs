@@ -431,7 +431,7 @@ namespace PLANT.IQ
                 // Update Within the HeightTracking within the Plant
                 var plantQuery =
                     from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where (p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString())
+                    where (p.Element("InternalID").Value.ToString() == txtInternalID.Text)
                     select p;
 
                 foreach (XElement plant in plantQuery)
@@ -487,7 +487,7 @@ namespace PLANT.IQ
 
             var query =
                 from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                where (p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString())
+                where (p.Element("InternalID").Value.ToString() == txtInternalID.Text)
                 select p;
 
             foreach (XElement plant in query)
