@@ -244,14 +244,7 @@ namespace PLANT.IQ
 									GetEventNotes = elem.Element("Notes").Value.ToString();
 									GetDate = elem.Element("Date").Value.ToString();
 									GetEventType = elem.Element("Type").Value.ToString();
-									String CloneIntlID = CloneInternalIDValue.ToString();
-									String CloneDisplayName = GetDisplayName.ToString();
-									String CloneEventNotes = GetEventNotes.ToString();
-									String CloneDate = GetDate.ToString();
-									Guid CloneGuid = Guid.NewGuid();
-									String CloneEventInternalID = CloneGuid.ToString();
-									String CloneType = GetEventType;
-									PlantsAddEventsByPlantID(CloneIntlID, CloneDisplayName, CloneEventNotes, CloneDate, CloneEventInternalID, CloneType);
+									PlantsAddEventsByPlantID(CloneInternalIDValue, GetDisplayName, GetEventNotes, GetDate, Guid.NewGuid().ToString(), GetEventType);
 								}
 							}
 						}
