@@ -169,8 +169,6 @@ namespace PLANT.IQ
                     // Each date sits in its own try. A missing or unparsable DateLastChanged then
                     // still lets the cleaned line be written, and one bad reservoir does not stop
                     // the others. Convert.ToDateTime parses with the current culture.
-                    DateTime NextDate = Convert.ToDateTime(p.Element("DateLastChanged").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateLastChanged").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " / " + p.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
                 }
                 catch
@@ -179,8 +177,6 @@ namespace PLANT.IQ
 
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("DateLastCleaned").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateLastCleaned").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " / " + p.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
                 }
                 catch
@@ -200,8 +196,6 @@ namespace PLANT.IQ
             {
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("ContainerLastFlush").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     // Container lines go to the same text box as the reservoir lines. In initXML
                     // the reservoirs load first, so their lines come first.
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("ContainerLastFlush").Value.ToString())) + " days since " + p.Element("ContainerDisplayName").Value.ToString() + " - " + p.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
@@ -213,8 +207,6 @@ namespace PLANT.IQ
 
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("ContainerLastFeeding").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("ContainerLastFeeding").Value.ToString())) + " days since " + p.Element("ContainerDisplayName").Value.ToString() + " - " + p.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
                 }
                 catch
