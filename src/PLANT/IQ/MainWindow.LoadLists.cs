@@ -25,13 +25,10 @@ namespace PLANT.IQ {
             var sensors = from p in PLANTIQXDoc.Descendants("Data").Descendants("SENSORS").Descendants("SENSOR1")
                            select p;
 
-            Int32 _index;
-            
             foreach (var sensor in sensors)
             {
                 
-                _index = SensorInRoomIndex(sensor.Element("InRoomInternalID").Value.ToString());
-                SensorInRoom1.SelectedIndex = _index;
+                SensorInRoom1.SelectedIndex = SensorInRoomIndex(sensor.Element("InRoomInternalID").Value.ToString());
                 SensorDataPathTextBox1.Text = sensor.Element("DataPath").Value;
                 // Text that matches no combo entry leaves SelectedIndex at -1, and the checks
                 // below fall back to the first entry.

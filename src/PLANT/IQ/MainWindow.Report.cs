@@ -35,8 +35,6 @@ namespace PLANT.IQ
                 // InternalID and whose Content is the name shown in the report title.
                 ListBoxItem selectedPlant = (ListBoxItem)this.PlantReportPlantCombo.SelectedItem;
 
-                List<KeyValuePair<DateTime, decimal>> PlantPoints = new List<KeyValuePair<DateTime, decimal>>();
-
                 // Plants are matched on InternalID against the Tag of the chosen item. Each
                 // matching plant gets its own document and its own save dialog. If no plant
                 // matches, the click does nothing.
