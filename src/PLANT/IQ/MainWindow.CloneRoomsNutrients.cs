@@ -217,7 +217,6 @@ namespace PLANT.IQ
 					new XElement("Rating27", Rating27.Text)));
 					// Add Clone
 					
-					//New Event List Start
 						if (CopyEventsCheckBox.IsChecked == true)
 						{
 							// Events are read from the plant whose InternalID matches
@@ -248,8 +247,6 @@ namespace PLANT.IQ
 								}
 							}
 						}
-					//New Event List End
-					//New Pictures Working
 					if(CopyPicturesCheckBox.IsChecked == true)
 					{
 						// These are relative paths, so they resolve against the process's current
@@ -259,8 +256,6 @@ namespace PLANT.IQ
 						
 						Copy(sourcePath, targetPath);
 					}
-					//New Pictures Working
-					//New Videos Working
 					if(CopyVideosCheckBox.IsChecked == true)
 					{
 						String sourcePath = @"Videos\" + txtInternalID.Text;
@@ -268,7 +263,6 @@ namespace PLANT.IQ
 						
 						Copy(sourcePath, targetPath);
 					}
-					//New Videos Working
 					if (CheckDataFileCheckBox.IsChecked == true)
 					{
 						// With the data-file check on, the document is saved only when
