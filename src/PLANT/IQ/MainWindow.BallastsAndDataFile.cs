@@ -45,11 +45,10 @@ namespace PLANT.IQ
                 int recordsaffected = 0;
                 try
                 {
-                    ListBoxItem li;
                     // With no bulb selected, li is null. Any existing BULB then makes the query
                     // throw, which is caught. If there are none, nothing matches. Either way
                     // recordsaffected stays 0, so the form is added as a new bulb.
-                    li = (ListBoxItem)BulbListBox.SelectedItem;
+                    ListBoxItem li = (ListBoxItem)BulbListBox.SelectedItem;
                     IEnumerable<XElement> Records =
                         from p in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
                         where p.Element("BulbInternalID").Value.ToString() == li.Tag.ToString()
@@ -126,8 +125,7 @@ namespace PLANT.IQ
                 // The bulbs-in-ballast view is refreshed only while a ballast is selected.
                 if (BallastListBox.Items.Count > 0 && BallastListBox.SelectedItem != null)
                 {
-                    ListBoxItem lbb;
-                    lbb = (ListBoxItem)BallastListBox.SelectedItem;
+                    ListBoxItem lbb = (ListBoxItem)BallastListBox.SelectedItem;
                     PopulateBulbsInBallast(lbb.Tag.ToString());
                 }
                 LoadBULBXML();
@@ -180,8 +178,7 @@ namespace PLANT.IQ
                 int recordsaffected = 0;
                 try
                 {
-                    ListBoxItem li;
-                    li = (ListBoxItem)BallastListBox.SelectedItem;
+                    ListBoxItem li = (ListBoxItem)BallastListBox.SelectedItem;
                     IEnumerable<XElement> Records =
                         from p in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                         where p.Element("BallastInternalID").Value.ToString() == li.Tag.ToString()
@@ -254,8 +251,7 @@ namespace PLANT.IQ
                     // list is then reloaded, and the bulb's ballast combo is left as it was.
                     try
                     {
-                        ListBoxItem lbr;
-                        lbr = (ListBoxItem)RoomListBox.SelectedItem;
+                        ListBoxItem lbr = (ListBoxItem)RoomListBox.SelectedItem;
                         PopulateBallastsInRoom(lbr.Tag.ToString());
                         PopulateBallastforBulbComboBox();
                         LoadBALLASTXML();
@@ -280,8 +276,7 @@ namespace PLANT.IQ
         {
             if (BallastListBox.SelectedIndex >= 0)
             {
-                ListBoxItem lbi;
-                lbi = (ListBoxItem)BallastListBox.SelectedItem;
+                ListBoxItem lbi = (ListBoxItem)BallastListBox.SelectedItem;
                
                 IEnumerable<XElement> Records =
                     from p in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")

@@ -39,9 +39,8 @@ namespace PLANT.IQ
                 {
                     Directory.CreateDirectory("Pictures\\" + txtInternalID.Text);
                 }
-                string[] files;
 
-                files = Directory.GetFiles("Pictures\\" + txtInternalID.Text);
+                string[] files = Directory.GetFiles("Pictures\\" + txtInternalID.Text);
                 foreach (string file in files)
                 {
                     {
@@ -134,8 +133,7 @@ namespace PLANT.IQ
                 select p;
             foreach (var p in plant)
             {
-                string CurrentPhase;
-                CurrentPhase = p.Element("CurrentPhase").Value.ToString();
+                string CurrentPhase = p.Element("CurrentPhase").Value.ToString();
                 {
                     // Two separate items are built with the same content and tag because a WPF
                     // element can belong to only one parent. One ListBoxItem cannot sit in both
@@ -566,8 +564,7 @@ namespace PLANT.IQ
                     PlantsFatherComboBox.Items.Add(LBIX);
                 }
 
-                string CurrentPhase;
-                CurrentPhase = p.Element("CurrentPhase").Value.ToString();
+                string CurrentPhase = p.Element("CurrentPhase").Value.ToString();
                 // Every plant feeds the strain, breeder and parent lists, but only plants in the
                 // requested phase appear in PlantsListBox.
                 if (CurrentPhase == phase)

@@ -76,8 +76,7 @@ namespace PLANT.IQ
                 // open.
                 if (System.IO.File.Exists("PLANT.IQ.XML"))
                 {
-                    XDocument xDoc;
-                    xDoc = XDocument.Load("PLANT.IQ.XML");
+                    XDocument xDoc = XDocument.Load("PLANT.IQ.XML");
 
                     String xVersion = string.Empty;
                     // If several Data elements exist, the Version of the last one wins. With no
