@@ -40,8 +40,7 @@ namespace PLANT.IQ
 				{
 					// This GUID is the clone's InternalID. It is also the owner ID of the copied
 					// events and the name of its picture and video folders.
-					Guid PlantGuid = Guid.NewGuid();
-					String CloneInternalIDValue = PlantGuid.ToString();
+					String CloneInternalIDValue = Guid.NewGuid().ToString();
 					ComboBoxItem mycomboboxitem = new ComboBoxItem();
 					String SelectedMotherPlantInternalId;
 					// When nothing is selected, SelectedItem is null and reading Tag throws. The

@@ -377,8 +377,7 @@ namespace PLANT.IQ {
                 {
 
                     // A new GUID keys the record, so duplicate display names never collide.
-                    Guid myuuid = Guid.NewGuid();
-                    string myuuidAsString = myuuid.ToString();
+                    string myuuidAsString = Guid.NewGuid().ToString();
 
                     ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
 
@@ -510,8 +509,7 @@ namespace PLANT.IQ {
                 else
                 {
 
-                    Guid myuuid = Guid.NewGuid();
-                    string myuuidAsString = myuuid.ToString();
+                    string myuuidAsString = Guid.NewGuid().ToString();
 
                     PLANTIQXDoc.Element("Data").Element("Nutrients").Add(new XElement("nutrient",
                         new XElement("DisplayName", NutrientNameTextBox.Text),

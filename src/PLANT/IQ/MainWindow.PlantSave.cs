@@ -324,8 +324,7 @@ namespace PLANT.IQ
                     // The new record gets a fresh GUID in its 36-character hyphenated form, for
                     // example 8-4-4-4-12 hex digits. That same string becomes the list item's Tag,
                     // linking the list entry to the record.
-                    Guid g = Guid.NewGuid();
-                    string id = g.ToString();
+                    string id = Guid.NewGuid().ToString();
                     ComboBoxItem motherItem = new ComboBoxItem();
                     ComboBoxItem fatherItem = new ComboBoxItem();
                     string motherTag;
