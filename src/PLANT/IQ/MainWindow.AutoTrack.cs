@@ -213,10 +213,9 @@ namespace PLANT.IQ
             foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
-                XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
                 // Written in the current culture's date format. An unset picker stores an empty
                 // date, as Auto Track Save leaves it.
-                TmpAutoTrackStartDate.Value = (RoomStartTrackingDatePicker.SelectedDate).ToString();
+                el.Element("AutoTrackStartDate").Value = (RoomStartTrackingDatePicker.SelectedDate).ToString();
 
             }
 

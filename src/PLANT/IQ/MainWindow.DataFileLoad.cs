@@ -52,8 +52,7 @@ namespace PLANT.IQ
                             // "Pictures\42\leaf.jpg" shows as "leaf.jpg". Tag keeps the full
                             // relative path for opening the file later.
                             string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
-                            int num = nametemp.Length;
-                            fileName = nametemp[num - 1];
+                            fileName = nametemp[nametemp.Length - 1];
                         }
 
                         ListBoxItem LBI = new ListBoxItem();
@@ -78,8 +77,7 @@ namespace PLANT.IQ
                             {
                                 string[] stringSeparators = new string[] { "\\" };
                                 string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
-                                int num = nametemp.Length;
-                                fileName = nametemp[num - 1];
+                                fileName = nametemp[nametemp.Length - 1];
                             }
 
                             ListBoxItem LBI = new ListBoxItem();

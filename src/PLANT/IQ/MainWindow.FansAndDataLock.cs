@@ -582,9 +582,8 @@ namespace PLANT.IQ
             {
                 if (File.Exists("PLANT.IQ.XML"))
                 {
-                    XDocument chkXML = PLANTIQXDoc;
                     string guid;
-                    foreach (var FileData in from p in chkXML.Descendants("Data") select p)
+                    foreach (var FileData in from p in PLANTIQXDoc.Descendants("Data") select p)
                     {
                         // A new GUID is assigned to LastGuidLock and written into PLANTIQXDoc, which
                         // the caller saves next.

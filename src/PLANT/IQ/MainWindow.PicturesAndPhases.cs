@@ -100,8 +100,7 @@ namespace PLANT.IQ {
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
             dlg.Title = "Choose the picture or pictures you want to import";
             dlg.Multiselect = true;
-            Nullable<bool> result = dlg.ShowDialog();
-            if (result == true)
+            if (dlg.ShowDialog() == true)
             {
 
                 foreach (string file in dlg.FileNames)
@@ -188,9 +187,8 @@ namespace PLANT.IQ {
                 foreach (Object item in selectedItems)
                 {
                     ListBoxItem lstItem = (ListBoxItem)item;
-                    string hInternalID = lstItem.Tag.ToString();
 
-                    ChangePhase(hInternalID, this.cmbPromotePhases.Text);
+                    ChangePhase(lstItem.Tag.ToString(), this.cmbPromotePhases.Text);
                 }
 
                 // With the data-file check on and the lock not current, the phase changes stay

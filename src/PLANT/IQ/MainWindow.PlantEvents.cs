@@ -440,12 +440,10 @@ namespace PLANT.IQ
                     RemoveItems.Add(plantIntID);
                 }
 
-                int idx;
                 foreach(object i in RemoveItems){
                 // Each RemoveAt shifts later items down, so the index is looked up again by tag
                 // for every plant instead of reusing the indexes from the selection.
-                idx=GetPlantIndexByIntID(i.ToString());
-                PlantsListBox.Items.RemoveAt(idx);
+                PlantsListBox.Items.RemoveAt(GetPlantIndexByIntID(i.ToString()));
                 }
                 ///***************************************
                 ///This new section should test to see if the data file option was marked, if it was,

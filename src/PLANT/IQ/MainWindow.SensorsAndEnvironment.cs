@@ -288,10 +288,8 @@ namespace PLANT.IQ
             dialog.InitialDirectory = LastReadingTextBox.Text;
 
             // Show Open file Dialog box 
-            Nullable<bool> result = dialog.ShowDialog();
-
             // Get the selected file name and display it or use it. 
-            if (result == true)
+            if (dialog.ShowDialog() == true)
             {
                 LastReadingTextBox.Text = dialog.FileName;
             }

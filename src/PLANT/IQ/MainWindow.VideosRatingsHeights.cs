@@ -155,8 +155,7 @@ namespace PLANT.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)VideosListBox.SelectedItem;
-                    string TempPath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
-                    VideoMediaElement.Source = new Uri(TempPath, UriKind.RelativeOrAbsolute);
+                    VideoMediaElement.Source = new Uri(CurrentApplicationPath + "\\" + lbi.Tag.ToString(), UriKind.RelativeOrAbsolute);
                     VideoMediaElement.Play();
                 }
                 catch
@@ -227,8 +226,7 @@ namespace PLANT.IQ
                 try
                 {
                     ListBoxItem lbi = (ListBoxItem)VideosListBox.SelectedItem;
-                    string TempPath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
-                    VideoPathTextBlock.Text = TempPath;
+                    VideoPathTextBlock.Text = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
                 }
                 catch
                 {

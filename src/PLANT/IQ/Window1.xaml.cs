@@ -512,8 +512,7 @@ namespace PLANT.IQ
 
                     // The main window is opened only after the upgraded file has been written, so
                     // it reads the new format.
-                    MainWindow xMW = new MainWindow();
-                    xMW.Show();
+                    new MainWindow().Show();
                     this.Close();
                 }
             }
