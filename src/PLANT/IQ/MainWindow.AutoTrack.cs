@@ -45,11 +45,11 @@ namespace PLANT.IQ
             // adds 18 hours.
             if (RoomStartTrackingDatePicker.SelectedDate != null && TsRoomTracking.TotalHours >= 24)
             {
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                 from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                 select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     if ((Convert.ToBoolean(el.Element("AutoTrack").Value.ToString()) == true))
                     {
@@ -75,11 +75,11 @@ namespace PLANT.IQ
                     }
                 }
 
-                IEnumerable<XElement> bals =
+                IEnumerable<XElement> ballasts =
                 from el in PLANTIQXDoc.Descendants("Data").Descendants("BALLASTS").Descendants("BALLAST")
                 select el;
 
-                foreach (XElement el in bals)
+                foreach (XElement el in ballasts)
                 {
                     // Ballasts use BallastAutoAge, which is separate from the plants' AutoTrack
                     // flag.
@@ -96,12 +96,12 @@ namespace PLANT.IQ
                             BallastHoursBefore = 0;
                         }
 
-                        double Ballasthours = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
+                        double BallastRoomHoursPerDay = GetOnHours((el.Element("BallastInRoomInternalID").Value.ToString()));
                         double TrackingDays = TsRoomTracking.TotalHours / 24;
-                        double TmpBalastHoursUsed = TrackingDays * Ballasthours;
+                        double BallastHoursAdded = TrackingDays * BallastRoomHoursPerDay;
                         // Holds the new ballast total: the hours added plus the previous total.
-                        double BallastInRoomInternalID = TmpBalastHoursUsed + BallastHoursBefore;
-                        el.Element("BallastTotalHoursUsed").Value = (BallastInRoomInternalID).ToString();
+                        double BallastHoursAfter = BallastHoursAdded + BallastHoursBefore;
+                        el.Element("BallastTotalHoursUsed").Value = (BallastHoursAfter).ToString();
 
 
                         // Bulbs are updated only inside an auto-aged ballast. A bulb whose ballast
@@ -114,10 +114,10 @@ namespace PLANT.IQ
                         {
                             if ((Convert.ToBoolean(elb.Element("BulbAutoAge").Value.ToString()) == true))
                             {
-                                string bs = elb.Element("BulbInBallastInternalID").Value.ToString();
-                                string el2 = el.Element("BallastInternalID").Value.ToString();
+                                string bulbBallastID = elb.Element("BulbInBallastInternalID").Value.ToString();
+                                string ballastID = el.Element("BallastInternalID").Value.ToString();
 
-                                if (bs == el2)
+                                if (bulbBallastID == ballastID)
                                 {
                                     double bulbBefore = 0;
 
@@ -134,7 +134,7 @@ namespace PLANT.IQ
                                     // added to the bulb's own previous total; the ballast's old
                                     // total does not carry over. With 54 hours added, a bulb at
                                     // 100 becomes 154.
-                                    double TmpBulbHoursUsed = TmpBalastHoursUsed + bulbBefore;
+                                    double TmpBulbHoursUsed = BallastHoursAdded + bulbBefore;
 
                                     elb.Element("BulbTotalHoursUsed").Value = (TmpBulbHoursUsed).ToString();
                                 }
@@ -146,14 +146,14 @@ namespace PLANT.IQ
                 }
 
 
-                IEnumerable<XElement> allPlantRooms =
+                IEnumerable<XElement> dataElements =
                   from el in PLANTIQXDoc.Descendants("Data")
                   select el;
 
                 // Runs on the Data element itself: AutoTrack becomes "True" and the stored start
                 // date is emptied. A Data element without either child throws
                 // NullReferenceException here.
-                foreach (var el in allPlantRooms)
+                foreach (var el in dataElements)
                 {
                     el.Element("AutoTrack").Value = "True";
                     el.Element("AutoTrackStartDate").Value = ("");
@@ -206,17 +206,16 @@ namespace PLANT.IQ
         private void SaveStartDateButton_Click(object sender, RoutedEventArgs e)
         {
             // this is for when you start the automatic tracking and have previous recorded data.
-            IEnumerable<XElement> plntrms =
+            IEnumerable<XElement> dataElements =
             from el in PLANTIQXDoc.Descendants("Data")
             select el;
 
-            foreach (XElement el in plntrms)
+            foreach (XElement el in dataElements)
             {
                 el.Element("AutoTrack").Value = "True";
-                XElement TmpAutoTrackStartDate = el.Element("AutoTrackStartDate");
                 // Written in the current culture's date format. An unset picker stores an empty
                 // date, as Auto Track Save leaves it.
-                TmpAutoTrackStartDate.Value = (RoomStartTrackingDatePicker.SelectedDate).ToString();
+                el.Element("AutoTrackStartDate").Value = (RoomStartTrackingDatePicker.SelectedDate).ToString();
 
             }
 
@@ -253,14 +252,14 @@ namespace PLANT.IQ
 
                 ListBoxItem lbi = (ListBoxItem)BulbListBox.SelectedItem;
 
-                IEnumerable<XElement> blb =
+                IEnumerable<XElement> bulbs =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("BULBS").Descendants("BULB")
-                    where ((string)el.Element("BulbInternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("BulbInternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
                 // ToList takes the matches first. Removing nodes while the lazy query is still
                 // walking the tree can skip matches.
-                foreach (XElement el in blb.ToList())
+                foreach (XElement el in bulbs.ToList())
                 {
                     el.Remove();
                 }
@@ -316,7 +315,7 @@ namespace PLANT.IQ
                     if (CheckIfRoomInUse(lbi.Tag.ToString()) == false)
                     {
                         rm = from el in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
-                             where ((string)el.Element("RoomInternalID").Value).ToString() == lbi.Tag.ToString()
+                             where el.Element("RoomInternalID").Value.ToString() == lbi.Tag.ToString()
                              select el;
 
                         // ToList takes all matches before removal, as in the bulb delete.

@@ -40,25 +40,24 @@ namespace PLANT.IQ
 				{
 					// This GUID is the clone's InternalID. It is also the owner ID of the copied
 					// events and the name of its picture and video folders.
-					Guid PlantGuid = Guid.NewGuid();
-					String CloneInternalIDValue = PlantGuid.ToString();
+					String CloneInternalIDValue = Guid.NewGuid().ToString();
 					ComboBoxItem mycomboboxitem = new ComboBoxItem();
-					String SelectedMotherPlantInteralId;
+					String SelectedMotherPlantInternalId;
 					// When nothing is selected, SelectedItem is null and reading Tag throws. The
 					// catch turns that into "" for "no mother". Father and room below follow the
 					// same pattern.
 					try {
 					    mycomboboxitem = (ComboBoxItem)PlantsMotherComboBox.SelectedItem;
-                        SelectedMotherPlantInteralId = mycomboboxitem.Tag.ToString();
+                        SelectedMotherPlantInternalId = mycomboboxitem.Tag.ToString();
 					} catch {
-					    SelectedMotherPlantInteralId = "";
+					    SelectedMotherPlantInternalId = "";
 					}
-					String SelectedFatherPlantInteralId;
+					String SelectedFatherPlantInternalId;
 					try {
                     	mycomboboxitem = (ComboBoxItem)PlantsFatherComboBox.SelectedItem;
-                        SelectedFatherPlantInteralId = mycomboboxitem.Tag.ToString();
+                        SelectedFatherPlantInternalId = mycomboboxitem.Tag.ToString();
 					} catch {
-					    SelectedFatherPlantInteralId = "";
+					    SelectedFatherPlantInternalId = "";
 					}
 					// Quantity is "1" unless grouping is ticked. In that case the group text box
 					// is stored as typed, without checking it.
@@ -132,8 +131,8 @@ namespace PLANT.IQ
                     new XElement("AdvertisedHeight", txtAdvertisedHeight.Text),
                     new XElement("AdvertisedFloweringTime", txtAdvertisedFloweringTime.Text),
                     new XElement("IndicaSativa", txtIndicaSativa.Text),
-                    new XElement("MotherPlantID", SelectedMotherPlantInteralId),
-                    new XElement("FatherPlantID", SelectedFatherPlantInteralId),
+                    new XElement("MotherPlantID", SelectedMotherPlantInternalId),
+                    new XElement("FatherPlantID", SelectedFatherPlantInternalId),
                     new XElement("Quantity", NumberOfGroups),
                     new XElement("CurrentPhase", CopyPhaseComboBox.Text),
                     new XElement("Female", FemaleCheckBox.IsChecked.ToString()),
@@ -217,7 +216,6 @@ namespace PLANT.IQ
 					new XElement("Rating27", Rating27.Text)));
 					// Add Clone
 					
-					//New Event List Start
 						if (CopyEventsCheckBox.IsChecked == true)
 						{
 							// Events are read from the plant whose InternalID matches
@@ -230,7 +228,7 @@ namespace PLANT.IQ
 							String GetDisplayName;
 							String GetEventNotes;
 							String GetDate;
-							String GetType;
+							String GetEventType;
 							foreach (XElement el in plantlist)
 							{
 								geteventlist = from g in el.Elements("Events").Elements("event") select g;
@@ -243,20 +241,11 @@ namespace PLANT.IQ
 									GetDisplayName = elem.Element("DisplayName").Value.ToString();
 									GetEventNotes = elem.Element("Notes").Value.ToString();
 									GetDate = elem.Element("Date").Value.ToString();
-									GetType = elem.Element("Type").Value.ToString();
-									String CloneIntlID = CloneInternalIDValue.ToString();
-									String CloneDisplayName = GetDisplayName.ToString();
-									String CloneEvntNotes = GetEventNotes.ToString();
-									String CloneDate = GetDate.ToString();
-									Guid CloneGuid = Guid.NewGuid();
-									String CloneEventInternalID = CloneGuid.ToString();
-									String CloneType = GetType;
-									PlantsAddEventsByPlantID(CloneIntlID, CloneDisplayName, CloneEvntNotes, CloneDate, CloneEventInternalID, CloneType);
+									GetEventType = elem.Element("Type").Value.ToString();
+									PlantsAddEventsByPlantID(CloneInternalIDValue, GetDisplayName, GetEventNotes, GetDate, Guid.NewGuid().ToString(), GetEventType);
 								}
 							}
 						}
-					//New Event List End
-					//New Pictures Working
 					if(CopyPicturesCheckBox.IsChecked == true)
 					{
 						// These are relative paths, so they resolve against the process's current
@@ -266,8 +255,6 @@ namespace PLANT.IQ
 						
 						Copy(sourcePath, targetPath);
 					}
-					//New Pictures Working
-					//New Videos Working
 					if(CopyVideosCheckBox.IsChecked == true)
 					{
 						String sourcePath = @"Videos\" + txtInternalID.Text;
@@ -275,7 +262,6 @@ namespace PLANT.IQ
 						
 						Copy(sourcePath, targetPath);
 					}
-					//New Videos Working
 					if (CheckDataFileCheckBox.IsChecked == true)
 					{
 						// With the data-file check on, the document is saved only when

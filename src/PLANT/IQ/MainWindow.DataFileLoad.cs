@@ -39,13 +39,12 @@ namespace PLANT.IQ
                 {
                     Directory.CreateDirectory("Pictures\\" + txtInternalID.Text);
                 }
-                string[] files;
 
-                files = Directory.GetFiles("Pictures\\" + txtInternalID.Text);
+                string[] files = Directory.GetFiles("Pictures\\" + txtInternalID.Text);
                 foreach (string file in files)
                 {
                     {
-                        var dontuse = file;
+                        var fileName = file;
                         if (file.Contains('\\'))
                         {
                             string[] stringSeparators = new string[] { "\\" };
@@ -53,12 +52,11 @@ namespace PLANT.IQ
                             // "Pictures\42\leaf.jpg" shows as "leaf.jpg". Tag keeps the full
                             // relative path for opening the file later.
                             string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
-                            int num = nametemp.Length;
-                            dontuse = nametemp[num - 1];
+                            fileName = nametemp[nametemp.Length - 1];
                         }
 
                         ListBoxItem LBI = new ListBoxItem();
-                        LBI.Content = dontuse;
+                        LBI.Content = fileName;
                         LBI.Tag = file;
                         PictureListBox.Items.Add(LBI);
                     }
@@ -74,17 +72,16 @@ namespace PLANT.IQ
                     foreach (var file in vfiles)
                     {
                         {
-                            var dontuse = file;
+                            var fileName = file;
                             if (file.Contains('\\'))
                             {
                                 string[] stringSeparators = new string[] { "\\" };
                                 string[] nametemp = file.Split(stringSeparators, StringSplitOptions.None);
-                                int num = nametemp.Length;
-                                dontuse = nametemp[num - 1];
+                                fileName = nametemp[nametemp.Length - 1];
                             }
 
                             ListBoxItem LBI = new ListBoxItem();
-                            LBI.Content = dontuse;
+                            LBI.Content = fileName;
                             LBI.Tag = file;
                             VideosListBox.Items.Add(LBI);
                         }
@@ -118,7 +115,7 @@ namespace PLANT.IQ
             LoadFANXML();
             LoadPatientsXML();
             PopulatePlantReport();
-            LoadEnvironementXML();
+            LoadEnvironmentXML();
             LoadContainerXML();
             LoadHOMEPageSensorHistoryXML();
         }
@@ -134,43 +131,40 @@ namespace PLANT.IQ
                 select p;
             foreach (var p in plant)
             {
-                string CurrentPhase;
-                CurrentPhase = p.Element("CurrentPhase").Value.ToString();
+                string CurrentPhase = p.Element("CurrentPhase").Value.ToString();
                 {
                     // Two separate items are built with the same content and tag because a WPF
                     // element can belong to only one parent. One ListBoxItem cannot sit in both
                     // combos.
-                    var withBlock = new ListBoxItem();
-                    withBlock.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
-                    withBlock.Tag = p.Element("InternalID").Value.ToString();
-                    PlantReportPlantCombo.Items.Add(withBlock);
+                    var item = new ListBoxItem();
+                    item.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
+                    item.Tag = p.Element("InternalID").Value.ToString();
+                    PlantReportPlantCombo.Items.Add(item);
                 }
 
                 {
-                    var withBlock = new ListBoxItem();
-                    withBlock.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
-                    withBlock.Tag = p.Element("InternalID").Value.ToString();
-                    ContainerContainsPlantCombo.Items.Add(withBlock);
+                    var item = new ListBoxItem();
+                    item.Content = p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString();
+                    item.Tag = p.Element("InternalID").Value.ToString();
+                    ContainerContainsPlantCombo.Items.Add(item);
                 }
             }
         }
 
         private void LoadHOMEResevoirXML()
         {
-            var plant =
+            var reservoirs =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in reservoirs)
             {
                 try
                 {
                     // Each date sits in its own try. A missing or unparsable DateLastChanged then
                     // still lets the cleaned line be written, and one bad reservoir does not stop
                     // the others. Convert.ToDateTime parses with the current culture.
-                    DateTime NextDate = Convert.ToDateTime(p.Element("DateLastChanged").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateLastChanged").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " / " + p.Element("TotalCapacity").Value.ToString() + " gallon has been changed \r\n";
                 }
                 catch
@@ -179,8 +173,6 @@ namespace PLANT.IQ
 
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("DateLastCleaned").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateLastCleaned").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " / " + p.Element("TotalCapacity").Value.ToString() + " gallon has been cleaned \r\n";
                 }
                 catch
@@ -191,17 +183,15 @@ namespace PLANT.IQ
 
         private void LoadHOMEContainerXML()
         {
-            var plant =
+            var containers =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("CONTAINERS").Descendants("CONTAINER")
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in containers)
             {
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("ContainerLastFlush").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     // Container lines go to the same text box as the reservoir lines. In initXML
                     // the reservoirs load first, so their lines come first.
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("ContainerLastFlush").Value.ToString())) + " days since " + p.Element("ContainerDisplayName").Value.ToString() + " - " + p.Element("ContainerVisibleID").Value.ToString() + " was last flushed \r\n";
@@ -213,8 +203,6 @@ namespace PLANT.IQ
 
                 try
                 {
-                    DateTime NextDate = Convert.ToDateTime(p.Element("ContainerLastFeeding").Value.ToString());
-                    TimeSpan Span = DateTime.Now - NextDate;
                     HOMEnutrientReservoirTextBox.Text = HOMEnutrientReservoirTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("ContainerLastFeeding").Value.ToString())) + " days since " + p.Element("ContainerDisplayName").Value.ToString() + " - " + p.Element("ContainerVisibleID").Value.ToString() + " was last feed \r\n";
                 }
                 catch
@@ -358,31 +346,31 @@ namespace PLANT.IQ
                     }
                 }
 
-                bool dDate = true;
+                bool usePhaseDates = true;
                 // Only an explicit check switches to days-until-target. Unchecked or indeterminate
                 // keeps days-since.
                 if (UseTargetDateCheckBox.IsChecked == true)
                 {
-                    dDate = false;
+                    usePhaseDates = false;
                 }
 
                 // Seeds, Clones and Veg all write to HOMEPlantsTextBlock. Flowering and Harvest
                 // have their own boxes. Each block appends to the existing text.
                 if (p.Element("CurrentPhase").Value.ToString() == "Seeds")
                 {
-                    if (dDate == true)
+                    if (usePhaseDates == true)
                     {
-                        string ver = p.Element("GermedOn").Value.ToString();
+                        string dateText = p.Element("GermedOn").Value.ToString();
                         // An empty date skips the line for this plant.
-                        if (ver.Length > 0)
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("GermedOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been germinated \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -403,18 +391,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Flowering")
                 {
-                    if (dDate == true)
+                    if (usePhaseDates == true)
                     {
-                        string ver = p.Element("FloweredOn").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("FloweredOn").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysSince(Convert.ToDateTime(p.Element("FloweredOn").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been flowering \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEFloweringTextBox.Text = HOMEFloweringTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -423,18 +411,18 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Clones")
                 {
-                    if (dDate == true)
+                    if (usePhaseDates == true)
                     {
-                        string ver = p.Element("DateCloned").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("DateCloned").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysSince(Convert.ToDateTime(p.Element("DateCloned").Value.ToString())) + " days since " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " has been cloned \r\n";
                         }
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -443,7 +431,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Veg")
                 {
-                    if (dDate == true)
+                    if (usePhaseDates == true)
                     {
                         // Veg has no length check. A missing or unparsable VeggedOn is swallowed
                         // here and no line is written.
@@ -457,8 +445,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEPlantsTextBlock.Text = HOMEPlantsTextBlock.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -467,7 +455,7 @@ namespace PLANT.IQ
 
                 if (p.Element("CurrentPhase").Value.ToString() == "Harvest")
                 {
-                    if (dDate == true)
+                    if (usePhaseDates == true)
                     {
                         // The curing date wins when it yields a line. If CuringOn is missing,
                         // empty or unparsable, the plant is reported as drying from HarvestedOn
@@ -495,8 +483,8 @@ namespace PLANT.IQ
                     }
                     else
                     {
-                        string ver = p.Element("TargetDate").Value.ToString();
-                        if (ver.Length > 0)
+                        string dateText = p.Element("TargetDate").Value.ToString();
+                        if (dateText.Length > 0)
                         {
                             HOMEharvestTextBox.Text = HOMEharvestTextBox.Text + GetDaysUntil(Convert.ToDateTime(p.Element("TargetDate").Value.ToString())) + " days until " + p.Element("DisplayName").Value.ToString() + " - " + p.Element("VisibleID").Value.ToString() + " target date \r\n";
                         }
@@ -574,8 +562,7 @@ namespace PLANT.IQ
                     PlantsFatherComboBox.Items.Add(LBIX);
                 }
 
-                string CurrentPhase;
-                CurrentPhase = p.Element("CurrentPhase").Value.ToString();
+                string CurrentPhase = p.Element("CurrentPhase").Value.ToString();
                 // Every plant feeds the strain, breeder and parent lists, but only plants in the
                 // requested phase appear in PlantsListBox.
                 if (CurrentPhase == phase)
@@ -612,13 +599,13 @@ namespace PLANT.IQ
         private void LoadNutrientsXML()
         {
             NutrientsListBox.Items.Clear();
-            var plant =
+            var nutrients =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                 orderby p.Element("DisplayName").ToString()
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in nutrients)
             {
                 var LBI = new ListBoxItem();
                 // The visible suffix comes from ID, while the tag uses InternalID. These are two
@@ -632,13 +619,13 @@ namespace PLANT.IQ
         private void LoadReservoirXML()
         {
             ReservoirListBox.Items.Clear();
-            var plant =
+            var reservoirs =
                 from p in
                     PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                 orderby p.Element("DisplayName").ToString()
                 select p;
 
-            foreach (var p in plant)
+            foreach (var p in reservoirs)
             {
                 var LBI = new ListBoxItem();
                 // The " - " suffix is left off when ResVisibleID is empty, so a reservoir without
@@ -663,7 +650,7 @@ namespace PLANT.IQ
         /// with "a" give 2. Every item must be a ListBoxItem with a non-null Tag, or the loop
         /// throws.
         /// </summary>
-        private int GetSensorByInternalID1(string internalID)
+        private int SensorInRoomIndex(string internalID)
         {
             int ret = 0;
             int count = 0;

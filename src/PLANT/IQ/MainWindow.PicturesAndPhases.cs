@@ -100,8 +100,7 @@ namespace PLANT.IQ {
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
             dlg.Title = "Choose the picture or pictures you want to import";
             dlg.Multiselect = true;
-            Nullable<bool> result = dlg.ShowDialog();
-            if (result == true)
+            if (dlg.ShowDialog() == true)
             {
 
                 foreach (string file in dlg.FileNames)
@@ -114,20 +113,20 @@ namespace PLANT.IQ {
                         Environment.CurrentDirectory = CurrentApplicationPath;
                         // Keeps the last segment as the file name, e.g. "C:\photos\a.jpg" gives
                         // "a.jpg".
-                        string[] temppath = file.Split('\\');
+                        string[] pathParts = file.Split('\\');
                         string destFile;
-                        string temppath2 = temppath[temppath.Length - 1];
-                        destFile = CurrentApplicationPath + @"\Pictures\" + (txtInternalID.Text) + @"\" + temppath2;
+                        string fileName = pathParts[pathParts.Length - 1];
+                        destFile = CurrentApplicationPath + @"\Pictures\" + (txtInternalID.Text) + @"\" + fileName;
                         // File.Copy does not overwrite, so a name already in this plant's folder
                         // throws, as does a missing Pictures\<InternalID> folder. The catch tells
                         // the user and skips that file, and no list item is added for it.
                         System.IO.File.Copy(file, destFile);
 
                         ListBoxItem TempListBoxItem = new ListBoxItem();
-                        TempListBoxItem.Content = temppath2;
+                        TempListBoxItem.Content = fileName;
                         // Stored relative, unlike destFile, so the entry still resolves if the
                         // application folder moves.
-                        TempListBoxItem.Tag = @"Pictures\" + txtInternalID.Text + "\\" + temppath2;
+                        TempListBoxItem.Tag = @"Pictures\" + txtInternalID.Text + "\\" + fileName;
 
                         PictureListBox.Items.Add(TempListBoxItem);
                     }
@@ -183,14 +182,13 @@ namespace PLANT.IQ {
             // nothing and saves nothing.
             if (this.cmbPromotePhases.Text.Length > 1)
             {
-                System.Collections.IList z = PlantsListBox.SelectedItems;
+                System.Collections.IList selectedItems = PlantsListBox.SelectedItems;
 
-                foreach (Object itms in z)
+                foreach (Object item in selectedItems)
                 {
-                    ListBoxItem lstItem = (ListBoxItem)itms;
-                    string hInternalID = lstItem.Tag.ToString();
+                    ListBoxItem lstItem = (ListBoxItem)item;
 
-                    ChangePhase(hInternalID, this.cmbPromotePhases.Text);
+                    ChangePhase(lstItem.Tag.ToString(), this.cmbPromotePhases.Text);
                 }
 
                 // With the data-file check on and the lock not current, the phase changes stay
@@ -203,14 +201,14 @@ namespace PLANT.IQ {
                         this.DoDataFileWork();
                         // Relative file name, written to the current directory.
                         this.PLANTIQXDoc.Save("PLANT.IQ.XML");
-                        this.LoadXML((string)this.cmbPhase.Text);
+                        this.LoadXML(this.cmbPhase.Text);
 
                     }
                 }
                 else
                 {
                     this.PLANTIQXDoc.Save("PLANT.IQ.XML");
-                    this.LoadXML((string)this.cmbPhase.Text);
+                    this.LoadXML(this.cmbPhase.Text);
                 }
             }
         }
@@ -222,11 +220,11 @@ namespace PLANT.IQ {
         /// </summary>
         private void ChangePhase(string hInternalID, string hPhase)
         {
-            IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
+            IEnumerable<XElement> plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
                                               where p.Element("InternalID").Value.ToString() == hInternalID
                                               select p;
 
-            foreach (XElement p in theResult)
+            foreach (XElement p in plants)
                 p.Element("CurrentPhase").Value = hPhase;
 
         }
@@ -283,13 +281,13 @@ namespace PLANT.IQ {
                     ReservoirDeleteButton.IsEnabled = false;
                 }
 
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                IEnumerable<XElement> reservoirs = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                                   where p.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                                                   select p;
 
                 // Materialized before removing, so Remove does not alter the tree while the lazy
                 // query is still walking it.
-                foreach (XElement p in theResult.ToList<XElement>())
+                foreach (XElement p in reservoirs.ToList<XElement>())
                     p.Remove();
 
                 // The list entry and XML element are removed even when the lock check below blocks
@@ -327,13 +325,13 @@ namespace PLANT.IQ {
                     InRoomResvoirCombo.SelectedIndex = 0;
 
                 Int32 itemcounter = 0;
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
+                IEnumerable<XElement> reservoirs = from p in PLANTIQXDoc.Descendants("Data").Descendants("Reservoirs").Descendants("reservoir")
                                                   where p.Element("InternalID").Value.ToString() == ReservoirInternalIDTextBox.Text
                                                   select p;
 
                 // Zero matches means the form holds a new reservoir, handled in the else branch
                 // with a fresh GUID.
-                foreach (XElement p in theResult)
+                foreach (XElement p in reservoirs)
                 {
                     itemcounter++;
                     p.Element("DisplayName").Value = ReservoirNameTextBox.Text;
@@ -377,8 +375,7 @@ namespace PLANT.IQ {
                 {
 
                     // A new GUID keys the record, so duplicate display names never collide.
-                    Guid myuuid = Guid.NewGuid();
-                    string myuuidAsString = myuuid.ToString();
+                    string myuuidAsString = Guid.NewGuid().ToString();
 
                     ListBoxItem TempListItem = (ListBoxItem)InRoomResvoirCombo.SelectedItem ?? new ListBoxItem { Content = "", Tag = "" };
 
@@ -437,11 +434,11 @@ namespace PLANT.IQ {
                     NutrientsDeleteButton.IsEnabled = false;
                 }
 
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                IEnumerable<XElement> nutrients = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                                                   where p.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                                                   select p;
 
-                foreach (XElement p in theResult.ToList<XElement>())
+                foreach (XElement p in nutrients.ToList<XElement>())
                     p.Remove();
 
                 NutrientsListBox.Items.RemoveAt(NutrientsListBox.SelectedIndex);
@@ -468,13 +465,13 @@ namespace PLANT.IQ {
             if (NutrientNameTextBox.Text.Length > 0)
             {
                 Int32 itemcounter = 0;
-                IEnumerable<XElement> theResult = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
+                IEnumerable<XElement> nutrients = from p in PLANTIQXDoc.Descendants("Data").Descendants("Nutrients").Descendants("nutrient")
                                                   where p.Element("InternalID").Value.ToString() == NutrientInternalIDTextBox.Text
                                                   select p;
 
                 // Unlike the reservoir update, InternalID is not rewritten here; it stays as
                 // matched.
-                foreach (XElement p in theResult)
+                foreach (XElement p in nutrients)
                 {
                     itemcounter++;
                     p.Element("DisplayName").Value = NutrientNameTextBox.Text;
@@ -510,8 +507,7 @@ namespace PLANT.IQ {
                 else
                 {
 
-                    Guid myuuid = Guid.NewGuid();
-                    string myuuidAsString = myuuid.ToString();
+                    string myuuidAsString = Guid.NewGuid().ToString();
 
                     PLANTIQXDoc.Element("Data").Element("Nutrients").Add(new XElement("nutrient",
                         new XElement("DisplayName", NutrientNameTextBox.Text),

@@ -62,11 +62,11 @@ namespace PLANT.IQ
                         string PlantsEventsDateDatepickerText = PlantsEventsDateDatepicker.SelectedDate.ToString();
                         string txtInternalIDText = txtInternalID.Text;
                         string PlantsEventsTypeComboBoxText = PlantsEventsTypeComboBox.Text;
-                        // A room must be selected; with none, pir is null and reading its Tag
+                        // A room must be selected; with none, roomItem is null and reading its Tag
                         // throws when the query is enumerated.
-                        ListBoxItem pir = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
+                        ListBoxItem roomItem = (ListBoxItem)PlantInRoomComboBox.SelectedItem;
                         var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                                     where p.Element("InRoomInternalId").Value.ToString() == pir.Tag.ToString()
+                                     where p.Element("InRoomInternalId").Value.ToString() == roomItem.Tag.ToString()
                                      select p;
                         foreach (XElement plant in plants)
                         {
@@ -105,7 +105,7 @@ namespace PLANT.IQ
             {
                 ///Update Plant Event
                 var plants = from p in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                             where p.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                             where p.Element("InternalID").Value.ToString() == txtInternalID.Text
                              select p;
                 foreach (XElement plant in plants)
                 {
@@ -335,7 +335,7 @@ namespace PLANT.IQ
             ClearEventData();
             List<EventToAdd> EventsToAdd = new List<EventToAdd>();
             var EventsPlants = from ep in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                               where ep.Element("InternalID").Value.ToString() == txtInternalID.Text.ToString()
+                               where ep.Element("InternalID").Value.ToString() == txtInternalID.Text
                                select ep;
             foreach (XElement p in EventsPlants)
             {
@@ -440,12 +440,10 @@ namespace PLANT.IQ
                     RemoveItems.Add(plantIntID);
                 }
 
-                int idx;
                 foreach(object i in RemoveItems){
                 // Each RemoveAt shifts later items down, so the index is looked up again by tag
                 // for every plant instead of reusing the indexes from the selection.
-                idx=GetPlantIndexByIntID(i.ToString());
-                PlantsListBox.Items.RemoveAt(idx);
+                PlantsListBox.Items.RemoveAt(GetPlantIndexByIntID(i.ToString()));
                 }
                 ///***************************************
                 ///This new section should test to see if the data file option was marked, if it was,
@@ -559,17 +557,17 @@ namespace PLANT.IQ
                         ListBoxItem lbi = (ListBoxItem)PictureListBox.SelectedItem;
                         // The item's Tag holds the picture path relative to
                         // CurrentApplicationPath.
-                        string pickinpath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
+                        string picturePath = CurrentApplicationPath + "\\" + lbi.Tag.ToString();
                         System.Windows.Media.Imaging.BitmapImage source = new System.Windows.Media.Imaging.BitmapImage();
                         source.BeginInit();
                         // OnLoad decodes the whole image at EndInit and releases the file, so the
                         // picture is not held open while shown and its folder can still be
                         // deleted.
                         source.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
-                        source.UriSource = new Uri(pickinpath, UriKind.RelativeOrAbsolute);
+                        source.UriSource = new Uri(picturePath, UriKind.RelativeOrAbsolute);
                         source.EndInit();
                         PictureBox.Source = source;
-                        PicturePathTextBlock.Text = pickinpath;
+                        PicturePathTextBlock.Text = picturePath;
                     }
                     catch
                     {

@@ -37,12 +37,12 @@ namespace PLANT.IQ
                 // Matches as text against Tag. If no plant matches, the loop body never runs and
                 // the fields keep the previous plant's values, while the tab is still enabled
                 // below. If several match, the last one's values stay on screen.
-                IEnumerable<XElement> plnt =
+                IEnumerable<XElement> plants =
                     from el in PLANTIQXDoc.Descendants("Data").Descendants("Plants").Descendants("plant")
-                    where ((string)el.Element("InternalID").Value).ToString() == lbi.Tag.ToString()
+                    where el.Element("InternalID").Value.ToString() == lbi.Tag.ToString()
                     select el;
 
-                foreach (XElement el in plnt)
+                foreach (XElement el in plants)
                 {
                     // Each Element call here must find its child. A missing child gives null, and
                     // .Value then throws NullReferenceException, which nothing around these lines
@@ -82,7 +82,7 @@ namespace PLANT.IQ
                     }
 
 
-                    PlantInRoomComboBox.SelectedIndex = IndexToSelect4(el.Element("InRoomInternalId").Value.ToString());
+                    PlantInRoomComboBox.SelectedIndex = PlantInRoomIndex(el.Element("InRoomInternalId").Value.ToString());
 
                     // The loop has no break, so the last item whose Tag equals MotherPlantID wins.
                     // When no item matches, nothing stays selected. A null Tag or a missing
@@ -348,11 +348,11 @@ namespace PLANT.IQ
         /// </summary>
         private void CrashButton_Click(object sender, RoutedEventArgs e)
         {
-            IEnumerable<XElement> rms =
+            IEnumerable<XElement> rooms =
             from rs in PLANTIQXDoc.Descendants("Data").Descendants("GROWROOM").Descendants("ROOM")
             select rs;
 
-            foreach (var el in rms)
+            foreach (var el in rooms)
             {
                 el.Element("IWannaDie").Value.ToString();
             }

@@ -42,11 +42,11 @@ namespace PLANT.IQ
 
                 // Rows are matched by the ID text box, not by the selected list item. Every INCOME
                 // carrying that ID is removed.
-                var QuearyIncome = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
+                var QueryIncome = from p in PLANTIQXDoc.Descendants("Data").Descendants("INCOMES").Descendants("INCOME") where p.Element("InternalID").Value.ToString() == IncomeInternalIDTextBox.Text select p;
 
                 // ToList takes a snapshot first, so removing elements does not disturb the lazy
                 // query over the same tree.
-                foreach (var a in QuearyIncome.ToList())
+                foreach (var a in QueryIncome.ToList())
                 {
                     a.Remove();
                 }
@@ -139,7 +139,7 @@ namespace PLANT.IQ
                 // here on, including a ReadLine timeout, ends in the same single list entry.
                 SerialPortFixer.SerialPortFixer.Execute(SensorTestComPortDropDown.Text);
 
-                port.PortName = SensorTestComPortDropDown.Text.ToString();
+                port.PortName = SensorTestComPortDropDown.Text;
                 // Settings are 9600 baud, 8 data bits, no parity, one stop bit, no handshake. The
                 // sensor must use the same framing.
                 port.BaudRate=9600;
@@ -222,7 +222,7 @@ namespace PLANT.IQ
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
                 XDocument SensorXML;
-                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text.ToString(), readerSettings))
+                using (XmlReader reader = XmlReader.Create(LastReadingTextBox.Text, readerSettings))
                 {
                     SensorXML = XDocument.Load(reader);
                 }
@@ -242,7 +242,7 @@ namespace PLANT.IQ
 
             // The path is recorded even when the file was not found. It changes only the in-memory
             // document, since nothing is saved here.
-            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text.ToString();
+            PLANTIQXDoc.Element("Data").Element("UserOptions").Element("LastManualSensorLoad").Value = LastReadingTextBox.Text;
 
         }
 
@@ -288,12 +288,10 @@ namespace PLANT.IQ
             dialog.InitialDirectory = LastReadingTextBox.Text;
 
             // Show Open file Dialog box 
-            Nullable<bool> result = dialog.ShowDialog();
-
             // Get the selected file name and display it or use it. 
-            if (result == true)
+            if (dialog.ShowDialog() == true)
             {
-                LastReadingTextBox.Text = dialog.FileName.ToString();
+                LastReadingTextBox.Text = dialog.FileName;
             }
             // The file dialog can change the current directory; the data file is saved by a relative name.
             System.Environment.CurrentDirectory = CurrentApplicationPath;
@@ -313,7 +311,7 @@ namespace PLANT.IQ
             LoggingDateDatePicker.SelectedDate = null;
         }
 
-        private void DisableEnvironementControls()
+        private void DisableEnvironmentControls()
         {
             ClearEnvironment();
             TempTextBox.IsEnabled = false;
@@ -374,18 +372,18 @@ namespace PLANT.IQ
             {
                 LoggingDateDatePicker.SelectedDate = DateTime.Now;
             }
-            string TmpRoomId = "";
+            string roomInternalID = "";
             try
             {
                 // With no room selected, the cast or Tag access throws and the room ID stays
                 // empty. Such a record is listed only under a room whose Tag is an empty string.
                 ListBoxItem lbi = (ListBoxItem)EnvironmentInRoomCombo.SelectedItem;
                 string RoomName = lbi.Content.ToString();
-                TmpRoomId = lbi.Tag.ToString();
+                roomInternalID = lbi.Tag.ToString();
             }
             catch
             {
-                TmpRoomId = "";
+                roomInternalID = "";
             }
            
             int matches = 0;
@@ -413,7 +411,7 @@ namespace PLANT.IQ
                     // under another culture may fail to parse.
                     a.Element("EnvironmentLoggingDate").Value = LoggingDateDatePicker.SelectedDate.ToString();
                     a.Element("EnvironmentInternalID").Value = EnvironmentInternalID.Text;
-                    a.Element("EnvironmentInRoomInternalID").Value = TmpRoomId;
+                    a.Element("EnvironmentInRoomInternalID").Value = roomInternalID;
 
                     // The save runs inside the loop, once per matched element.
                     if (CheckDataFileCheckBox.IsChecked == true)
@@ -453,7 +451,7 @@ namespace PLANT.IQ
                                         new XElement("EnvironmentPreassure", preassureTextBox.Text),
                                         new XElement("EnvironmentLoggingDate", LoggingDateDatePicker.SelectedDate.ToString()),
                                         new XElement("EnvironmentInternalID", EnvironmentInternalID.Text),
-                                        new XElement("EnvironmentInRoomInternalID", TmpRoomId)));
+                                        new XElement("EnvironmentInRoomInternalID", roomInternalID)));
 
                 if (CheckDataFileCheckBox.IsChecked == true)
                 {
@@ -590,7 +588,7 @@ namespace PLANT.IQ
             }
             else
             {
-                DisableEnvironementControls();
+                DisableEnvironmentControls();
             }
         }
 
