@@ -162,141 +162,141 @@ namespace PLANT.IQ
                     // length 1 and is skipped, while "Aroma" with no rating has length 5 and
                     // prints as "Aroma: ". Each RatingQuestionN and RatingN element must exist, or
                     // Element returns null and reading Value throws.
-                    if ((el.Element("RatingQuestion1").Value.ToString() + el.Element("Rating1").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion1").Value.ToString() + el.Element("Rating1").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion1").Value.ToString() + ": " + el.Element("Rating1").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
 
-                    if ((el.Element("RatingQuestion2").Value.ToString() + el.Element("Rating2").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion2").Value.ToString() + el.Element("Rating2").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion2").Value.ToString() + ": " + el.Element("Rating2").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
 
-                    if ((el.Element("RatingQuestion3").Value.ToString() + el.Element("Rating3").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion3").Value.ToString() + el.Element("Rating3").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion3").Value.ToString() + ": " + el.Element("Rating3").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
 
-                    if ((el.Element("RatingQuestion4").Value.ToString() + el.Element("Rating4").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion4").Value.ToString() + el.Element("Rating4").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion4").Value.ToString() + ": " + el.Element("Rating4").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
 
-                    if ((el.Element("RatingQuestion5").Value.ToString() + el.Element("Rating5").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion5").Value.ToString() + el.Element("Rating5").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion5").Value.ToString() + ": " + el.Element("Rating5").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion6").Value.ToString() + el.Element("Rating6").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion6").Value.ToString() + el.Element("Rating6").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion6").Value.ToString() + ": " + el.Element("Rating6").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion7").Value.ToString() + el.Element("Rating7").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion7").Value.ToString() + el.Element("Rating7").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion7").Value.ToString() + ": " + el.Element("Rating7").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion8").Value.ToString() + el.Element("Rating8").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion8").Value.ToString() + el.Element("Rating8").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion8").Value.ToString() + ": " + el.Element("Rating8").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion9").Value.ToString() + el.Element("Rating9").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion9").Value.ToString() + el.Element("Rating9").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion9").Value.ToString() + ": " + el.Element("Rating9").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion10").Value.ToString() + el.Element("Rating10").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion10").Value.ToString() + el.Element("Rating10").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion10").Value.ToString() + ": " + el.Element("Rating10").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion11").Value.ToString() + el.Element("Rating11").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion11").Value.ToString() + el.Element("Rating11").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion11").Value.ToString() + ": " + el.Element("Rating11").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion12").Value.ToString() + el.Element("Rating12").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion12").Value.ToString() + el.Element("Rating12").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion12").Value.ToString() + ": " + el.Element("Rating12").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion13").Value.ToString() + el.Element("Rating13").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion13").Value.ToString() + el.Element("Rating13").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion13").Value.ToString() + ": " + el.Element("Rating13").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion14").Value.ToString() + el.Element("Rating14").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion14").Value.ToString() + el.Element("Rating14").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion14").Value.ToString() + ": " + el.Element("Rating14").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion15").Value.ToString() + el.Element("Rating15").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion15").Value.ToString() + el.Element("Rating15").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion15").Value.ToString() + ": " + el.Element("Rating15").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion16").Value.ToString() + el.Element("Rating16").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion16").Value.ToString() + el.Element("Rating16").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion16").Value.ToString() + ": " + el.Element("Rating16").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion17").Value.ToString() + el.Element("Rating17").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion17").Value.ToString() + el.Element("Rating17").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion17").Value.ToString() + ": " + el.Element("Rating17").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion18").Value.ToString() + el.Element("Rating18").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion18").Value.ToString() + el.Element("Rating18").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion18").Value.ToString() + ": " + el.Element("Rating18").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion19").Value.ToString() + el.Element("Rating19").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion19").Value.ToString() + el.Element("Rating19").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion19").Value.ToString() + ": " + el.Element("Rating19").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion20").Value.ToString() + el.Element("Rating20").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion20").Value.ToString() + el.Element("Rating20").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion20").Value.ToString() + ": " + el.Element("Rating20").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion21").Value.ToString() + el.Element("Rating21").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion21").Value.ToString() + el.Element("Rating21").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion21").Value.ToString() + ": " + el.Element("Rating21").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion22").Value.ToString() + el.Element("Rating22").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion22").Value.ToString() + el.Element("Rating22").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion22").Value.ToString() + ": " + el.Element("Rating22").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion23").Value.ToString() + el.Element("Rating23").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion23").Value.ToString() + el.Element("Rating23").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion23").Value.ToString() + ": " + el.Element("Rating23").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion24").Value.ToString() + el.Element("Rating24").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion24").Value.ToString() + el.Element("Rating24").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion24").Value.ToString() + ": " + el.Element("Rating24").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion25").Value.ToString() + el.Element("Rating25").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion25").Value.ToString() + el.Element("Rating25").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion25").Value.ToString() + ": " + el.Element("Rating25").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion26").Value.ToString() + el.Element("Rating26").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion26").Value.ToString() + el.Element("Rating26").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion26").Value.ToString() + ": " + el.Element("Rating26").Value.ToString());
                         FullReportText.Append("\r\n");
                     }
-                    if ((el.Element("RatingQuestion27").Value.ToString() + el.Element("Rating27").Value.ToString()).ToString().Length > 2)
+                    if ((el.Element("RatingQuestion27").Value.ToString() + el.Element("Rating27").Value.ToString()).Length > 2)
                     {
                         FullReportText.Append(el.Element("RatingQuestion27").Value.ToString() + ": " + el.Element("Rating27").Value.ToString());
                         FullReportText.Append("\r\n");
