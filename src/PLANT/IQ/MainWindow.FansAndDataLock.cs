@@ -515,8 +515,8 @@ namespace PLANT.IQ
             // With no data file yet there is nothing to conflict with, so the save is allowed.
             if (File.Exists("PLANT.IQ.XML"))
             {
-                XDocument chkXML = XDocument.Load("PLANT.IQ.XML");
-                foreach (var FileData in from p in chkXML.Descendants("Data") select p)
+                XDocument LockXDoc = XDocument.Load("PLANT.IQ.XML");
+                foreach (var FileData in from p in LockXDoc.Descendants("Data") select p)
                 {
                     string t = FileData.Element("LastLock").Value.ToString();
                     // Tokens are compared as strings, so LastLock in the file must use the
@@ -561,8 +561,8 @@ namespace PLANT.IQ
                 {
                     if (File.Exists("PLANT.IQ.XML"))
                     {
-                        XDocument chkXML = XDocument.Load("PLANT.IQ.XML");
-                        foreach (var FileData in from p in chkXML.Descendants("Data") select p)
+                        XDocument LockXDoc = XDocument.Load("PLANT.IQ.XML");
+                        foreach (var FileData in from p in LockXDoc.Descendants("Data") select p)
                         {
                             LastGuidLock = new Guid(FileData.Element("LastLock").Value.ToString());
                         }
